@@ -1,0 +1,206 @@
+using System;
+using System.Data;
+using AcessoBancoDados;
+using Objeto_Transferencia;
+
+
+
+namespace Negocios
+{
+    /// <summary>
+    /// Reads figures for the dashboard charts. Each method calls one stored procedure for a date
+    /// range and maps its columns onto MediaDosePrincipal. The target fields differ from method to
+    /// method.
+    /// </summary>
+    public class MediaDoseNegocio
+    {
+       AcessoDadosSqlServer acessoDadosSqlServer = new AcessoDadosSqlServer();
+
+       /// <summary>
+       /// Maps Id to IdColeta, T to T and Media to Media.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomeT(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioMediaColeta");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.IdColeta = Convert.ToInt32(linha["Id"]);
+                   cfl.T = Convert.ToDecimal(linha["T"]);
+                   cfl.Media = Convert.ToDecimal(linha["Media"]);
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+       /// <summary>
+       /// Same as ConsultarPorNomeT, except column Pc goes to Pc and T is left unset.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomePc(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioMediaColetaPc");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.IdColeta = Convert.ToInt32(linha["Id"]);
+                   cfl.Pc = Convert.ToDecimal(linha["Pc"]);
+                   cfl.Media = Convert.ToDecimal(linha["Media"]);
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+       /// <summary>
+       /// The column names shift in this method. Total goes into IdColeta and Pc goes into Media,
+       /// so chart code must read those fields. Total is converted with ToInt32, so it must fit in
+       /// an int.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomePorcentagem(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioMediaColetaGrafico");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.IdColeta = Convert.ToInt32(linha["Total"]);
+                   cfl.T = Convert.ToDecimal(linha["T"]);
+                   cfl.Media = Convert.ToDecimal(linha["Pc"]);
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+       /// <summary>
+       /// Sales per collection. Column Venda is stored in T, and Media stays unset.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomeVendas(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioVendaTelaPrincipal");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.IdColeta = Convert.ToInt32(linha["IdColeta"]);
+                   cfl.T = Convert.ToDecimal(linha["Venda"]);
+                  
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+       /// <summary>
+       /// Production per collection. The procedure also names its column Venda, which is stored in
+       /// T.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomeProd(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioProdTelaPrincipal");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.IdColeta = Convert.ToInt32(linha["IdColeta"]);
+                   cfl.T = Convert.ToDecimal(linha["Venda"]);
+
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+
+       /// <summary>
+       /// Fills only Coleta, Descarte and Total. IdColeta, T and Media keep their defaults.
+       /// </summary>
+       public MediaDosePrincipalColecao ConsultarPorNomeDescarte(DateTime Data1, DateTime Data2)
+       {
+           try
+           {
+               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+
+               acessoDadosSqlServer.LimparParametros();
+               acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
+
+               DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspRelatorioMediaDescarte");
+
+               foreach (DataRow linha in tabela.Rows)
+               {
+                   MediaDosePrincipal cfl = new MediaDosePrincipal();
+                   cfl.Coleta = Convert.ToDecimal(linha["Coleta"]);
+                   cfl.Descarte = Convert.ToDecimal(linha["Descarte"]);
+                   cfl.Total = Convert.ToDecimal(linha["Total"]);                  
+                                     
+
+                   ccf.Add(cfl);
+               }
+               return ccf;
+           }
+           catch (Exception erro)
+           {
+               throw new Exception("Não foi possível consultar o cliente por nome." + "Detalhes:" + erro.Message);
+           }
+       }
+
+    }
+}
