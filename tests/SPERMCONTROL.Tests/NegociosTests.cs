@@ -5,19 +5,35 @@ using Xunit;
 
 namespace SPERMCONTROL.Tests
 {
+    [Collection("Banco")]
     public class ErrosTests
     {
+        private readonly BancoFixture banco;
+
+        public ErrosTests(BancoFixture banco)
+        {
+            this.banco = banco;
+        }
+
         [Fact]
         public void SemBancoGravacaoDevolveMensagemEConsultaLancaExcecao()
         {
-            var negocio = new BloqueioNegocio();
+            banco.Parar();
+            try
+            {
+                var negocio = new BloqueioNegocio();
 
-            string resultado = negocio.Inserir(new Bloqueio { Data = DateTime.Today });
-            Assert.False(string.IsNullOrEmpty(resultado));
-            Assert.False(int.TryParse(resultado, out _));
+                string resultado = negocio.Inserir(new Bloqueio { Data = DateTime.Today });
+                Assert.False(string.IsNullOrEmpty(resultado));
+                Assert.False(int.TryParse(resultado, out _));
 
-            var erro = Assert.Throws<Exception>(() => negocio.ConsultarPorNome(DateTime.Today, DateTime.Today, ""));
-            Assert.StartsWith("Não foi possível consultar", erro.Message);
+                var erro = Assert.Throws<Exception>(() => negocio.ConsultarPorNome(DateTime.Today, DateTime.Today, ""));
+                Assert.StartsWith("Não foi possível consultar", erro.Message);
+            }
+            finally
+            {
+                banco.Iniciar();
+            }
         }
     }
 }

@@ -1,0 +1,244 @@
+-- Banco bdCPS: tabelas, visões e procedures do SPERMCONTROL, em T-SQL do SQL Server.
+-- Rodar no banco bdCPS; os lotes são separados por GO.
+
+CREATE TABLE dbo.TblUsuarios (
+    IdUsuario int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Habilitacao varchar(50) NULL,
+    NomeUsuario varchar(100) NOT NULL,
+    Senha varchar(50) NULL,
+    Ativo bit NOT NULL DEFAULT 1
+)
+GO
+
+-- Dias da semana em que cada usuário pode fazer pedido fixo.
+CREATE TABLE dbo.TblClienteLiberacao (
+    IdLiberacao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdUsuario int NOT NULL,
+    Segunda bit NOT NULL DEFAULT 0,
+    Terca bit NOT NULL DEFAULT 0,
+    Quarta bit NOT NULL DEFAULT 0,
+    Quinta bit NOT NULL DEFAULT 0,
+    Sexta bit NOT NULL DEFAULT 0,
+    Sabado bit NOT NULL DEFAULT 0,
+    Domingo bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE dbo.TblDiaSemana (
+    IdDiaSemana int NOT NULL PRIMARY KEY,
+    DiaNome varchar(20) NOT NULL
+)
+GO
+
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (1, 'Domingo')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (2, 'Segunda-Feira')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (3, 'Terça-Feira')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (4, 'Quarta-Feira')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (5, 'Quinta-Feira')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (6, 'Sexta-Feira')
+INSERT INTO dbo.TblDiaSemana (IdDiaSemana, DiaNome) VALUES (7, 'Sábado')
+GO
+
+CREATE TABLE dbo.TblRacas (
+    IdRaca int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Nome varchar(50) NOT NULL,
+    Ativo bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE dbo.TblTransportador (
+    IdTransporte int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    NomeTransporte varchar(100) NOT NULL,
+    CNPJ varchar(20) NULL,
+    CustoKm decimal(18,2) NOT NULL DEFAULT 0,
+    Ativo bit NOT NULL DEFAULT 1,
+    IdUsuario int NULL
+)
+GO
+
+CREATE TABLE dbo.TblVinculacao (
+    IdVinculacao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Nome varchar(100) NOT NULL,
+    Ativo bit NOT NULL DEFAULT 1,
+    Vinculacao2 bit NOT NULL DEFAULT 0,
+    Agente bit NOT NULL DEFAULT 0,
+    Comissao bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE dbo.TblCliente (
+    IdCliente int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    ClienteFornecedor varchar(150) NOT NULL,
+    CpfCnpj varchar(20) NULL,
+    Endereco varchar(150) NULL,
+    Cidade varchar(100) NULL,
+    Estado varchar(2) NULL,
+    TelR varchar(20) NULL,
+    TelC varchar(20) NULL,
+    TelC2 varchar(20) NULL,
+    IdRaca int NULL,
+    PrecoT decimal(18,2) NOT NULL DEFAULT 0,
+    PrecoPc decimal(18,2) NOT NULL DEFAULT 0,
+    PrecoSERV decimal(18,2) NOT NULL DEFAULT 0,
+    PrecoSERV2 decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
+    Cateter decimal(18,2) NOT NULL DEFAULT 0,
+    IdTransporte int NULL,
+    IdEntrega varchar(10) NULL,
+    IdVinculacao int NULL,
+    Email varchar(150) NULL,
+    Email2 varchar(150) NULL,
+    CompradorSemen bit NOT NULL DEFAULT 0,
+    IdUsuario int NULL,
+    Sms bit NULL,
+    Ativo bit NOT NULL DEFAULT 1,
+    AppVersao varchar(20) NULL,
+    TSI decimal(18,2) NOT NULL DEFAULT 0,
+    ScreenCode varchar(50) NULL,
+    ClassGranja varchar(50) NULL
+)
+GO
+
+CREATE TABLE dbo.TblBloqueioCausas (
+    IdCausas int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Causas varchar(100) NOT NULL
+)
+GO
+
+CREATE TABLE dbo.TblDescarteCausas (
+    IdDescarteCausa int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    CausasDescarte varchar(100) NOT NULL
+)
+GO
+
+CREATE TABLE dbo.TblEntradaReprodutor (
+    IdReprodutor int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Brinco int NOT NULL,
+    Tatuagem varchar(50) NULL,
+    DataEntrada datetime NULL,
+    DataNascimento datetime NULL,
+    IdRaca int NOT NULL,
+    IdCliente int NULL,
+    Ativo bit NOT NULL DEFAULT 1,
+    Iniciante bit NOT NULL DEFAULT 0,
+    Bloqueado bit NOT NULL DEFAULT 0,
+    Quarentena bit NOT NULL DEFAULT 0,
+    TSI decimal(18,2) NOT NULL DEFAULT 0,
+    ScreenCode varchar(50) NULL,
+    Libido decimal(18,2) NOT NULL DEFAULT 0,
+    Resistencia decimal(18,2) NOT NULL DEFAULT 0,
+    Patologia decimal(18,2) NOT NULL DEFAULT 0,
+    Produtividade decimal(18,2) NOT NULL DEFAULT 0,
+    Score varchar(20) NULL
+)
+GO
+
+-- Coleta de sêmen: QNDt e QNDPc são as doses tradicionais e pós-cervicais produzidas.
+CREATE TABLE dbo.TblColeta (
+    IdColeta int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Hora varchar(10) NULL,
+    Data datetime NOT NULL,
+    IdReprodutor int NOT NULL,
+    Temperatura decimal(18,2) NOT NULL DEFAULT 0,
+    Tara decimal(18,2) NOT NULL DEFAULT 0,
+    Peso decimal(18,2) NOT NULL DEFAULT 0,
+    Volume decimal(18,2) NOT NULL DEFAULT 0,
+    Concentracao decimal(18,2) NOT NULL DEFAULT 0,
+    Descarte bit NOT NULL DEFAULT 0,
+    Tradicional bit NOT NULL DEFAULT 0,
+    PosCervical bit NOT NULL DEFAULT 0,
+    TipoDose varchar(2) NULL,
+    QNDt decimal(18,2) NOT NULL DEFAULT 0,
+    QNDPc decimal(18,2) NOT NULL DEFAULT 0,
+    ConcentracaoPorDose decimal(18,2) NOT NULL DEFAULT 0,
+    Diluente decimal(18,2) NOT NULL DEFAULT 0,
+    VolumeTotal decimal(18,2) NOT NULL DEFAULT 0,
+    Motilidade decimal(18,2) NOT NULL DEFAULT 0,
+    Descricao varchar(200) NULL,
+    SubDescricao varchar(200) NULL,
+    TipoDescarte varchar(50) NULL
+)
+GO
+
+-- Estoque de doses por lote (IdColeta).
+CREATE TABLE dbo.TblEstoque (
+    IdColeta int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdReprodutor int NOT NULL,
+    TipoDose varchar(2) NOT NULL,
+    LoteT decimal(18,2) NOT NULL DEFAULT 0,
+    LotePc decimal(18,2) NOT NULL DEFAULT 0,
+    Estoque decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE dbo.TblProdutos (
+    IdProduto int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Produto varchar(100) NOT NULL,
+    Preco decimal(18,2) NOT NULL DEFAULT 0,
+    Ativo bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE dbo.TblTipoRacao (
+    IdTipoRacao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    NomeRacao varchar(100) NOT NULL,
+    ValorPorKg decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE dbo.TblVendaDoses (
+    IdVendas int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    DataVenda datetime NOT NULL,
+    Hora varchar(10) NULL,
+    IdCliente int NOT NULL,
+    IdReprodutor int NOT NULL,
+    IdColeta int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Doses decimal(18,2) NOT NULL DEFAULT 0,
+    ValorTotal decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
+    Cateter decimal(18,2) NOT NULL DEFAULT 0,
+    ValorTotalPip decimal(18,2) NOT NULL DEFAULT 0,
+    ValorTotalCat decimal(18,2) NOT NULL DEFAULT 0,
+    ValorTotalSERV decimal(18,2) NOT NULL DEFAULT 0,
+    ValorGeral decimal(18,2) NOT NULL DEFAULT 0,
+    IdTransporte int NULL
+)
+GO
+
+CREATE TABLE dbo.TblPedidos (
+    IdPedido int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    DataProducao datetime NOT NULL,
+    IdCliente int NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
+    Cateter decimal(18,2) NOT NULL DEFAULT 0,
+    Gel decimal(18,2) NOT NULL DEFAULT 0,
+    CNJ decimal(18,2) NOT NULL DEFAULT 0,
+    IdUsuario int NULL
+)
+GO
+
+-- Reprodutores com o nome da raça.
+CREATE VIEW dbo.View_EntradaReprodutor AS
+SELECT rep.IdReprodutor, rep.Brinco, rep.Tatuagem, rep.IdRaca, rac.Nome, rep.Ativo
+FROM dbo.TblEntradaReprodutor AS rep
+INNER JOIN dbo.TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+GO
+
+-- Estoque de cada lote com o reprodutor e a raça.
+CREATE VIEW dbo.View_EstoqueVenda AS
+SELECT est.IdColeta, est.Data, est.IdReprodutor, rep.Brinco, rep.Tatuagem, rac.Nome AS NomeRaca,
+    est.TipoDose, est.LoteT, est.LotePc, est.Estoque
+FROM dbo.TblEstoque AS est
+INNER JOIN dbo.TblEntradaReprodutor AS rep ON est.IdReprodutor = rep.IdReprodutor
+INNER JOIN dbo.TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+GO

@@ -1,0 +1,27 @@
+// SQL Server stand-in: listens on 127.0.0.1 for System.Data.SqlClient (TDS 7.4) and runs the
+// program's T-SQL on SQLite. It replaces SQL Server on machines that have none.
+// Usage: SqlServer <port> [--db <file>] <script.sql>...
+//   Scripts run in order (the schema, then any rows), batches separated by GO. Without --db the
+//   database lives in memory; with it, in that SQLite file (load the schema only the first time).
+using System.Net;
+using System.Net.Sockets;
+using SqlServerStandIn;
+
+int port = int.Parse(args[0]);
+string dataSource = ":memory:";
+var scripts = new List<string>();
+for (int i = 1; i < args.Length; i++)
+{
+    if (args[i] == "--db") dataSource = args[++i];
+    else scripts.Add(args[i]);
+}
+var engine = new Engine(dataSource);
+foreach (string script in scripts) engine.LoadScript(script);
+var listener = new TcpListener(IPAddress.Loopback, port);
+listener.Start();
+Console.WriteLine($"SQL Server stand-in listening on 127.0.0.1:{port}");
+while (true)
+{
+    var session = new TdsSession(listener.AcceptTcpClient(), engine);
+    new Thread(session.Run) { IsBackground = true }.Start();
+}
