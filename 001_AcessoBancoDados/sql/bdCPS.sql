@@ -242,3 +242,181 @@ FROM dbo.TblEstoque AS est
 INNER JOIN dbo.TblEntradaReprodutor AS rep ON est.IdReprodutor = rep.IdReprodutor
 INNER JOIN dbo.TblRacas AS rac ON rep.IdRaca = rac.IdRaca
 GO
+
+-- Pedido fixo semanal de um cliente: DiaSemana é o IdDiaSemana (1 domingo a 7 sábado).
+CREATE TABLE dbo.TblPedidoFixo (
+    IdPedidoAuto int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    DiaSemana int NOT NULL,
+    IdCliente int NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NULL,
+    PipetaLeitoa decimal(18,2) NULL,
+    CAT decimal(18,2) NULL,
+    Ativo bit NOT NULL DEFAULT 1,
+    IdUsuario int NOT NULL
+)
+GO
+
+-- Registro das exclusões de pedido fixo: DiaSemana guarda o nome do dia.
+CREATE TABLE dbo.TblPedidoFixoExcluir (
+    IdExclusao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdPedido int NOT NULL,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    IdUsuario int NULL,
+    Tipo varchar(2) NULL,
+    Quantidade decimal(18,2) NULL,
+    DiaSemana varchar(20) NULL
+)
+GO
+
+-- Kanban da produção: IdKanban vem de quem insere; o do pedido fixo é o IdPedidoAuto dele.
+CREATE TABLE dbo.TblKanban (
+    IdKanban int NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdCliente int NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
+    Cateter decimal(18,2) NOT NULL DEFAULT 0,
+    Ativo bit NOT NULL DEFAULT 1
+)
+GO
+
+-- Viagens dos transportadores.
+CREATE TABLE dbo.TblTransportadorKm (
+    IdKm int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdTransporte int NOT NULL,
+    CustoKm decimal(18,2) NOT NULL DEFAULT 0,
+    KmSaida decimal(18,2) NOT NULL DEFAULT 0,
+    KmChegada decimal(18,2) NOT NULL DEFAULT 0,
+    KmDevido decimal(18,2) NOT NULL DEFAULT 0,
+    CustoDevido decimal(18,2) NOT NULL DEFAULT 0,
+    DoseTrans decimal(18,2) NOT NULL DEFAULT 0,
+    TempInicial decimal(18,1) NOT NULL DEFAULT 0,
+    TempFinal decimal(18,1) NOT NULL DEFAULT 0
+)
+GO
+
+-- Configuração de comunicação da central (a linha 1 é a que as telas leem).
+CREATE TABLE dbo.TblComunicacao (
+    IdComunicacao int NOT NULL PRIMARY KEY,
+    CPS varchar(100) NULL,
+    Account varchar(100) NULL,
+    Code varchar(100) NULL,
+    EmailPed varchar(150) NULL,
+    SenhaPed varchar(100) NULL,
+    EmailVed varchar(150) NULL,
+    SenhaVed varchar(100) NULL,
+    EmailCr varchar(150) NULL,
+    SenhaCr varchar(100) NULL,
+    Smtp varchar(150) NULL,
+    AtivaSms bit NOT NULL DEFAULT 0,
+    AtivaEmail bit NOT NULL DEFAULT 0,
+    ComunicadoPed varchar(500) NULL,
+    ComunicadoEx varchar(500) NULL,
+    ComunicadoReg varchar(500) NULL,
+    ComunicadoCr varchar(500) NULL
+)
+GO
+
+CREATE TABLE dbo.TblSugestaoReclamacao (
+    IdSG int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    IdUsuario int NOT NULL,
+    Assunto varchar(150) NULL,
+    Descricao varchar(500) NULL,
+    Solucao varchar(500) NULL,
+    Atendido bit NOT NULL DEFAULT 0,
+    DataAtendimento datetime NULL,
+    Sugestao bit NOT NULL DEFAULT 0,
+    Reclamacao bit NOT NULL DEFAULT 0,
+    IdVendas int NULL,
+    Lote varchar(200) NULL
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblKanbanExcluir
+    @IdKanban int
+AS
+BEGIN
+    DELETE FROM TblKanban WHERE IdKanban = @IdKanban
+    SELECT @IdKanban AS Retorno
+END
+GO
+
+-- Exclui o pedido fixo e devolve o IdKanban do kanban ligado a ele (o próprio IdPedidoAuto).
+CREATE PROCEDURE dbo.uspTblPedidoFixoExcluir
+    @IdPedidoAuto int
+AS
+BEGIN
+    DELETE FROM TblPedidoFixo WHERE IdPedidoAuto = @IdPedidoAuto
+    SELECT @IdPedidoAuto AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransportadorKmInserir
+    @Data datetime,
+    @IdTransporte int,
+    @CustoKm decimal(18,2),
+    @KmSaida decimal(18,2),
+    @KmChegada decimal(18,2),
+    @KmDevido decimal(18,2),
+    @CustoDevido decimal(18,2),
+    @DoseTrans decimal(18,2),
+    @TempInicial decimal(18,1),
+    @TempFinal decimal(18,1)
+AS
+BEGIN
+    INSERT INTO TblTransportadorKm (Data, IdTransporte, CustoKm, KmSaida, KmChegada, KmDevido, CustoDevido, DoseTrans, TempInicial, TempFinal)
+    VALUES (@Data, @IdTransporte, @CustoKm, @KmSaida, @KmChegada, @KmDevido, @CustoDevido, @DoseTrans, @TempInicial, @TempFinal)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransporteKmAlterar
+    @IdKm int,
+    @Data datetime,
+    @IdTransporte int,
+    @CustoKm decimal(18,2),
+    @KmSaida decimal(18,2),
+    @KmChegada decimal(18,2),
+    @KmDevido decimal(18,2),
+    @CustoDevido decimal(18,2),
+    @DoseTrans decimal(18,2),
+    @TempInicial decimal(18,1),
+    @TempFinal decimal(18,1)
+AS
+BEGIN
+    UPDATE TblTransportadorKm SET Data = @Data, IdTransporte = @IdTransporte, CustoKm = @CustoKm, KmSaida = @KmSaida,
+        KmChegada = @KmChegada, KmDevido = @KmDevido, CustoDevido = @CustoDevido, DoseTrans = @DoseTrans,
+        TempInicial = @TempInicial, TempFinal = @TempFinal
+    WHERE IdKm = @IdKm
+    SELECT @IdKm AS Retorno
+END
+GO
+
+-- Viagens dos transportadores do usuário, pelo nome do transportador e pelo período.
+CREATE PROCEDURE dbo.uspTblTransportadorKmConsultarPorNomeApp
+    @Nome varchar(100),
+    @Data1 datetime,
+    @Data2 datetime,
+    @IdUsuario int
+AS
+BEGIN
+    SELECT km.IdKm, km.Data, km.IdTransporte, km.CustoKm, km.KmSaida, km.KmChegada, km.KmDevido, km.CustoDevido,
+        tra.NomeTransporte, km.DoseTrans, km.TempInicial, km.TempFinal
+    FROM TblTransportadorKm AS km
+    INNER JOIN TblTransportador AS tra ON km.IdTransporte = tra.IdTransporte
+    WHERE tra.NomeTransporte LIKE '%' + @Nome + '%' AND km.Data BETWEEN @Data1 AND @Data2 AND tra.IdUsuario = @IdUsuario
+    ORDER BY km.Data DESC, km.IdKm DESC
+END
+GO

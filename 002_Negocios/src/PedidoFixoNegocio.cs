@@ -200,6 +200,7 @@ namespace Negocios
                     ped.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
                     ped.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
                     ped.CAT = Convert.ToDecimal(linha["CAT"]);
+                    ped.Ativo = Convert.ToBoolean(linha["Ativo"]);
                     // IdUsuario is the client's user (cli.IdUsuario), not the user who created the
                     // order.
                     ped.IdUsuario = Convert.ToInt32(linha["IdUsuario"]);

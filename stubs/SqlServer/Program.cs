@@ -1,8 +1,9 @@
 // SQL Server stand-in: listens on 127.0.0.1 for System.Data.SqlClient (TDS 7.4) and runs the
 // program's T-SQL on SQLite. It replaces SQL Server on machines that have none.
-// Usage: SqlServer <port> [--db <file>] <script.sql>...
+// Usage: SqlServer <port> [--db <file>] [--stdin] <script.sql>...
 //   Scripts run in order (the schema, then any rows), batches separated by GO. Without --db the
 //   database lives in memory; with it, in that SQLite file (load the schema only the first time).
+//   With --stdin it stops when its standard input closes, as when the process that started it ends.
 using System.Net;
 using System.Net.Sockets;
 using SqlServerStandIn;
@@ -13,6 +14,7 @@ var scripts = new List<string>();
 for (int i = 1; i < args.Length; i++)
 {
     if (args[i] == "--db") dataSource = args[++i];
+    else if (args[i] == "--stdin") new Thread(() => { Console.In.ReadToEnd(); Environment.Exit(0); }) { IsBackground = true }.Start();
     else scripts.Add(args[i]);
 }
 var engine = new Engine(dataSource);

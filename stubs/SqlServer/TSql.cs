@@ -71,6 +71,7 @@ public sealed class Engine
         connection.Open();
         db = connection.Handle!;
         connection.CreateFunction("getdate", () => DateTime.Now.ToString(DateFormat, Inv), false);
+        connection.CreateFunction("date_only", (string? d) => d == null ? null : ToDate(d)?[..10] + " 00:00:00.000", false);
         Run("CREATE TABLE IF NOT EXISTS __procedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Body TEXT)", new());
     }
 
@@ -550,6 +551,12 @@ public sealed class Engine
             string text;
             if (t.Is("ISNULL")) text = "ifnull";
             else if (t.Is("LEN")) text = "length";
+            else if (t.Is("CONVERT") && At(st, i + 2)?.Is("date") == true && At(st, i + 3)?.IsSym(",") == true)
+            {
+                text = "date_only(";
+                depth++;
+                i += 3;
+            }
             else if (t.Is("SCOPE_IDENTITY") && At(st, i + 1)?.IsSym("(") == true) { text = "@__identity"; i += 2; }
             else if (t.K == Kind.Var && t.T.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) text = "@__identity";
             else if (t.K == Kind.Var && t.T.Equals("@@ROWCOUNT", StringComparison.OrdinalIgnoreCase)) text = "@__rowcount";

@@ -37,10 +37,11 @@ namespace SPERMCONTROL.Tests
             string porta = new SqlConnectionStringBuilder(AcessoDadosSqlServer.getConexao().ConnectionString).DataSource.Split(',')[1];
             string dll = Directory.GetFiles(Path.Combine(Raiz, "stubs", "SqlServer", "bin"), "SqlServer.dll", SearchOption.AllDirectories)
                 .OrderByDescending(File.GetLastWriteTime).First();
-            servidor = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {porta} \"{Path.Combine(Raiz, "001_AcessoBancoDados", "sql", "bdCPS.sql")}\"")
+            servidor = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {porta} --stdin \"{Path.Combine(Raiz, "001_AcessoBancoDados", "sql", "bdCPS.sql")}\"")
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true
             });
             string linha = servidor.StandardOutput.ReadLine();
             Assert.True(linha != null && linha.Contains("listening"), "O substituto do SQL Server não subiu.");

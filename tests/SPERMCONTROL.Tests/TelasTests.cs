@@ -1,22 +1,31 @@
-using System.Reflection;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using Negocios;
+using Objeto_Transferencia;
+using SPERMCONTROL.Pedido_externo;
 using SPERMCONTROL_4._0_PED;
+using SPERMCONTROL_6._0_PED;
 using Xunit;
+using static SPERMCONTROL.Tests.Operador;
 
 namespace SPERMCONTROL.Tests
 {
+    [Collection("Banco")]
     public class TelasTests
     {
-        /// <summary>
-        /// Digita no NumericUpDown como o usuário (UserEdit, que a tecla marca) e lê o valor, que o
-        /// valida e dispara ValueChanged.
-        /// </summary>
-        private static void Digitar(Form tela, string nome, string texto)
+        private readonly string p = Banco.Prefixo();
+
+        /// <summary>Usuário com os dias liberados (segunda a sábado) e um cliente comprador dele.</summary>
+        private (int Usuario, int Cliente, int Raca, int Transporte) Granja()
         {
-            var campo = (NumericUpDown)tela.Controls.Find(nome, true)[0];
-            campo.Text = texto;
-            typeof(UpDownBase).GetProperty("UserEdit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(campo, true);
-            Assert.Equal(decimal.Parse(texto), campo.Value);
+            int usuario = Banco.Inserir("TblUsuarios", new { NomeUsuario = p + "usuario", Ativo = true });
+            Banco.Inserir("TblClienteLiberacao", new { IdUsuario = usuario, Segunda = true, Terca = true, Quarta = true, Quinta = true, Sexta = true, Sabado = true, Domingo = false });
+            int raca = Banco.Inserir("TblRacas", new { Nome = p + "Landrace", Ativo = true });
+            int transporte = Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Rota", CustoKm = 1.5m, Ativo = true, IdUsuario = usuario });
+            int cliente = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Granja", IdRaca = raca, IdTransporte = transporte, CompradorSemen = true, Ativo = true, IdUsuario = usuario, Email = "granja@cliente.example" });
+            return (usuario, cliente, raca, transporte);
         }
 
         [Fact]
@@ -31,6 +40,202 @@ namespace SPERMCONTROL.Tests
                 Assert.Equal("150", tela.Controls.Find("textPercorridoKm", true)[0].Text);
                 Assert.Equal("225,00", tela.Controls.Find("textTotalKm", true)[0].Text);
             }
+        }
+
+        [Fact]
+        public void PedidosFixosListaAlternaAtivoEExcluiComKanbanERegistro()
+        {
+            var g = Granja();
+            int pedido = Banco.Inserir("TblPedidoFixo", new { Data = DateTime.Today, Hora = "08:00", DiaSemana = 2, IdCliente = g.Cliente, IdRaca = g.Raca, Tipo = "T", Quantidade = 20, Ativo = true, IdUsuario = g.Usuario });
+            Banco.Inserir("TblKanban", new { IdKanban = pedido, Data = DateTime.Today, IdCliente = g.Cliente, IdRaca = g.Raca, Tipo = "T", Quantidade = 20 });
+            using (var operador = new Operador())
+            using (var tela = new FrmRequestFix(1, "Lordalin", g.Usuario))
+            {
+                tela.Show();
+                var grade = Controle<DataGridView>(tela, "dataGridPedidos");
+                Func<PedidoFixo> linha = () => (PedidoFixo)grade.Rows.Cast<DataGridViewRow>().Single().DataBoundItem;
+                Assert.Equal(pedido, linha().IdPedidoAuto);
+                Assert.Equal("Segunda-Feira", linha().DiaNome);
+                Assert.True(linha().Ativo);
+
+                grade.Rows[0].Selected = true;
+                Disparar(grade, "DoubleClick");
+                Assert.False(linha().Ativo);
+                grade.Rows[0].Selected = true;
+                Disparar(grade, "DoubleClick");
+                Assert.True(linha().Ativo);
+                Assert.Equal(true, Banco.Executar("SELECT Ativo FROM TblPedidoFixo WHERE IdPedidoAuto = " + pedido));
+
+                grade.ClearSelection();
+                Controle<Button>(tela, "Excluir").PerformClick();
+                Assert.Equal("Nenhum pedido selecionado", operador.Mensagens.Last());
+
+                grade.Rows[0].Selected = true;
+                operador.Responder(DialogResult.Yes);
+                Controle<Button>(tela, "Excluir").PerformClick();
+                Assert.Equal("Pedido excluído com sucesso", operador.Mensagens.Last());
+                Assert.Empty(grade.Rows);
+                Assert.Equal(0, Banco.Executar("SELECT COUNT(*) FROM TblPedidoFixo WHERE IdPedidoAuto = " + pedido));
+                Assert.Equal(0, Banco.Executar("SELECT COUNT(*) FROM TblKanban WHERE IdKanban = " + pedido));
+                Assert.Equal("Segunda-Feira", Banco.Executar("SELECT DiaSemana FROM TblPedidoFixoExcluir WHERE IdPedido = " + pedido));
+            }
+        }
+
+        /// <summary>Abre a lista de clientes, escolhe o dia pelo índice e confirma.</summary>
+        private static void Cadastrar(FrmPedidoFixoCadastrar cadastro, int indiceDia, bool tradicional = true)
+        {
+            Disparar(Controle<ComboBox>(cadastro, "comboCliente"), "DropDown");
+            Controle<ComboBox>(cadastro, "comboDiaSemana").SelectedIndex = indiceDia;
+            Controle<RadioButton>(cadastro, tradicional ? "radioT" : "radioPc").Checked = true;
+            Controle<NumericUpDown>(cadastro, "textQuantidade").Value = 15;
+            Controle<Button>(cadastro, "Confirmar").PerformClick();
+        }
+
+        /// <summary>O dia de produção pedido: de hoje (0) a seis dias adiante, entre segunda e sábado.</summary>
+        private static int Indice(int diasAdiante)
+        {
+            return ((int)DateTime.Today.DayOfWeek + diasAdiante) % 7;
+        }
+
+        [Fact]
+        public void InserirAbreOCadastroEAtualizaAListaQuandoSalva()
+        {
+            var g = Granja();
+            int dia = Enumerable.Range(2, 3).Select(Indice).First(i => i != 0);
+            using (var operador = new Operador())
+            using (var tela = new FrmRequestFix(1, "Lordalin", g.Usuario))
+            {
+                tela.Show();
+                operador.Quando<FrmPedidoFixoCadastrar>(cadastro => Cadastrar(cadastro, dia));
+                Controle<Button>(tela, "Inserir").PerformClick();
+
+                var pedido = (PedidoFixo)Controle<DataGridView>(tela, "dataGridPedidos").Rows.Cast<DataGridViewRow>().Single().DataBoundItem;
+                Assert.Equal("Pedido realizada sucesso.Código:   " + pedido.IdPedidoAuto, operador.Mensagens.Last());
+                Assert.Equal(dia + 1, pedido.DiaSemana);
+                Assert.Equal(g.Cliente, pedido.IdCliente);
+                Assert.Equal(g.Raca, pedido.IdRaca);
+                Assert.Equal(15m, pedido.Quantidade);
+                Assert.Equal("T", pedido.Tipo);
+            }
+        }
+
+        [Fact]
+        public void CadastroDePedidoFixoDiasLiberadosDuplicidadeE48Horas()
+        {
+            var g = Granja();
+            using (var operador = new Operador())
+            {
+                using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 4, "Lordalin", g.Usuario))
+                {
+                    cadastro.Show();
+                    var dias = Controle<ComboBox>(cadastro, "comboDiaSemana").Items.Cast<KeyValuePair<int, string>>();
+                    Assert.Equal(new[] { "", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday" }, dias.Select(d => d.Value));
+                    Assert.False(Controle<Button>(cadastro, "Confirmar").Enabled);
+                    Cadastrar(cadastro, 0);
+                    Assert.True(Controle<Button>(cadastro, "Confirmar").Enabled);
+                    Assert.Equal("Escolha corretamente o dia da semana", operador.Mensagens.Last());
+                }
+
+                // A produção de hoje e a de amanhã são recusadas; as outras, de segunda a sábado, salvas.
+                var salvos = new List<int>();
+                for (int dia = 1; dia <= 6; dia++)
+                {
+                    using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 1, "Lordalin", g.Usuario))
+                    {
+                        cadastro.Show();
+                        Cadastrar(cadastro, dia);
+                        if (operador.Mensagens.Last().StartsWith("Pedido realizada sucesso")) salvos.Add(dia);
+                        else Assert.Equal("Somente 48 horas antes do dia de produção", operador.Mensagens[operador.Mensagens.Count - 2]);
+                    }
+                }
+                Assert.Equal(Enumerable.Range(1, 6).Except(new[] { Indice(0), Indice(1) }), salvos);
+
+                using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 1, "Lordalin", g.Usuario))
+                {
+                    cadastro.Show();
+                    Cadastrar(cadastro, salvos[0]);
+                    Assert.Equal("Por favor! Excluir pedido antigo. Este tipo de dose ja está cadastrado", operador.Mensagens.Last());
+                    Cadastrar(cadastro, salvos[0], tradicional: false);
+                    Assert.StartsWith("Pedido realizada sucesso", operador.Mensagens.Last());
+                }
+            }
+        }
+
+        [Fact]
+        public void ViagemComDosesDoDiaDoTransportadorInsereEAltera()
+        {
+            var g = Granja();
+            int outro = Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Outro", CustoKm = 3, Ativo = true, IdUsuario = g.Usuario });
+            int clienteOutro = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Vizinho", IdTransporte = outro, IdRaca = g.Raca, IdUsuario = g.Usuario });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 20 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "Pc", Doses = 5 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today.AddDays(-1), IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 7 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = clienteOutro, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 9 });
+            using (var operador = new Operador())
+            {
+                using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Inserir, null, g.Usuario))
+                {
+                    tela.Show();
+                    var transportadores = Controle<ComboBox>(tela, "comboTrans");
+                    Disparar(transportadores, "DropDown");
+                    transportadores.SelectedValue = g.Transporte;
+                    Disparar(transportadores, "SelectionChangeCommitted");
+                    Assert.Equal("1,50", Controle<TextBox>(tela, "textCustokm").Text);
+                    Assert.Equal("25", Controle<TextBox>(tela, "textDoses").Text);
+                    Digitar(tela, "textSaidaKm", "1200");
+                    Digitar(tela, "textChegadaKm", "1350");
+                    Controle<Button>(tela, "Confirmar").PerformClick();
+                    Assert.Equal("Km cadastrado com sucesso.Código:", operador.Mensagens.Last());
+                }
+
+                Km viagem = new KmNegocios().ConsultarPorNome("", DateTime.Today, DateTime.Today, g.Usuario).Single();
+                Assert.Equal(new[] { 1.5m, 1200, 1350, 150, 225, 25 }, new[] { viagem.CustoKm, viagem.KmSaida, viagem.KmChegada, viagem.KmDevido, viagem.CustoDevido, viagem.DoseTrans });
+                using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Alterar, viagem, g.Usuario))
+                {
+                    tela.Show();
+                    Assert.Equal(p + "Rota", Controle<Label>(tela, "label3").Text);
+                    Digitar(tela, "textChegadaKm", "1400");
+                    Controle<Button>(tela, "Confirmar").PerformClick();
+                }
+                viagem = new KmNegocios().ConsultarPorNome("", DateTime.Today, DateTime.Today, g.Usuario).Single();
+                Assert.Equal(new[] { 1400m, 200, 300 }, new[] { viagem.KmChegada, viagem.KmDevido, viagem.CustoDevido });
+            }
+        }
+
+        [Fact]
+        public void SugestaoEReclamacaoComLoteDaVenda()
+        {
+            var g = Granja();
+            int reprodutor = Banco.Inserir("TblEntradaReprodutor", new { Brinco = 7, Tatuagem = p + "LD7", IdRaca = g.Raca });
+            Banco.Inserir("TblPedidos", new { Data = DateTime.Today, DataProducao = DateTime.Today, IdCliente = g.Cliente, IdRaca = g.Raca, Tipo = "T", Quantidade = 20 });
+            int venda = Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = reprodutor, IdColeta = 77, Tipo = "T", Doses = 20 });
+            using (var operador = new Operador())
+            using (var tela = new FrmSugestaoReclamacao(g.Usuario, 1, "Default", ""))
+            {
+                tela.Show();
+                Controle<TextBox>(tela, "textAssunto").Text = p + "sugestão";
+                Controle<Button>(tela, "Confirmar").PerformClick();
+
+                Controle<RadioButton>(tela, "radioReclamacao").Checked = true;
+                var lotes = Controle<ComboBox>(tela, "comboLote");
+                Assert.True(lotes.Visible);
+                Disparar(lotes, "DropDown");
+                lotes.SelectedValue = venda;
+                Assert.Equal(DateTime.Today.ToShortDateString() + " - " + p + "LD7 - " + p + "Landrace - T - 20", lotes.Text);
+                Controle<TextBox>(tela, "textAssunto").Text = p + "reclamação";
+                Controle<Button>(tela, "Confirmar").PerformClick();
+                Assert.Equal("Informado com sucesso", operador.Mensagens.Last());
+            }
+            Assert.Equal(new object[] { true, false, 0, "" }, Gravado(g.Usuario, p + "sugestão"));
+            Assert.Equal(new object[] { false, true, venda, DateTime.Today.ToShortDateString() + " - " + p + "LD7 - " + p + "Landrace - T - 20" }, Gravado(g.Usuario, p + "reclamação"));
+        }
+
+        /// <summary>Sugestao, Reclamacao, IdVendas e Lote gravados com o assunto.</summary>
+        private static object[] Gravado(int usuario, string assunto)
+        {
+            var filtro = new Dictionary<string, object> { ["IdUsuario"] = usuario, ["Assunto"] = assunto };
+            return new[] { "Sugestao", "Reclamacao", "IdVendas", "Lote" }
+                .Select(c => Banco.Executar($"SELECT {c} FROM TblSugestaoReclamacao WHERE IdUsuario = @IdUsuario AND Assunto = @Assunto", filtro)).ToArray();
         }
     }
 }

@@ -132,6 +132,7 @@ namespace SPERMCONTROL_6._0_PED
             this.dataGridPedidos.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridPedidos.Size = new System.Drawing.Size(872, 449);
             this.dataGridPedidos.TabIndex = 21;
+            this.dataGridPedidos.DoubleClick += new System.EventHandler(this.dataGridPedidos_DoubleClick);
             // 
             // idPedidoAutoDataGridViewTextBoxColumn
             // 
