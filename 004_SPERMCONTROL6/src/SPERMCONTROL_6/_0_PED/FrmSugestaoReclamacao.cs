@@ -200,9 +200,10 @@ namespace SPERMCONTROL_6._0_PED
                     fromAddress = new MailAddress("suporte@central.example");
                 }
                 sc.Host = Convert.ToString(textSmtp.Text).ToString();
-                // Setting UseDefaultCredentials to true resets Credentials, so the next line has
-                // to come after it; with the two swapped, nc would be lost.
-                sc.UseDefaultCredentials = true;
+                // Setting UseDefaultCredentials resets Credentials, so the next line has to come
+                // after it; with the two swapped, nc would be lost. It stays false: nc replaces the
+                // default credentials anyway, and Mono's SmtpClient throws on true.
+                sc.UseDefaultCredentials = false;
                 sc.Credentials = nc;
                 sc.EnableSsl = true;
                 // SmtpClient upgrades to TLS on port 587 with STARTTLS when EnableSsl is set. It

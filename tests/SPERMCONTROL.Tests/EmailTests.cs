@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using SPERMCONTROL_6._0_PED;
+using Xunit;
+using static SPERMCONTROL.Tests.Operador;
+
+namespace SPERMCONTROL.Tests
+{
+    /// <summary>
+    /// Sugestões e reclamações são enviadas ao servidor SMTP desta máquina (stubs/Smtp/iniciar.sh,
+    /// que o .ci/run sobe), apontado pela linha 1 de TblComunicacao.
+    /// </summary>
+    [Collection("Banco")]
+    public class EmailTests
+    {
+        private readonly string p = Banco.Prefixo();
+        private static readonly string Caixa = Path.Combine(BancoFixture.Raiz, "stubs", "Smtp", "caixa", "new");
+
+        public EmailTests()
+        {
+            Banco.Executar("DELETE FROM TblComunicacao WHERE IdComunicacao = 1");
+            Banco.Inserir("TblComunicacao", new { IdComunicacao = 1, CPS = "Central", Smtp = "localhost", SenhaPed = "senha" });
+        }
+
+        /// <summary>Confirma o assunto na tela da central e devolve as mensagens que chegaram ao servidor.</summary>
+        private string[] Confirmar(int usuario, string central, Operador operador, bool reclamacao)
+        {
+            var antes = Directory.GetFiles(Caixa);
+            using (var tela = new FrmSugestaoReclamacao(usuario, 1, central, ""))
+            {
+                tela.Show();
+                Controle<RadioButton>(tela, reclamacao ? "radioReclamacao" : "radioSugestao").Checked = true;
+                Controle<TextBox>(tela, "textAssunto").Text = p + "lote com problema";
+                Controle<Button>(tela, "Confirmar").PerformClick();
+            }
+            Assert.Equal("Informado com sucesso", operador.Mensagens.Last());
+            return Directory.GetFiles(Caixa).Except(antes).Select(File.ReadAllText).ToArray();
+        }
+
+        private int Usuario(params string[] emails)
+        {
+            int usuario = Banco.Inserir("TblUsuarios", new { NomeUsuario = p + "usuario", Ativo = true });
+            foreach (string email in emails) Banco.Inserir("TblCliente", new { ClienteFornecedor = p + email, IdUsuario = usuario, Email = email, CompradorSemen = true });
+            return usuario;
+        }
+
+        [Fact]
+        public void ReclamacaoDaLordalinChegaAoServidorComAssuntoEDestinatarios()
+        {
+            int usuario = Usuario("compras@granja.example", "dono@granja.example");
+            using (var operador = new Operador())
+            {
+                var mensagem = Assert.Single(Confirmar(usuario, "Lordalin", operador, true));
+                Assert.Contains("Enviado com sucesso", operador.Mensagens);
+                string cabecalho = Regex.Replace(mensagem.Substring(0, mensagem.IndexOf("\n\n", StringComparison.Ordinal)), @"\r?\n[ \t]+", " ");
+                Assert.Equal(p + "lote com problema", Regex.Match(cabecalho, @"^Subject: (.*)$", RegexOptions.Multiline).Groups[1].Value.Trim());
+                var para = Regex.Match(cabecalho, @"^To: (.*)$", RegexOptions.Multiline).Groups[1].Value.Split(',').Select(e => e.Trim()).OrderBy(e => e);
+                Assert.Equal(new[] { "atendimento@central-br.example", "compras@granja.example", "dono@granja.example", "helpdesk@central-br.example" }, para);
+            }
+        }
+
+        [Fact]
+        public void ContatoComEmailVazioOuInvalidoNaoEnviaMasGuardaORegistro()
+        {
+            foreach (string invalido in new[] { "", "sem-arroba" })
+            {
+                int usuario = Usuario("compras@granja.example", invalido);
+                using (var operador = new Operador())
+                {
+                    Assert.Empty(Confirmar(usuario, "Lordalin", operador, false));
+                    Assert.Contains(operador.Mensagens, m => m.StartsWith("Não foi possível enviar"));
+                }
+                Assert.Equal(1, Banco.Executar($"SELECT COUNT(*) FROM TblSugestaoReclamacao WHERE IdUsuario = {usuario} AND Sugestao = 1"));
+            }
+        }
+    }
+}
