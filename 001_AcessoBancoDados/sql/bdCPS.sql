@@ -420,3 +420,396 @@ BEGIN
     ORDER BY km.Data DESC, km.IdKm DESC
 END
 GO
+
+-- Clientes ----------------------------------------------------------------------------------------
+
+CREATE PROCEDURE dbo.uspTblClienteInserir
+    @ClienteFornecedor varchar(150),
+    @CpfCnpj varchar(20),
+    @Endereco varchar(150),
+    @Cidade varchar(100),
+    @Estado varchar(2),
+    @TelR varchar(20),
+    @TelC varchar(20),
+    @TelC2 varchar(20),
+    @IdRaca int,
+    @PrecoT decimal(18,2),
+    @PrecoPc decimal(18,2),
+    @PrecoSERV decimal(18,2),
+    @PrecoSERV2 decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @IdTransporte int,
+    @IdEntrega varchar(10),
+    @IdVinculacao int,
+    @Email varchar(150),
+    @CompradorSemen bit,
+    @IdUsuario int,
+    @Sms bit,
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblCliente (ClienteFornecedor, CpfCnpj, Endereco, Cidade, Estado, TelR, TelC, TelC2, IdRaca, PrecoT, PrecoPc,
+        PrecoSERV, PrecoSERV2, PipetaPorca, PipetaLeitoa, Cateter, IdTransporte, IdEntrega, IdVinculacao, Email, CompradorSemen,
+        IdUsuario, Sms, Ativo)
+    VALUES (@ClienteFornecedor, @CpfCnpj, @Endereco, @Cidade, @Estado, @TelR, @TelC, @TelC2, @IdRaca, @PrecoT, @PrecoPc,
+        @PrecoSERV, @PrecoSERV2, @PipetaPorca, @PipetaLeitoa, @Cateter, @IdTransporte, @IdEntrega, @IdVinculacao, @Email, @CompradorSemen,
+        @IdUsuario, @Sms, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblClienteAppVersaoAlterar
+    @IdCliente int,
+    @AppVersao varchar(20)
+AS
+BEGIN
+    UPDATE TblCliente SET AppVersao = @AppVersao WHERE IdCliente = @IdCliente
+    SELECT @IdCliente AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblClienteDadosAlterar
+    @IdCliente int,
+    @Email varchar(150),
+    @Email2 varchar(150),
+    @TelC varchar(20),
+    @TelC2 varchar(20)
+AS
+BEGIN
+    UPDATE TblCliente SET Email = @Email, Email2 = @Email2, TelC = @TelC, TelC2 = @TelC2 WHERE IdCliente = @IdCliente
+    SELECT @IdCliente AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblClienteAlterar
+    @IdCliente int,
+    @ClienteFornecedor varchar(150),
+    @CpfCnpj varchar(20),
+    @Endereco varchar(150),
+    @Cidade varchar(100),
+    @Estado varchar(2),
+    @TelR varchar(20),
+    @TelC varchar(20),
+    @TelC2 varchar(20),
+    @IdRaca int,
+    @PrecoT decimal(18,2),
+    @PrecoPc decimal(18,2),
+    @PrecoSERV decimal(18,2),
+    @PrecoSERV2 decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @IdTransporte int,
+    @IdEntrega varchar(10),
+    @IdVinculacao int,
+    @Email varchar(150),
+    @CompradorSemen bit,
+    @IdUsuario int,
+    @Sms bit,
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblCliente SET ClienteFornecedor = @ClienteFornecedor, CpfCnpj = @CpfCnpj, Endereco = @Endereco, Cidade = @Cidade,
+        Estado = @Estado, TelR = @TelR, TelC = @TelC, TelC2 = @TelC2, IdRaca = @IdRaca, PrecoT = @PrecoT, PrecoPc = @PrecoPc,
+        PrecoSERV = @PrecoSERV, PrecoSERV2 = @PrecoSERV2, PipetaPorca = @PipetaPorca, PipetaLeitoa = @PipetaLeitoa,
+        Cateter = @Cateter, IdTransporte = @IdTransporte, IdEntrega = @IdEntrega, IdVinculacao = @IdVinculacao, Email = @Email,
+        CompradorSemen = @CompradorSemen, IdUsuario = @IdUsuario, Sms = @Sms, Ativo = @Ativo
+    WHERE IdCliente = @IdCliente
+    SELECT @IdCliente AS Retorno
+END
+GO
+
+-- Alteração em massa dos clientes da vinculação @Destino: raça, transportador, vinculação, Sms e
+-- Ativo passam a ser os dados; devolve quantos clientes mudaram.
+CREATE PROCEDURE dbo.uspTblClienteAlterar2
+    @Destino int,
+    @IdRaca int,
+    @IdTransporte int,
+    @IdVinculacao int,
+    @Sms bit,
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblCliente SET IdRaca = @IdRaca, IdTransporte = @IdTransporte, IdVinculacao = @IdVinculacao, Sms = @Sms, Ativo = @Ativo
+    WHERE IdVinculacao = @Destino
+    SELECT @@ROWCOUNT AS Retorno
+END
+GO
+
+-- Alteração em massa dos preços dos clientes da vinculação @Destino; devolve quantos mudaram.
+CREATE PROCEDURE dbo.uspTblClienteAlterar3
+    @Destino int,
+    @PrecoT decimal(18,2),
+    @PrecoPc decimal(18,2),
+    @PrecoSERV decimal(18,2),
+    @PrecoSERV2 decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2)
+AS
+BEGIN
+    UPDATE TblCliente SET PrecoT = @PrecoT, PrecoPc = @PrecoPc, PrecoSERV = @PrecoSERV, PrecoSERV2 = @PrecoSERV2,
+        PipetaPorca = @PipetaPorca, PipetaLeitoa = @PipetaLeitoa, Cateter = @Cateter
+    WHERE IdVinculacao = @Destino
+    SELECT @@ROWCOUNT AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblClienteExcluir
+    @IdCliente int
+AS
+BEGIN
+    DELETE FROM TblCliente WHERE IdCliente = @IdCliente
+    SELECT @IdCliente AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblClienteConsultaPorId
+    @IdCliente int
+AS
+BEGIN
+    SELECT cli.IdCliente, cli.ClienteFornecedor, cli.CpfCnpj, cli.Endereco, cli.Cidade, cli.Estado, cli.TelR, cli.TelC, cli.TelC2,
+        cli.IdRaca, cli.PrecoT, cli.PrecoPc, cli.PrecoSERV, cli.PrecoSERV2, cli.PipetaPorca, cli.PipetaLeitoa, cli.Cateter,
+        cli.IdTransporte, cli.IdEntrega, cli.IdVinculacao, cli.Email, cli.CompradorSemen, cli.IdUsuario, usu.NomeUsuario,
+        cli.Sms, cli.Ativo
+    FROM TblCliente AS cli
+    LEFT JOIN TblUsuarios AS usu ON cli.IdUsuario = usu.IdUsuario
+    WHERE cli.IdCliente = @IdCliente
+END
+GO
+
+-- Usuários ----------------------------------------------------------------------------------------
+
+CREATE PROCEDURE dbo.uspTblUsuarioInserir
+    @Habilitacao varchar(50),
+    @NomeUsuario varchar(100),
+    @Senha varchar(50),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblUsuarios (Habilitacao, NomeUsuario, Senha, Ativo) VALUES (@Habilitacao, @NomeUsuario, @Senha, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblUsuarioAlterar
+    @IdUsuario int,
+    @Habilitacao varchar(50),
+    @NomeUsuario varchar(100),
+    @Senha varchar(50),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblUsuarios SET Habilitacao = @Habilitacao, NomeUsuario = @NomeUsuario, Senha = @Senha, Ativo = @Ativo
+    WHERE IdUsuario = @IdUsuario
+    SELECT @IdUsuario AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblUsuarioExcluir
+    @IdUsuario int
+AS
+BEGIN
+    DELETE FROM TblUsuarios WHERE IdUsuario = @IdUsuario
+    SELECT @IdUsuario AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblUsuarioConsultarPorNome
+    @Nome varchar(100)
+AS
+BEGIN
+    SELECT IdUsuario, Habilitacao, NomeUsuario, Senha, Ativo FROM TblUsuarios
+    WHERE NomeUsuario LIKE '%' + @Nome + '%'
+    ORDER BY NomeUsuario
+END
+GO
+
+-- Vinculações -------------------------------------------------------------------------------------
+
+CREATE PROCEDURE dbo.uspTblVinculacaoInserir
+    @Nome varchar(100),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblVinculacao (Nome, Ativo) VALUES (@Nome, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVinculacaoAlterar
+    @IdVinculacao int,
+    @Nome varchar(100),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblVinculacao SET Nome = @Nome, Ativo = @Ativo WHERE IdVinculacao = @IdVinculacao
+    SELECT @IdVinculacao AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVinculacaoExcluir
+    @IdVinculacao int
+AS
+BEGIN
+    DELETE FROM TblVinculacao WHERE IdVinculacao = @IdVinculacao
+    SELECT @IdVinculacao AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVinculacaoConsultarPorNome
+    @Nome varchar(100)
+AS
+BEGIN
+    SELECT IdVinculacao, Nome, Ativo FROM TblVinculacao WHERE Nome LIKE '%' + @Nome + '%' ORDER BY Nome
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVinculacaoConsultaPorId
+    @IdVinculacao int
+AS
+BEGIN
+    SELECT IdVinculacao, Nome, Ativo FROM TblVinculacao WHERE IdVinculacao = @IdVinculacao
+END
+GO
+
+-- Raças -------------------------------------------------------------------------------------------
+
+CREATE PROCEDURE dbo.uspTblRacaInserir
+    @Nome varchar(50),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblRacas (Nome, Ativo) VALUES (@Nome, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaAlterar
+    @IdRaca int,
+    @Nome varchar(50),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblRacas SET Nome = @Nome, Ativo = @Ativo WHERE IdRaca = @IdRaca
+    SELECT @IdRaca AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaExcluir
+    @IdRaca int
+AS
+BEGIN
+    DELETE FROM TblRacas WHERE IdRaca = @IdRaca
+    SELECT @IdRaca AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaConsultarPorNome
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT IdRaca, Nome, Ativo FROM TblRacas WHERE Nome LIKE '%' + @Nome + '%' ORDER BY Nome
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaConsultaPorId
+    @IdRaca int
+AS
+BEGIN
+    SELECT IdRaca, Nome, Ativo FROM TblRacas WHERE IdRaca = @IdRaca
+END
+GO
+
+-- Transportadores e viagens -----------------------------------------------------------------------
+
+CREATE PROCEDURE dbo.uspTblTransportadorInserir
+    @NomeTransporte varchar(100),
+    @CNPJ varchar(20),
+    @CustoKm decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblTransportador (NomeTransporte, CNPJ, CustoKm, Ativo) VALUES (@NomeTransporte, @CNPJ, @CustoKm, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransportadorAlterar
+    @IdTransporte int,
+    @NomeTransporte varchar(100),
+    @CNPJ varchar(20),
+    @CustoKm decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblTransportador SET NomeTransporte = @NomeTransporte, CNPJ = @CNPJ, CustoKm = @CustoKm, Ativo = @Ativo
+    WHERE IdTransporte = @IdTransporte
+    SELECT @IdTransporte AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransportadorExcluir
+    @IdTransporte int
+AS
+BEGIN
+    DELETE FROM TblTransportador WHERE IdTransporte = @IdTransporte
+    SELECT @IdTransporte AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransportadorConsultarPorNome
+    @NomeTransporte varchar(100)
+AS
+BEGIN
+    SELECT IdTransporte, NomeTransporte, CNPJ, CustoKm, Ativo FROM TblTransportador
+    WHERE NomeTransporte LIKE '%' + @NomeTransporte + '%'
+    ORDER BY NomeTransporte
+END
+GO
+
+CREATE PROCEDURE dbo.uspTransportadorPorId
+    @IdTransporte int
+AS
+BEGIN
+    SELECT IdTransporte, NomeTransporte, CNPJ, CustoKm, Ativo FROM TblTransportador WHERE IdTransporte = @IdTransporte
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransporteKmAlterar2
+    @IdKm int,
+    @TempInicial decimal(18,1),
+    @TempFinal decimal(18,1)
+AS
+BEGIN
+    UPDATE TblTransportadorKm SET TempInicial = @TempInicial, TempFinal = @TempFinal WHERE IdKm = @IdKm
+    SELECT @IdKm AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblTransportadorKmExcluir
+    @IdKm int
+AS
+BEGIN
+    DELETE FROM TblTransportadorKm WHERE IdKm = @IdKm
+    SELECT @IdKm AS Retorno
+END
+GO
+
+-- Viagens de um transportador no período, da mais antiga à mais nova.
+CREATE PROCEDURE dbo.uspTblTransporteKmConsultarPorId
+    @IdTransporte int,
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT km.IdKm, km.Data, tra.NomeTransporte, km.CustoKm, km.KmSaida, km.KmChegada, km.KmDevido, km.CustoDevido,
+        km.DoseTrans, km.TempInicial, km.TempFinal
+    FROM TblTransportadorKm AS km
+    INNER JOIN TblTransportador AS tra ON km.IdTransporte = tra.IdTransporte
+    WHERE km.IdTransporte = @IdTransporte AND km.Data BETWEEN @Data1 AND @Data2
+    ORDER BY km.Data, km.IdKm
+END
+GO
