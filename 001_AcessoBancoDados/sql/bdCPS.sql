@@ -183,8 +183,7 @@ GO
 
 CREATE TABLE dbo.TblTipoRacao (
     IdTipoRacao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    NomeRacao varchar(100) NOT NULL,
-    ValorPorKg decimal(18,2) NOT NULL DEFAULT 0
+    NomeRacao varchar(100) NOT NULL
 )
 GO
 
@@ -811,5 +810,308 @@ BEGIN
     INNER JOIN TblTransportador AS tra ON km.IdTransporte = tra.IdTransporte
     WHERE km.IdTransporte = @IdTransporte AND km.Data BETWEEN @Data1 AND @Data2
     ORDER BY km.Data, km.IdKm
+END
+GO
+
+-- Produtos, ração, estoque, compras e vendas ------------------------------------------------------
+
+-- Ração comprada de um fornecedor (cliente).
+CREATE TABLE dbo.TblRacao (
+    IdRacao int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdCliente int NOT NULL,
+    IdTipoRacao int NOT NULL,
+    ValorPorKg decimal(18,2) NOT NULL DEFAULT 0,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    ValorNotaFiscal decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE dbo.TblCompras (
+    IdCompra int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    NumeroNota decimal(18,0) NOT NULL,
+    IdCliente int NOT NULL,
+    ValorNota decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+-- Venda de produtos (não de doses).
+CREATE TABLE dbo.TblVendas (
+    IdVenda int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdProduto int NOT NULL,
+    Preco decimal(18,2) NOT NULL DEFAULT 0,
+    IdCliente int NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    ValorTotal decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblProdutoInserir
+    @Produto varchar(100),
+    @Preco decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblProdutos (Produto, Preco, Ativo) VALUES (@Produto, @Preco, @Ativo)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProdutoAlterar
+    @IdProduto int,
+    @Produto varchar(100),
+    @Preco decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblProdutos SET Produto = @Produto, Preco = @Preco, Ativo = @Ativo WHERE IdProduto = @IdProduto
+    SELECT @IdProduto AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProdutoExcluir
+    @IdProduto int
+AS
+BEGIN
+    DELETE FROM TblProdutos WHERE IdProduto = @IdProduto
+    SELECT @IdProduto AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProdutoConsultarPorNome
+    @Nome varchar(100)
+AS
+BEGIN
+    SELECT IdProduto, Produto, Preco, Ativo FROM TblProdutos WHERE Produto LIKE '%' + @Nome + '%' ORDER BY Produto
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaoInserir
+    @Data datetime,
+    @IdCliente int,
+    @IdTipoRacao int,
+    @ValorPorKg decimal(18,2),
+    @Quantidade decimal(18,2),
+    @ValorNotaFiscal decimal(18,2)
+AS
+BEGIN
+    INSERT INTO TblRacao (Data, IdCliente, IdTipoRacao, ValorPorKg, Quantidade, ValorNotaFiscal)
+    VALUES (@Data, @IdCliente, @IdTipoRacao, @ValorPorKg, @Quantidade, @ValorNotaFiscal)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaoAlterar
+    @IdRacao int,
+    @Data datetime,
+    @IdCliente int,
+    @IdTipoRacao int,
+    @ValorPorKg decimal(18,2),
+    @Quantidade decimal(18,2),
+    @ValorNotaFiscal decimal(18,2)
+AS
+BEGIN
+    UPDATE TblRacao SET Data = @Data, IdCliente = @IdCliente, IdTipoRacao = @IdTipoRacao, ValorPorKg = @ValorPorKg,
+        Quantidade = @Quantidade, ValorNotaFiscal = @ValorNotaFiscal
+    WHERE IdRacao = @IdRacao
+    SELECT @IdRacao AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRacaoExcluir
+    @IdRacao int
+AS
+BEGIN
+    DELETE FROM TblRacao WHERE IdRacao = @IdRacao
+    SELECT @IdRacao AS Retorno
+END
+GO
+
+-- Compras de ração pelo nome do fornecedor, da mais nova à mais antiga.
+CREATE PROCEDURE dbo.uspTblRacaoConsultarPorNome
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT rac.IdRacao, rac.Data, rac.IdCliente, cli.ClienteFornecedor, rac.IdTipoRacao, tip.NomeRacao, rac.ValorPorKg,
+        rac.Quantidade, rac.ValorNotaFiscal
+    FROM TblRacao AS rac
+    INNER JOIN TblCliente AS cli ON rac.IdCliente = cli.IdCliente
+    INNER JOIN TblTipoRacao AS tip ON rac.IdTipoRacao = tip.IdTipoRacao
+    WHERE cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY rac.Data DESC, rac.IdRacao DESC
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEstoqueInserir
+    @Data datetime,
+    @IdReprodutor int,
+    @TipoDose varchar(2),
+    @LoteT decimal(18,2),
+    @LotePc decimal(18,2),
+    @Estoque decimal(18,2)
+AS
+BEGIN
+    INSERT INTO TblEstoque (Data, IdReprodutor, TipoDose, LoteT, LotePc, Estoque)
+    VALUES (@Data, @IdReprodutor, @TipoDose, @LoteT, @LotePc, @Estoque)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEstoqueAlterar
+    @IdColeta int,
+    @Estoque decimal(18,2)
+AS
+BEGIN
+    UPDATE TblEstoque SET Estoque = @Estoque WHERE IdColeta = @IdColeta
+    SELECT @IdColeta AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEstoqueExcluir
+    @IdColeta int
+AS
+BEGIN
+    DELETE FROM TblEstoque WHERE IdColeta = @IdColeta
+    SELECT @IdColeta AS Retorno
+END
+GO
+
+-- Todos os lotes dos reprodutores cuja tatuagem contém @Nome, do mais novo ao mais antigo.
+CREATE PROCEDURE dbo.uspTblEstoqueConsultarPorNome
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT IdColeta, Data, IdReprodutor, Brinco, TipoDose, LoteT, LotePc, Estoque FROM View_EstoqueVenda
+    WHERE Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY Data DESC, IdColeta DESC
+END
+GO
+
+-- Os mesmos lotes, só os que ainda têm doses em estoque.
+CREATE PROCEDURE dbo.uspTblEstoqueConsultarPorNome2
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT IdColeta, Data, IdReprodutor, Brinco, TipoDose, LoteT, LotePc, Estoque FROM View_EstoqueVenda
+    WHERE Tatuagem LIKE '%' + @Nome + '%' AND Estoque > 0
+    ORDER BY Data DESC, IdColeta DESC
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEstoqueConsultarPorId
+    @IdColeta int
+AS
+BEGIN
+    SELECT IdColeta, Estoque FROM TblEstoque WHERE IdColeta = @IdColeta
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblCompraInserir
+    @Data datetime,
+    @IdCliente int,
+    @NumeroNota decimal(18,0),
+    @ValorNota decimal(18,2)
+AS
+BEGIN
+    INSERT INTO TblCompras (Data, IdCliente, NumeroNota, ValorNota) VALUES (@Data, @IdCliente, @NumeroNota, @ValorNota)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+-- @Causa chega com o mesmo IdCliente e não é usado.
+CREATE PROCEDURE dbo.uspTblCompraAlterar
+    @IdCompra int,
+    @IdCliente int,
+    @Data datetime,
+    @NumeroNota decimal(18,0),
+    @Causa int = NULL,
+    @ValorNota decimal(18,2)
+AS
+BEGIN
+    UPDATE TblCompras SET IdCliente = @IdCliente, Data = @Data, NumeroNota = @NumeroNota, ValorNota = @ValorNota
+    WHERE IdCompra = @IdCompra
+    SELECT @IdCompra AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblCompraExcluir
+    @IdCompra int
+AS
+BEGIN
+    DELETE FROM TblCompras WHERE IdCompra = @IdCompra
+    SELECT @IdCompra AS Retorno
+END
+GO
+
+-- Compras pelo nome do fornecedor, da mais nova à mais antiga.
+CREATE PROCEDURE dbo.uspTblCompraConsultarPorNome
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT com.IdCompra, com.Data, com.NumeroNota, com.IdCliente, cli.ClienteFornecedor, com.ValorNota
+    FROM TblCompras AS com
+    INNER JOIN TblCliente AS cli ON com.IdCliente = cli.IdCliente
+    WHERE cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY com.Data DESC, com.IdCompra DESC
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVendaInserir
+    @Data datetime,
+    @IdProduto int,
+    @Preco decimal(18,2),
+    @IdCliente int,
+    @Quantidade decimal(18,2),
+    @ValorTotal decimal(18,2)
+AS
+BEGIN
+    INSERT INTO TblVendas (Data, IdProduto, Preco, IdCliente, Quantidade, ValorTotal)
+    VALUES (@Data, @IdProduto, @Preco, @IdCliente, @Quantidade, @ValorTotal)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVendaAlterar
+    @IdVenda int,
+    @Data datetime,
+    @IdProduto int,
+    @Preco decimal(18,2),
+    @IdCliente int,
+    @Quantidade decimal(18,2),
+    @ValorTotal decimal(18,2)
+AS
+BEGIN
+    UPDATE TblVendas SET Data = @Data, IdProduto = @IdProduto, Preco = @Preco, IdCliente = @IdCliente,
+        Quantidade = @Quantidade, ValorTotal = @ValorTotal
+    WHERE IdVenda = @IdVenda
+    SELECT @IdVenda AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVendaExcluir
+    @IdVenda int
+AS
+BEGIN
+    DELETE FROM TblVendas WHERE IdVenda = @IdVenda
+    SELECT @IdVenda AS Retorno
+END
+GO
+
+-- Vendas do período aos clientes cujo nome contém @Nome, por data.
+CREATE PROCEDURE dbo.uspTblVendaConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT ven.IdVenda, ven.Data, ven.IdProduto, pro.Produto, ven.Preco, ven.IdCliente, cli.ClienteFornecedor, ven.Quantidade,
+        ven.ValorTotal
+    FROM TblVendas AS ven
+    INNER JOIN TblProdutos AS pro ON ven.IdProduto = pro.IdProduto
+    INNER JOIN TblCliente AS cli ON ven.IdCliente = cli.IdCliente
+    WHERE ven.Data BETWEEN @Data1 AND @Data2 AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY ven.Data, ven.IdVenda
 END
 GO
