@@ -1115,3 +1115,445 @@ BEGIN
     ORDER BY ven.Data, ven.IdVenda
 END
 GO
+
+-- Reprodutores: entrada, bloqueios, descartes, transferências, restrições e índices ---------------
+
+CREATE TABLE dbo.TblBloqueio (
+    IdBloqueio int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdReprodutor int NOT NULL,
+    Causa int NOT NULL,
+    BBloqueio bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE dbo.TblDescarte (
+    IdDescarte int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdReprodutor int NOT NULL,
+    Causa int NOT NULL
+)
+GO
+
+-- Reprodutor que um cliente não recebe na data de produção.
+CREATE TABLE dbo.TblReprodutorRestricaoFixa (
+    IdRestricaoFixa int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdCliente int NOT NULL,
+    IdReprodutor int NOT NULL,
+    DataProducao datetime NOT NULL
+)
+GO
+
+-- Restrição de disponibilidade de um reprodutor para um cliente, ligada ou desligada.
+CREATE TABLE dbo.TblReprodutorRestricaoDisp (
+    IdRestricaoDisp int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdCliente int NOT NULL,
+    IdReprodutor int NOT NULL,
+    AtivaRestricao bit NOT NULL DEFAULT 1
+)
+GO
+
+-- Quantidade de doses de um reprodutor reservada a um cliente numa data.
+CREATE TABLE dbo.TblReprodutorRestricaoCobertura (
+    IdRestricaoCobertura int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdCliente int NOT NULL,
+    IdReprodutor int NOT NULL,
+    Qnd decimal(18,2) NOT NULL DEFAULT 0,
+    Data datetime NOT NULL,
+    Tipo varchar(2) NULL
+)
+GO
+
+CREATE TABLE dbo.TblIndices (
+    IdIndices int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Nome varchar(100) NULL,
+    DosesPorSemana decimal(18,2) NOT NULL DEFAULT 0,
+    DosesColetaT decimal(18,2) NOT NULL DEFAULT 0,
+    DosesColetaPc decimal(18,2) NOT NULL DEFAULT 0,
+    DoseConcentracaoT decimal(18,2) NOT NULL DEFAULT 0,
+    DoseConcentracaoPc decimal(18,2) NOT NULL DEFAULT 0,
+    DosesMachoAno decimal(18,2) NOT NULL DEFAULT 0,
+    PorcentagemDescarte decimal(18,2) NOT NULL DEFAULT 0,
+    VolT decimal(18,2) NOT NULL DEFAULT 0,
+    VolPc decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorInserir
+    @Brinco int,
+    @Tatuagem varchar(50),
+    @DataEntrada datetime,
+    @DataNascimento datetime,
+    @IdRaca int,
+    @IdCliente int,
+    @Ativo bit,
+    @Iniciante bit,
+    @Bloqueado bit
+AS
+BEGIN
+    INSERT INTO TblEntradaReprodutor (Brinco, Tatuagem, DataEntrada, DataNascimento, IdRaca, IdCliente, Ativo, Iniciante, Bloqueado)
+    VALUES (@Brinco, @Tatuagem, @DataEntrada, @DataNascimento, @IdRaca, @IdCliente, @Ativo, @Iniciante, @Bloqueado)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorAlterar
+    @IdReprodutor int,
+    @Brinco int,
+    @Tatuagem varchar(50),
+    @DataEntrada datetime,
+    @DataNascimento datetime,
+    @IdRaca int,
+    @IdCliente int,
+    @Ativo bit,
+    @Iniciante bit,
+    @Bloqueado bit
+AS
+BEGIN
+    UPDATE TblEntradaReprodutor SET Brinco = @Brinco, Tatuagem = @Tatuagem, DataEntrada = @DataEntrada,
+        DataNascimento = @DataNascimento, IdRaca = @IdRaca, IdCliente = @IdCliente, Ativo = @Ativo, Iniciante = @Iniciante,
+        Bloqueado = @Bloqueado
+    WHERE IdReprodutor = @IdReprodutor
+    SELECT @IdReprodutor AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorAlterar2
+    @IdReprodutor int,
+    @Iniciante bit
+AS
+BEGIN
+    UPDATE TblEntradaReprodutor SET Iniciante = @Iniciante WHERE IdReprodutor = @IdReprodutor
+    SELECT @IdReprodutor AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorExcluir
+    @IdReprodutor int
+AS
+BEGIN
+    DELETE FROM TblEntradaReprodutor WHERE IdReprodutor = @IdReprodutor
+    SELECT @IdReprodutor AS Retorno
+END
+GO
+
+-- Entradas do período pela tatuagem, com a raça e o cliente de origem.
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT rep.IdReprodutor, rep.Brinco, rep.Tatuagem, rep.DataEntrada, rep.DataNascimento, rep.IdRaca, rac.Nome, rep.IdCliente,
+        cli.ClienteFornecedor, rep.Ativo, rep.Iniciante, rep.Bloqueado
+    FROM TblEntradaReprodutor AS rep
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    LEFT JOIN TblCliente AS cli ON rep.IdCliente = cli.IdCliente
+    WHERE rep.DataEntrada BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY rep.DataEntrada, rep.Brinco
+END
+GO
+
+-- Entradas do período pelo número do brinco.
+CREATE PROCEDURE dbo.uspTblEntradaReprodutorConsultarPorId
+    @Data1 datetime,
+    @Data2 datetime,
+    @Brinco int
+AS
+BEGIN
+    SELECT rep.IdReprodutor, rep.Brinco, rep.Tatuagem, rep.DataEntrada, rep.DataNascimento, rep.IdRaca, rac.Nome, rep.IdCliente,
+        cli.ClienteFornecedor, rep.Ativo, rep.Iniciante, rep.Bloqueado
+    FROM TblEntradaReprodutor AS rep
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    LEFT JOIN TblCliente AS cli ON rep.IdCliente = cli.IdCliente
+    WHERE rep.DataEntrada BETWEEN @Data1 AND @Data2 AND rep.Brinco = @Brinco
+    ORDER BY rep.DataEntrada
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblBloqueioInserir
+    @IdReprodutor int,
+    @Data datetime,
+    @Causa int,
+    @BBloqueio bit
+AS
+BEGIN
+    INSERT INTO TblBloqueio (IdReprodutor, Data, Causa, BBloqueio) VALUES (@IdReprodutor, @Data, @Causa, @BBloqueio)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblBloqueioAlterar
+    @IdBloqueio int,
+    @Data datetime,
+    @IdReprodutor int,
+    @Causa int,
+    @BBloqueio bit
+AS
+BEGIN
+    UPDATE TblBloqueio SET Data = @Data, IdReprodutor = @IdReprodutor, Causa = @Causa, BBloqueio = @BBloqueio
+    WHERE IdBloqueio = @IdBloqueio
+    SELECT @IdBloqueio AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblBloqueioExcluir
+    @IdBloqueio int
+AS
+BEGIN
+    DELETE FROM TblBloqueio WHERE IdBloqueio = @IdBloqueio
+    SELECT @IdBloqueio AS Retorno
+END
+GO
+
+-- Bloqueios do período pela tatuagem do reprodutor, com a causa e a raça.
+CREATE PROCEDURE dbo.uspTblBloqueioConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT blo.IdBloqueio, blo.Data, blo.IdReprodutor, rep.Brinco, blo.Causa, cau.Causas, blo.BBloqueio, rac.Nome
+    FROM TblBloqueio AS blo
+    INNER JOIN TblEntradaReprodutor AS rep ON blo.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    INNER JOIN TblBloqueioCausas AS cau ON blo.Causa = cau.IdCausas
+    WHERE blo.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY blo.Data, blo.IdBloqueio
+END
+GO
+
+-- Bloqueios do período pelo brinco do reprodutor.
+CREATE PROCEDURE dbo.uspTblBloqueioConsultarPorId
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT blo.IdBloqueio, blo.Data, blo.IdReprodutor, rep.Brinco, blo.Causa, cau.Causas, blo.BBloqueio, rac.Nome
+    FROM TblBloqueio AS blo
+    INNER JOIN TblEntradaReprodutor AS rep ON blo.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    INNER JOIN TblBloqueioCausas AS cau ON blo.Causa = cau.IdCausas
+    WHERE blo.Data BETWEEN @Data1 AND @Data2 AND rep.Brinco = @Nome
+    ORDER BY blo.Data, blo.IdBloqueio
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblDescarteInserir
+    @Data datetime,
+    @IdReprodutor int,
+    @Causa int
+AS
+BEGIN
+    INSERT INTO TblDescarte (Data, IdReprodutor, Causa) VALUES (@Data, @IdReprodutor, @Causa)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblDescarteAlterar
+    @IdDescarte int,
+    @Data datetime,
+    @IdReprodutor int,
+    @Causa int
+AS
+BEGIN
+    UPDATE TblDescarte SET Data = @Data, IdReprodutor = @IdReprodutor, Causa = @Causa WHERE IdDescarte = @IdDescarte
+    SELECT @IdDescarte AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblDescarteExcluir
+    @IdDescarte int
+AS
+BEGIN
+    DELETE FROM TblDescarte WHERE IdDescarte = @IdDescarte
+    SELECT @IdDescarte AS Retorno
+END
+GO
+
+-- Descartes do período pela tatuagem do reprodutor, com a causa e a raça.
+CREATE PROCEDURE dbo.uspTblDescarteConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT des.IdDescarte, des.Data, des.IdReprodutor, des.Causa, rep.Brinco, cau.CausasDescarte, rac.Nome
+    FROM TblDescarte AS des
+    INNER JOIN TblEntradaReprodutor AS rep ON des.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    INNER JOIN TblDescarteCausas AS cau ON des.Causa = cau.IdDescarteCausa
+    WHERE des.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY des.Data, des.IdDescarte
+END
+GO
+
+-- Descartes do período pelo brinco do reprodutor.
+CREATE PROCEDURE dbo.uspTblDescarteConsultarPorId
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(50)
+AS
+BEGIN
+    SELECT des.IdDescarte, des.Data, des.IdReprodutor, rep.Brinco, rac.Nome, des.Causa, cau.CausasDescarte
+    FROM TblDescarte AS des
+    INNER JOIN TblEntradaReprodutor AS rep ON des.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    INNER JOIN TblDescarteCausas AS cau ON des.Causa = cau.IdDescarteCausa
+    WHERE des.Data BETWEEN @Data1 AND @Data2 AND rep.Brinco = @Nome
+    ORDER BY des.Data, des.IdDescarte
+END
+GO
+
+-- Transferência: bloqueia ou libera o reprodutor.
+CREATE PROCEDURE dbo.uspTblTransferenciaReprodutorAlterar
+    @IdReprodutor int,
+    @Bloqueado bit
+AS
+BEGIN
+    UPDATE TblEntradaReprodutor SET Bloqueado = @Bloqueado WHERE IdReprodutor = @IdReprodutor
+    SELECT @IdReprodutor AS Retorno
+END
+GO
+
+-- Descarte: ativa ou desativa o reprodutor.
+CREATE PROCEDURE dbo.uspTblTransferenciaReprodutorAlterar2
+    @IdReprodutor int,
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblEntradaReprodutor SET Ativo = @Ativo WHERE IdReprodutor = @IdReprodutor
+    SELECT @IdReprodutor AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoFixaInserir
+    @IdCliente int,
+    @IdReprodutor int,
+    @DataProducao datetime
+AS
+BEGIN
+    INSERT INTO TblReprodutorRestricaoFixa (IdCliente, IdReprodutor, DataProducao) VALUES (@IdCliente, @IdReprodutor, @DataProducao)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoFixaConsultarNome
+    @IdCliente int
+AS
+BEGIN
+    SELECT cli.ClienteFornecedor, res.DataProducao, rep.Tatuagem, rac.Nome, res.IdCliente, res.IdReprodutor
+    FROM TblReprodutorRestricaoFixa AS res
+    INNER JOIN TblCliente AS cli ON res.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON res.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    WHERE res.IdCliente = @IdCliente
+    ORDER BY res.DataProducao, rep.Tatuagem
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoFixaExcluir
+    @IdReprodutor int,
+    @IdCliente int
+AS
+BEGIN
+    DELETE FROM TblReprodutorRestricaoFixa WHERE IdReprodutor = @IdReprodutor AND IdCliente = @IdCliente
+    SELECT @@ROWCOUNT AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoDispInserir
+    @IdCliente int,
+    @IdReprodutor int,
+    @AtivaRestricao bit
+AS
+BEGIN
+    INSERT INTO TblReprodutorRestricaoDisp (IdCliente, IdReprodutor, AtivaRestricao) VALUES (@IdCliente, @IdReprodutor, @AtivaRestricao)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoDispConsultarNome
+    @IdCliente int
+AS
+BEGIN
+    SELECT cli.ClienteFornecedor, rep.Tatuagem, rac.Nome, res.IdCliente, res.IdReprodutor
+    FROM TblReprodutorRestricaoDisp AS res
+    INNER JOIN TblCliente AS cli ON res.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON res.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    WHERE res.IdCliente = @IdCliente AND res.AtivaRestricao = 1
+    ORDER BY rep.Tatuagem
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblReprodutorRestricaoDispExcluir
+    @IdReprodutor int,
+    @IdCliente int
+AS
+BEGIN
+    DELETE FROM TblReprodutorRestricaoDisp WHERE IdReprodutor = @IdReprodutor AND IdCliente = @IdCliente
+    SELECT @@ROWCOUNT AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblIndiceInserir
+    @Nome varchar(100) = NULL
+AS
+BEGIN
+    INSERT INTO TblIndices (Nome) VALUES (@Nome)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblIndiceAlterar
+    @IdIndices int,
+    @DosesPorSemana decimal(18,2),
+    @DosesColetaT decimal(18,2),
+    @DosesColetaPc decimal(18,2),
+    @DoseConcentracaoT decimal(18,2),
+    @DoseConcentracaoPc decimal(18,2),
+    @DosesMachoAno decimal(18,2),
+    @PorcentagemDescarte decimal(18,2),
+    @VolT decimal(18,2),
+    @VolPc decimal(18,2)
+AS
+BEGIN
+    UPDATE TblIndices SET DosesPorSemana = @DosesPorSemana, DosesColetaT = @DosesColetaT, DosesColetaPc = @DosesColetaPc,
+        DoseConcentracaoT = @DoseConcentracaoT, DoseConcentracaoPc = @DoseConcentracaoPc, DosesMachoAno = @DosesMachoAno,
+        PorcentagemDescarte = @PorcentagemDescarte, VolT = @VolT, VolPc = @VolPc
+    WHERE IdIndices = @IdIndices
+    SELECT @IdIndices AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblIndiceExcluir
+    @IdIndices int
+AS
+BEGIN
+    DELETE FROM TblIndices WHERE IdIndices = @IdIndices
+    SELECT @IdIndices AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblIndiceConsultarPorNome
+    @Nome varchar(100)
+AS
+BEGIN
+    SELECT IdIndices, DosesPorSemana, DosesColetaT, DosesColetaPc, DoseConcentracaoT, DoseConcentracaoPc, DosesMachoAno,
+        PorcentagemDescarte, VolT, VolPc
+    FROM TblIndices WHERE Nome LIKE '%' + @Nome + '%'
+    ORDER BY IdIndices
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblIndiceConsultaPorId
+    @IdIndices int
+AS
+BEGIN
+    SELECT IdIndices, DosesPorSemana, DosesColetaT, DosesColetaPc, DoseConcentracaoT, DoseConcentracaoPc, DosesMachoAno,
+        PorcentagemDescarte, VolT, VolPc
+    FROM TblIndices WHERE IdIndices = @IdIndices
+END
+GO
