@@ -1557,3 +1557,447 @@ BEGIN
     FROM TblIndices WHERE IdIndices = @IdIndices
 END
 GO
+
+-- Coletas, exames, produção e relatórios de doses ---------------------------------------------------
+
+CREATE TABLE dbo.TblMotilidade (
+    IdMotilidade int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdColeta int NOT NULL,
+    VinteQuatro decimal(18,2) NOT NULL DEFAULT 0,
+    QuarentaOito decimal(18,2) NOT NULL DEFAULT 0,
+    SetentaDuas decimal(18,2) NOT NULL DEFAULT 0,
+    Viabilidade varchar(50) NULL,
+    Laboratorio varchar(100) NULL
+)
+GO
+
+CREATE TABLE dbo.TblMorfologia (
+    IdMorfologia int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdReprodutor int NOT NULL,
+    Acrossoma decimal(18,2) NOT NULL DEFAULT 0,
+    Cabeca decimal(18,2) NOT NULL DEFAULT 0,
+    Colo decimal(18,2) NOT NULL DEFAULT 0,
+    GotaProximal decimal(18,2) NOT NULL DEFAULT 0,
+    GotaDistal decimal(18,2) NOT NULL DEFAULT 0,
+    PecaIntermediaria decimal(18,2) NOT NULL DEFAULT 0,
+    Caudal decimal(18,2) NOT NULL DEFAULT 0,
+    Total decimal(18,2) NOT NULL DEFAULT 0,
+    Resultado varchar(50) NULL,
+    IdColeta int NOT NULL,
+    Laboratorio varchar(100) NULL
+)
+GO
+
+CREATE TABLE dbo.TblMicrobiologico (
+    IdMicrobiologico int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdColeta int NOT NULL,
+    Valor decimal(18,2) NOT NULL,
+    Diagnostico varchar(200) NULL,
+    Laboratorio varchar(100) NULL
+)
+GO
+
+-- Doses pedidas para produção; IdProduzido vem de quem insere.
+CREATE TABLE dbo.TblProducao (
+    IdProduzido int NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    IdCliente int NULL
+)
+GO
+
+-- Doses coletadas (produzidas) por raça e tipo.
+CREATE TABLE dbo.TblProducaoColeta (
+    IdProduzido int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblColetaInserir
+    @Hora varchar(10),
+    @Data datetime,
+    @IdReprodutor int,
+    @Temperatura decimal(18,2),
+    @Tara decimal(18,2),
+    @Peso decimal(18,2),
+    @Volume decimal(18,2),
+    @Concentracao decimal(18,2),
+    @Descarte bit,
+    @Tradicional bit,
+    @PosCervical bit,
+    @DoseTradicional decimal(18,2),
+    @DosePosCervical decimal(18,2),
+    @ConcentracaoPorDose decimal(18,2),
+    @Diluente decimal(18,2),
+    @VolumeTotal decimal(18,2),
+    @Motilidade decimal(18,2),
+    @Descricao varchar(200),
+    @SubDescricao varchar(200),
+    @TipoDescarte varchar(50)
+AS
+BEGIN
+    INSERT INTO TblColeta (Hora, Data, IdReprodutor, Temperatura, Tara, Peso, Volume, Concentracao, Descarte, Tradicional, PosCervical,
+        TipoDose, QNDt, QNDPc, ConcentracaoPorDose, Diluente, VolumeTotal, Motilidade, Descricao, SubDescricao, TipoDescarte)
+    VALUES (@Hora, @Data, @IdReprodutor, @Temperatura, @Tara, @Peso, @Volume, @Concentracao, @Descarte, @Tradicional, @PosCervical,
+        CASE WHEN @Tradicional = 1 THEN 'T' WHEN @PosCervical = 1 THEN 'Pc' ELSE '' END, @DoseTradicional, @DosePosCervical,
+        @ConcentracaoPorDose, @Diluente, @VolumeTotal, @Motilidade, @Descricao, @SubDescricao, @TipoDescarte)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblColetaAlterar
+    @IdColeta int,
+    @Hora varchar(10),
+    @Data datetime,
+    @IdReprodutor int,
+    @Temperatura decimal(18,2),
+    @Tara decimal(18,2),
+    @Peso decimal(18,2),
+    @Volume decimal(18,2),
+    @Concentracao decimal(18,2),
+    @Descarte bit,
+    @Tradicional bit,
+    @PosCervical bit,
+    @DoseTradicional decimal(18,2),
+    @DosePosCervical decimal(18,2),
+    @ConcentracaoPorDose decimal(18,2),
+    @Diluente decimal(18,2),
+    @VolumeTotal decimal(18,2),
+    @Motilidade decimal(18,2),
+    @Descricao varchar(200),
+    @SubDescricao varchar(200),
+    @TipoDescarte varchar(50)
+AS
+BEGIN
+    UPDATE TblColeta SET Hora = @Hora, Data = @Data, IdReprodutor = @IdReprodutor, Temperatura = @Temperatura, Tara = @Tara,
+        Peso = @Peso, Volume = @Volume, Concentracao = @Concentracao, Descarte = @Descarte, Tradicional = @Tradicional,
+        PosCervical = @PosCervical, TipoDose = CASE WHEN @Tradicional = 1 THEN 'T' WHEN @PosCervical = 1 THEN 'Pc' ELSE '' END,
+        QNDt = @DoseTradicional, QNDPc = @DosePosCervical, ConcentracaoPorDose = @ConcentracaoPorDose, Diluente = @Diluente,
+        VolumeTotal = @VolumeTotal, Motilidade = @Motilidade, Descricao = @Descricao, SubDescricao = @SubDescricao,
+        TipoDescarte = @TipoDescarte
+    WHERE IdColeta = @IdColeta
+    SELECT @IdColeta AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblColetaExcluir
+    @IdColeta int
+AS
+BEGIN
+    DELETE FROM TblColeta WHERE IdColeta = @IdColeta
+    SELECT @IdColeta AS Retorno
+END
+GO
+
+-- Coletas do período pela tatuagem do reprodutor.
+CREATE PROCEDURE dbo.uspTblColetaConsultarPorNome
+    @Nome varchar(50),
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT col.IdColeta, col.Hora, col.Data, col.IdReprodutor, rep.Brinco, col.Temperatura, col.Tara, col.Peso, col.Volume,
+        col.Concentracao, col.Descarte, col.Tradicional, col.PosCervical, col.QNDt AS DoseTradicional, col.QNDPc AS DosePosCervical,
+        col.ConcentracaoPorDose, col.Diluente, col.VolumeTotal, col.Motilidade, col.Descricao, col.SubDescricao, col.TipoDescarte
+    FROM TblColeta AS col
+    INNER JOIN TblEntradaReprodutor AS rep ON col.IdReprodutor = rep.IdReprodutor
+    WHERE col.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY col.Data, col.IdColeta
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMotilidadeInserir
+    @IdColeta int,
+    @VinteQuatro decimal(18,2),
+    @QuarentaOito decimal(18,2),
+    @SetentaDuas decimal(18,2),
+    @Viabilidade varchar(50),
+    @Laboratorio varchar(100)
+AS
+BEGIN
+    INSERT INTO TblMotilidade (IdColeta, VinteQuatro, QuarentaOito, SetentaDuas, Viabilidade, Laboratorio)
+    VALUES (@IdColeta, @VinteQuatro, @QuarentaOito, @SetentaDuas, @Viabilidade, @Laboratorio)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMotilidadeAlterar
+    @IdMotilidade int,
+    @IdColeta int,
+    @VinteQuatro decimal(18,2),
+    @QuarentaOito decimal(18,2),
+    @SetentaDuas decimal(18,2),
+    @Viabilidade varchar(50),
+    @Laboratorio varchar(100)
+AS
+BEGIN
+    UPDATE TblMotilidade SET IdColeta = @IdColeta, VinteQuatro = @VinteQuatro, QuarentaOito = @QuarentaOito,
+        SetentaDuas = @SetentaDuas, Viabilidade = @Viabilidade, Laboratorio = @Laboratorio
+    WHERE IdMotilidade = @IdMotilidade
+    SELECT @IdMotilidade AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMotilidadeExcluir
+    @IdMotilidade int
+AS
+BEGIN
+    DELETE FROM TblMotilidade WHERE IdMotilidade = @IdMotilidade
+    SELECT @IdMotilidade AS Retorno
+END
+GO
+
+-- Motilidade das coletas do período pela tatuagem do reprodutor; Coleta é a data da coleta.
+CREATE PROCEDURE dbo.uspTblMotilidadeConsultarPorNome
+    @Nome varchar(50),
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT mot.IdMotilidade, mot.IdColeta, rep.Brinco, mot.VinteQuatro, mot.QuarentaOito, mot.SetentaDuas, mot.Viabilidade,
+        col.Data AS Coleta, rac.Nome, mot.Laboratorio
+    FROM TblMotilidade AS mot
+    INNER JOIN TblColeta AS col ON mot.IdColeta = col.IdColeta
+    INNER JOIN TblEntradaReprodutor AS rep ON col.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    WHERE col.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY col.Data, mot.IdMotilidade
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMorfologiaInserir
+    @Data datetime,
+    @IdReprodutor int,
+    @Acrossoma decimal(18,2),
+    @Cabeca decimal(18,2),
+    @Colo decimal(18,2),
+    @GotaProximal decimal(18,2),
+    @GotaDistal decimal(18,2),
+    @PecaIntermediaria decimal(18,2),
+    @Caudal decimal(18,2),
+    @Total decimal(18,2),
+    @Resultado varchar(50),
+    @IdColeta int,
+    @Laboratorio varchar(100)
+AS
+BEGIN
+    INSERT INTO TblMorfologia (Data, IdReprodutor, Acrossoma, Cabeca, Colo, GotaProximal, GotaDistal, PecaIntermediaria, Caudal, Total,
+        Resultado, IdColeta, Laboratorio)
+    VALUES (@Data, @IdReprodutor, @Acrossoma, @Cabeca, @Colo, @GotaProximal, @GotaDistal, @PecaIntermediaria, @Caudal, @Total,
+        @Resultado, @IdColeta, @Laboratorio)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMorfologiaExcluir
+    @IdMorfologia int
+AS
+BEGIN
+    DELETE FROM TblMorfologia WHERE IdMorfologia = @IdMorfologia
+    SELECT @IdMorfologia AS Retorno
+END
+GO
+
+-- Morfologias do período pela tatuagem do reprodutor; Coleta é a data da coleta.
+CREATE PROCEDURE dbo.uspTblMorfologiaPorNome
+    @Nome varchar(50),
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT mor.IdMorfologia, mor.Data, mor.IdReprodutor, rep.Brinco, mor.Acrossoma, mor.Cabeca, mor.Colo, mor.GotaProximal,
+        mor.GotaDistal, mor.PecaIntermediaria, mor.Caudal, mor.Total, mor.Resultado, mor.IdColeta, col.Data AS Coleta, rac.Nome,
+        mor.Laboratorio
+    FROM TblMorfologia AS mor
+    INNER JOIN TblEntradaReprodutor AS rep ON mor.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    LEFT JOIN TblColeta AS col ON mor.IdColeta = col.IdColeta
+    WHERE mor.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY mor.Data, mor.IdMorfologia
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMicrobiologicoInserir
+    @Data datetime,
+    @IdColeta int,
+    @Valor decimal(18,2),
+    @Diagnostico varchar(200),
+    @Laboratorio varchar(100)
+AS
+BEGIN
+    INSERT INTO TblMicrobiologico (Data, IdColeta, Valor, Diagnostico, Laboratorio) VALUES (@Data, @IdColeta, @Valor, @Diagnostico, @Laboratorio)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblMicrobiologicoExcluir
+    @IdMicrobiologico int
+AS
+BEGIN
+    DELETE FROM TblMicrobiologico WHERE IdMicrobiologico = @IdMicrobiologico
+    SELECT @IdMicrobiologico AS Retorno
+END
+GO
+
+-- Exames microbiológicos do período pela tatuagem do reprodutor da coleta.
+CREATE PROCEDURE dbo.uspTblMicrobiologicoConsultarPorNome
+    @Nome varchar(50),
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT mic.IdMicrobiologico, mic.Data, mic.IdColeta, rep.Brinco, mic.Valor, mic.Diagnostico, col.Data AS Coleta, rac.Nome,
+        mic.Laboratorio
+    FROM TblMicrobiologico AS mic
+    INNER JOIN TblColeta AS col ON mic.IdColeta = col.IdColeta
+    INNER JOIN TblEntradaReprodutor AS rep ON col.IdReprodutor = rep.IdReprodutor
+    INNER JOIN TblRacas AS rac ON rep.IdRaca = rac.IdRaca
+    WHERE mic.Data BETWEEN @Data1 AND @Data2 AND rep.Tatuagem LIKE '%' + @Nome + '%'
+    ORDER BY mic.Data, mic.IdMicrobiologico
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProducaoColetaInserir
+    @Data datetime,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2)
+AS
+BEGIN
+    INSERT INTO TblProducaoColeta (Data, IdRaca, Tipo, Quantidade) VALUES (@Data, @IdRaca, @Tipo, @Quantidade)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProducaoColetaExcluir
+    @IdProduzido int
+AS
+BEGIN
+    DELETE FROM TblProducaoColeta WHERE IdProduzido = @IdProduzido
+    SELECT @IdProduzido AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProducaoColetaConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT pro.IdProduzido, pro.Data, pro.IdRaca, rac.Nome, pro.Tipo, pro.Quantidade AS QuantidadeCol
+    FROM TblProducaoColeta AS pro
+    INNER JOIN TblRacas AS rac ON pro.IdRaca = rac.IdRaca
+    WHERE pro.Data BETWEEN @Data1 AND @Data2
+    ORDER BY pro.Data, rac.Nome, pro.Tipo
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProducaoInserir
+    @IdProduzido int,
+    @Data datetime,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2),
+    @IdCliente int
+AS
+BEGIN
+    INSERT INTO TblProducao (IdProduzido, Data, IdRaca, Tipo, Quantidade, IdCliente)
+    VALUES (@IdProduzido, @Data, @IdRaca, @Tipo, @Quantidade, @IdCliente)
+    SELECT @IdProduzido AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblProducaoExcluir
+    @IdProduzido int
+AS
+BEGIN
+    DELETE FROM TblProducao WHERE IdProduzido = @IdProduzido
+    SELECT @IdProduzido AS Retorno
+END
+GO
+
+-- Doses tradicionais de cada coleta do período, com a média do período.
+CREATE PROCEDURE dbo.uspRelatorioMediaColeta
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT col.IdColeta AS Id, col.QNDt AS T,
+        (SELECT AVG(med.QNDt) FROM TblColeta AS med WHERE med.Data BETWEEN @Data1 AND @Data2 AND med.Tradicional = 1) AS Media
+    FROM TblColeta AS col
+    WHERE col.Data BETWEEN @Data1 AND @Data2 AND col.Tradicional = 1
+    ORDER BY col.IdColeta
+END
+GO
+
+-- Doses pós-cervicais de cada coleta do período, com a média do período.
+CREATE PROCEDURE dbo.uspRelatorioMediaColetaPc
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT col.IdColeta AS Id, col.QNDPc AS Pc,
+        (SELECT AVG(med.QNDPc) FROM TblColeta AS med WHERE med.Data BETWEEN @Data1 AND @Data2 AND med.PosCervical = 1) AS Media
+    FROM TblColeta AS col
+    WHERE col.Data BETWEEN @Data1 AND @Data2 AND col.PosCervical = 1
+    ORDER BY col.IdColeta
+END
+GO
+
+-- Total de doses do período e a porcentagem de tradicionais e de pós-cervicais.
+CREATE PROCEDURE dbo.uspRelatorioMediaColetaGrafico
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT isnull(SUM(QNDt + QNDPc), 0) AS Total,
+        isnull(SUM(QNDt) * 100.0 / NULLIF(SUM(QNDt + QNDPc), 0), 0) AS T,
+        isnull(SUM(QNDPc) * 100.0 / NULLIF(SUM(QNDt + QNDPc), 0), 0) AS Pc
+    FROM TblColeta
+    WHERE Data BETWEEN @Data1 AND @Data2
+END
+GO
+
+-- Doses vendidas de cada lote no período.
+CREATE PROCEDURE dbo.uspRelatorioVendaTelaPrincipal
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT IdColeta, SUM(Doses) AS Venda FROM TblVendaDoses
+    WHERE DataVenda BETWEEN @Data1 AND @Data2
+    GROUP BY IdColeta
+    ORDER BY IdColeta
+END
+GO
+
+-- Doses produzidas em cada coleta do período.
+CREATE PROCEDURE dbo.uspRelatorioProdTelaPrincipal
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT IdColeta, QNDt + QNDPc AS Venda FROM TblColeta
+    WHERE Data BETWEEN @Data1 AND @Data2
+    ORDER BY IdColeta
+END
+GO
+
+-- Coletas do período, quantas foram descartadas e a porcentagem de descarte.
+CREATE PROCEDURE dbo.uspRelatorioMediaDescarte
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT COUNT(*) AS Coleta, isnull(SUM(CASE WHEN Descarte = 1 THEN 1 ELSE 0 END), 0) AS Descarte,
+        isnull(SUM(CASE WHEN Descarte = 1 THEN 1 ELSE 0 END) * 100.0 / NULLIF(COUNT(*), 0), 0) AS Total
+    FROM TblColeta
+    WHERE Data BETWEEN @Data1 AND @Data2
+END
+GO
