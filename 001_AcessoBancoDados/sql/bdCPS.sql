@@ -2001,3 +2001,400 @@ BEGIN
     WHERE Data BETWEEN @Data1 AND @Data2
 END
 GO
+
+-- Pedidos, pedidos fixos, kanban e vendas de doses --------------------------------------------------
+
+-- Cópia dos pedidos enviados por e-mail.
+CREATE TABLE dbo.TblPedidosEx (
+    IdPedidoEx int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdPedido int NOT NULL,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    DataProducao datetime NOT NULL,
+    IdCliente int NOT NULL,
+    IdRaca int NOT NULL,
+    Tipo varchar(2) NOT NULL,
+    Quantidade decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaPorca decimal(18,2) NOT NULL DEFAULT 0,
+    PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
+    Cateter decimal(18,2) NOT NULL DEFAULT 0,
+    IdUsuario int NULL
+)
+GO
+
+-- Quando os pedidos fixos de um cliente foram lançados.
+CREATE TABLE dbo.TblControlePedidoFixo (
+    IdControle int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Insertar datetime NOT NULL,
+    Hora varchar(10) NULL,
+    IdCliente int NOT NULL
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblPedidosInserir
+    @Data datetime,
+    @Hora varchar(10),
+    @DataProducao datetime,
+    @IdCliente int,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @IdUsuario int,
+    @CNJ decimal(18,2) = 0,
+    @Gel decimal(18,2) = 0
+AS
+BEGIN
+    INSERT INTO TblPedidos (Data, Hora, DataProducao, IdCliente, IdRaca, Tipo, Quantidade, PipetaPorca, PipetaLeitoa, Cateter, IdUsuario, CNJ, Gel)
+    VALUES (@Data, @Hora, @DataProducao, @IdCliente, @IdRaca, @Tipo, @Quantidade, @PipetaPorca, @PipetaLeitoa, @Cateter, @IdUsuario, @CNJ, @Gel)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblPedidosAlterar
+    @IdPedido int,
+    @Data datetime,
+    @Hora varchar(10),
+    @DataProducao datetime,
+    @IdCliente int,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @IdUsuario int
+AS
+BEGIN
+    UPDATE TblPedidos SET Data = @Data, Hora = @Hora, DataProducao = @DataProducao, IdCliente = @IdCliente, IdRaca = @IdRaca,
+        Tipo = @Tipo, Quantidade = @Quantidade, PipetaPorca = @PipetaPorca, PipetaLeitoa = @PipetaLeitoa, Cateter = @Cateter,
+        IdUsuario = @IdUsuario
+    WHERE IdPedido = @IdPedido
+    SELECT @IdPedido AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblPedidosExcluir
+    @IdPedido int
+AS
+BEGIN
+    DELETE FROM TblPedidos WHERE IdPedido = @IdPedido
+    SELECT @IdPedido AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblPedidosGridMenorExcluir
+    @IdPedido int
+AS
+BEGIN
+    DELETE FROM TblPedidos WHERE IdPedido = @IdPedido
+    SELECT @IdPedido AS Retorno
+END
+GO
+
+-- Pedidos de um cliente para a data de produção, com cliente, raça e usuário.
+CREATE PROCEDURE dbo.uspTblPedidosGridMenorConsultarPorId
+    @IdCliente int,
+    @Data datetime
+AS
+BEGIN
+    SELECT ped.IdPedido, ped.Data, ped.Hora, ped.DataProducao, ped.IdCliente, cli.ClienteFornecedor, ped.IdRaca, rac.Nome,
+        cli.IdTransporte, cli.IdEntrega, ped.Tipo, ped.Quantidade, ped.PipetaPorca, ped.PipetaLeitoa, ped.Cateter, cli.Email,
+        cli.Email2, ped.IdUsuario, usu.NomeUsuario
+    FROM TblPedidos AS ped
+    INNER JOIN TblCliente AS cli ON ped.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON ped.IdRaca = rac.IdRaca
+    LEFT JOIN TblUsuarios AS usu ON ped.IdUsuario = usu.IdUsuario
+    WHERE ped.IdCliente = @IdCliente AND ped.DataProducao = @Data
+    ORDER BY ped.IdPedido
+END
+GO
+
+-- Pedidos da data de produção dos clientes cujo nome contém @Nome.
+CREATE PROCEDURE dbo.uspTblPedidosGridMenorConsultarPorNome
+    @Nome varchar(150),
+    @Data datetime
+AS
+BEGIN
+    SELECT ped.IdPedido, ped.DataProducao, ped.Tipo, ped.Quantidade, ped.PipetaPorca, ped.PipetaLeitoa, ped.Cateter, ped.IdCliente,
+        cli.ClienteFornecedor, rac.Nome
+    FROM TblPedidos AS ped
+    INNER JOIN TblCliente AS cli ON ped.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON ped.IdRaca = rac.IdRaca
+    WHERE cli.ClienteFornecedor LIKE '%' + @Nome + '%' AND ped.DataProducao = @Data
+    ORDER BY cli.ClienteFornecedor, ped.IdPedido
+END
+GO
+
+-- Pedidos do cliente para a data de produção e o tipo de dose.
+CREATE PROCEDURE dbo.uspTblPedidosConsultarPorId2
+    @IdCliente int,
+    @Data datetime,
+    @Tipo varchar(2)
+AS
+BEGIN
+    SELECT DataProducao, IdCliente FROM TblPedidos WHERE IdCliente = @IdCliente AND DataProducao = @Data AND Tipo = @Tipo
+END
+GO
+
+-- Pedidos do cliente para a data de produção.
+CREATE PROCEDURE dbo.uspTblPedidosConsultarPorId3
+    @IdCliente int,
+    @Data datetime
+AS
+BEGIN
+    SELECT DataProducao, IdCliente FROM TblPedidos WHERE IdCliente = @IdCliente AND DataProducao = @Data
+END
+GO
+
+-- Pedidos com produção no período dos clientes cujo nome contém @Nome.
+CREATE PROCEDURE dbo.uspTblPedidosConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT ped.IdPedido, ped.Data, ped.Hora, ped.DataProducao, ped.IdCliente, cli.ClienteFornecedor, ped.IdRaca, rac.Nome,
+        cli.IdTransporte, cli.IdEntrega, ped.Tipo, ped.Quantidade, ped.PipetaPorca, ped.PipetaLeitoa, ped.Cateter, cli.Email,
+        ped.IdUsuario, usu.NomeUsuario
+    FROM TblPedidos AS ped
+    INNER JOIN TblCliente AS cli ON ped.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON ped.IdRaca = rac.IdRaca
+    LEFT JOIN TblUsuarios AS usu ON ped.IdUsuario = usu.IdUsuario
+    WHERE ped.DataProducao BETWEEN @Data1 AND @Data2 AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY ped.DataProducao, cli.ClienteFornecedor
+END
+GO
+
+-- Os mesmos pedidos para uma data de produção só.
+CREATE PROCEDURE dbo.uspTblPedidosConsultarPorNome2
+    @Nome varchar(150),
+    @Data datetime
+AS
+BEGIN
+    SELECT ped.IdPedido, ped.Data, ped.Hora, ped.DataProducao, ped.IdCliente, cli.ClienteFornecedor, ped.IdRaca, rac.Nome,
+        cli.IdTransporte, cli.IdEntrega, ped.Tipo, ped.Quantidade, ped.PipetaPorca, ped.PipetaLeitoa, ped.Cateter, cli.Email,
+        ped.IdUsuario, usu.NomeUsuario
+    FROM TblPedidos AS ped
+    INNER JOIN TblCliente AS cli ON ped.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON ped.IdRaca = rac.IdRaca
+    LEFT JOIN TblUsuarios AS usu ON ped.IdUsuario = usu.IdUsuario
+    WHERE ped.DataProducao = @Data AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY cli.ClienteFornecedor, ped.IdPedido
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblPedidoFixoAlterar
+    @IdPedidoAuto int,
+    @Data datetime,
+    @Hora varchar(10),
+    @DiaSemana int,
+    @IdCliente int,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @CAT decimal(18,2)
+AS
+BEGIN
+    UPDATE TblPedidoFixo SET Data = @Data, Hora = @Hora, DiaSemana = @DiaSemana, IdCliente = @IdCliente, IdRaca = @IdRaca,
+        Tipo = @Tipo, Quantidade = @Quantidade, PipetaPorca = @PipetaPorca, PipetaLeitoa = @PipetaLeitoa, CAT = @CAT
+    WHERE IdPedidoAuto = @IdPedidoAuto
+    SELECT @IdPedidoAuto AS Retorno
+END
+GO
+
+-- Pedidos fixos ativos do cliente para o dia da semana de @Data (1 domingo a 7 sábado).
+CREATE PROCEDURE dbo.uspTblPedidoFixoConsultarPorId
+    @IdCliente int,
+    @Data datetime
+AS
+BEGIN
+    SELECT fix.IdPedidoAuto, fix.Data, fix.Hora, fix.DiaSemana, fix.IdCliente, cli.ClienteFornecedor, fix.IdRaca, rac.Nome,
+        cli.IdTransporte, cli.IdEntrega, fix.Tipo, fix.Quantidade, isnull(fix.PipetaPorca, 0) AS PipetaPorca,
+        isnull(fix.PipetaLeitoa, 0) AS PipetaLeitoa, isnull(fix.CAT, 0) AS CAT
+    FROM TblPedidoFixo AS fix
+    INNER JOIN TblCliente AS cli ON fix.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON fix.IdRaca = rac.IdRaca
+    WHERE fix.IdCliente = @IdCliente AND fix.Ativo = 1 AND fix.DiaSemana = DATEPART(weekday, @Data)
+    ORDER BY fix.Tipo
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblControlePedidoFixoInserir
+    @Insertar datetime,
+    @Hora varchar(10),
+    @IdCliente int
+AS
+BEGIN
+    INSERT INTO TblControlePedidoFixo (Insertar, Hora, IdCliente) VALUES (@Insertar, @Hora, @IdCliente)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblKanbanInserir
+    @IdKanban int,
+    @Data datetime,
+    @IdCliente int,
+    @IdRaca int,
+    @Tipo varchar(2),
+    @Quantidade decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    INSERT INTO TblKanban (IdKanban, Data, IdCliente, IdRaca, Tipo, Quantidade, PipetaPorca, PipetaLeitoa, Cateter, Ativo)
+    VALUES (@IdKanban, @Data, @IdCliente, @IdRaca, @Tipo, @Quantidade, @PipetaPorca, @PipetaLeitoa, @Cateter, @Ativo)
+    SELECT @IdKanban AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblKanbanAlterar2
+    @IdKanban int,
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblKanban SET Ativo = @Ativo WHERE IdKanban = @IdKanban
+    SELECT @IdKanban AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblKanbanAlterar
+    @IdKanban int,
+    @Quantidade decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @Ativo bit
+AS
+BEGIN
+    UPDATE TblKanban SET Quantidade = @Quantidade, PipetaPorca = @PipetaPorca, PipetaLeitoa = @PipetaLeitoa, Cateter = @Cateter,
+        Ativo = @Ativo
+    WHERE IdKanban = @IdKanban
+    SELECT @IdKanban AS Retorno
+END
+GO
+
+-- Kanban de um cliente no período.
+CREATE PROCEDURE dbo.uspTblKanbanConsultarId
+    @IdCliente int,
+    @Data1 datetime,
+    @Data2 datetime
+AS
+BEGIN
+    SELECT kan.IdKanban, kan.Data, kan.IdRaca, rac.Nome, kan.IdCliente, cli.ClienteFornecedor, cli.Cidade, cli.IdEntrega, kan.Tipo,
+        kan.Quantidade, kan.PipetaPorca, kan.PipetaLeitoa, kan.Cateter
+    FROM TblKanban AS kan
+    INNER JOIN TblCliente AS cli ON kan.IdCliente = cli.IdCliente
+    INNER JOIN TblRacas AS rac ON kan.IdRaca = rac.IdRaca
+    WHERE kan.IdCliente = @IdCliente AND kan.Data BETWEEN @Data1 AND @Data2
+    ORDER BY kan.Data, kan.IdKanban
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVendaDosesInserir
+    @DataVenda datetime,
+    @Hora varchar(10),
+    @IdCliente int,
+    @IdReprodutor int,
+    @IdColeta int,
+    @Tipo varchar(2),
+    @Doses decimal(18,2),
+    @ValorTotal decimal(18,2),
+    @PipetaPorca decimal(18,2),
+    @PipetaLeitoa decimal(18,2),
+    @Cateter decimal(18,2),
+    @ValorTotalPip decimal(18,2),
+    @ValorTotalCat decimal(18,2),
+    @ValorTotalSERV decimal(18,2),
+    @ValorGeral decimal(18,2),
+    @IdTransporte int
+AS
+BEGIN
+    INSERT INTO TblVendaDoses (DataVenda, Hora, IdCliente, IdReprodutor, IdColeta, Tipo, Doses, ValorTotal, PipetaPorca, PipetaLeitoa,
+        Cateter, ValorTotalPip, ValorTotalCat, ValorTotalSERV, ValorGeral, IdTransporte)
+    VALUES (@DataVenda, @Hora, @IdCliente, @IdReprodutor, @IdColeta, @Tipo, @Doses, @ValorTotal, @PipetaPorca, @PipetaLeitoa,
+        @Cateter, @ValorTotalPip, @ValorTotalCat, @ValorTotalSERV, @ValorGeral, @IdTransporte)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblVendaDosesExcluir
+    @IdVendas int
+AS
+BEGIN
+    DELETE FROM TblVendaDoses WHERE IdVendas = @IdVendas
+    SELECT @IdVendas AS Retorno
+END
+GO
+
+-- Vendas de doses do período aos clientes cujo nome contém @Nome, por data.
+CREATE PROCEDURE dbo.uspTblVendadosesConsultarPorNome
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT ven.IdVendas, ven.DataVenda, ven.Hora, ven.IdCliente, cli.ClienteFornecedor, ven.IdColeta, rep.Brinco, ven.Tipo, ven.Doses,
+        ven.ValorTotal, ven.PipetaPorca, ven.PipetaLeitoa, ven.Cateter, ven.ValorTotalPip, ven.ValorTotalCat, ven.ValorTotalSERV,
+        ven.ValorGeral, cli.Email, ven.IdTransporte
+    FROM TblVendaDoses AS ven
+    INNER JOIN TblCliente AS cli ON ven.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON ven.IdReprodutor = rep.IdReprodutor
+    WHERE ven.DataVenda BETWEEN @Data1 AND @Data2 AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY ven.DataVenda, ven.IdVendas
+END
+GO
+
+-- As mesmas vendas na ordem do faturamento: por cliente e data.
+CREATE PROCEDURE dbo.uspTblVendadosesConsultarPorNomeFin
+    @Data1 datetime,
+    @Data2 datetime,
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT ven.IdVendas, ven.DataVenda, ven.Hora, ven.IdCliente, cli.ClienteFornecedor, ven.IdColeta, rep.Brinco, ven.Tipo, ven.Doses,
+        ven.ValorTotal, ven.PipetaPorca, ven.PipetaLeitoa, ven.Cateter, ven.ValorTotalPip, ven.ValorTotalCat, ven.ValorTotalSERV,
+        ven.ValorGeral, cli.Email, ven.IdTransporte
+    FROM TblVendaDoses AS ven
+    INNER JOIN TblCliente AS cli ON ven.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON ven.IdReprodutor = rep.IdReprodutor
+    WHERE ven.DataVenda BETWEEN @Data1 AND @Data2 AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY cli.ClienteFornecedor, ven.DataVenda, ven.IdVendas
+END
+GO
+
+-- Vendas de doses da data aos clientes cujo nome contém @Nome.
+CREATE PROCEDURE dbo.uspTblVendasGridMenorConsultarPorNome
+    @Nome varchar(150),
+    @Data datetime
+AS
+BEGIN
+    SELECT ven.IdVendas, ven.DataVenda, cli.ClienteFornecedor, rep.Brinco, ven.Tipo, ven.Doses, ven.PipetaPorca, ven.PipetaLeitoa, ven.Cateter
+    FROM TblVendaDoses AS ven
+    INNER JOIN TblCliente AS cli ON ven.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON ven.IdReprodutor = rep.IdReprodutor
+    WHERE ven.DataVenda = @Data AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY cli.ClienteFornecedor, ven.IdVendas
+END
+GO
+
+-- Vendas de doses da data a um cliente.
+CREATE PROCEDURE dbo.uspTblVendasGridMenorConsultarPorId
+    @IdCliente int,
+    @Data datetime
+AS
+BEGIN
+    SELECT ven.IdVendas, ven.DataVenda, cli.ClienteFornecedor, rep.Brinco, ven.Tipo, ven.Doses, ven.PipetaPorca, ven.PipetaLeitoa, ven.Cateter
+    FROM TblVendaDoses AS ven
+    INNER JOIN TblCliente AS cli ON ven.IdCliente = cli.IdCliente
+    INNER JOIN TblEntradaReprodutor AS rep ON ven.IdReprodutor = rep.IdReprodutor
+    WHERE ven.IdCliente = @IdCliente AND ven.DataVenda = @Data
+    ORDER BY ven.IdVendas
+END
+GO

@@ -129,7 +129,7 @@ namespace Negocios
                 PedidoFixoColecao PedidoFixoColecao = new PedidoFixoColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros2("@IdCliente",IdCliente,"@Data", Data);
-                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "");
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblPedidoFixoConsultarPorId");
 
                 foreach (DataRow Linha in tabela.Rows)
                 {

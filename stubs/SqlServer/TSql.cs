@@ -72,6 +72,7 @@ public sealed class Engine
         db = connection.Handle!;
         connection.CreateFunction("getdate", () => DateTime.Now.ToString(DateFormat, Inv), false);
         connection.CreateFunction("date_only", (string? d) => d == null ? null : ToDate(d)?[..10] + " 00:00:00.000", false);
+        connection.CreateFunction("weekday_of", (string? d) => d == null ? (long?)null : (long)DateTime.Parse(ToDate(d)!, Inv).DayOfWeek + 1, false);
         Run("CREATE TABLE IF NOT EXISTS __procedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Body TEXT)", new());
     }
 
@@ -554,6 +555,12 @@ public sealed class Engine
             else if (t.Is("CONVERT") && At(st, i + 2)?.Is("date") == true && At(st, i + 3)?.IsSym(",") == true)
             {
                 text = "date_only(";
+                depth++;
+                i += 3;
+            }
+            else if (t.Is("DATEPART") && (At(st, i + 2)?.Is("weekday") == true || At(st, i + 2)?.Is("dw") == true) && At(st, i + 3)?.IsSym(",") == true)
+            {
+                text = "weekday_of(";
                 depth++;
                 i += 3;
             }
