@@ -2398,3 +2398,236 @@ BEGIN
     ORDER BY ven.IdVendas
 END
 GO
+
+-- Chat, comunicação, correio, SMS e códigos de ativação ---------------------------------------------
+
+CREATE TABLE dbo.TblChat (
+    IdChat int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdUsuario int NOT NULL,
+    DataMsg datetime NOT NULL,
+    Hora varchar(10) NULL,
+    Msg varchar(1000) NULL
+)
+GO
+
+-- Mensagens de SMS e e-mail enviadas a um cliente.
+CREATE TABLE dbo.TblCorreio (
+    IdCorreio int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    Hora varchar(10) NULL,
+    Cliente int NOT NULL,
+    Sms bit NOT NULL DEFAULT 0,
+    Email bit NOT NULL DEFAULT 0,
+    MenSms varchar(500) NULL,
+    MenEmail varchar(2000) NULL,
+    ContatoSms varchar(50) NULL,
+    ContatoEmail varchar(150) NULL
+)
+GO
+
+-- SMS de pedido confirmado e de pedido excluído; IdSms é o identificador que vem de quem grava.
+CREATE TABLE dbo.TblSmsPedConfirmado (
+    IdSmsPedConfirmado int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdSms int NOT NULL,
+    Data datetime NOT NULL,
+    IdCliente int NOT NULL
+)
+GO
+
+CREATE TABLE dbo.TblSmsPedExcluido (
+    IdSmsPedExcluido int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    IdSms decimal(18,0) NOT NULL,
+    Data datetime NOT NULL,
+    IdCliente int NOT NULL
+)
+GO
+
+CREATE TABLE dbo.TblRegistroSms (
+    IdRegistroSms int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Data datetime NOT NULL,
+    IdCliente int NOT NULL
+)
+GO
+
+-- Códigos de ativação.
+CREATE TABLE dbo.TblOrion (
+    IdOrion int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    DataAtivacao datetime NOT NULL,
+    DataExpiracao datetime NOT NULL,
+    Codigo bigint NOT NULL,
+    Serie bigint NOT NULL
+)
+GO
+
+CREATE PROCEDURE dbo.uspTblChatInserir
+    @IdUsuario int,
+    @DataMsg datetime,
+    @Hora varchar(10),
+    @Msg varchar(1000)
+AS
+BEGIN
+    INSERT INTO TblChat (IdUsuario, DataMsg, Hora, Msg) VALUES (@IdUsuario, @DataMsg, @Hora, @Msg)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblChatExcluir
+    @IdChat int
+AS
+BEGIN
+    DELETE FROM TblChat WHERE IdChat = @IdChat
+    SELECT @IdChat AS Retorno
+END
+GO
+
+-- Mensagens dos usuários cujo nome contém @Nome, na ordem em que foram escritas.
+CREATE PROCEDURE dbo.uspTblChatConsultarPorNome
+    @Nome varchar(100)
+AS
+BEGIN
+    SELECT cha.IdChat, cha.DataMsg, cha.Hora, cha.IdUsuario, usu.NomeUsuario, cha.Msg
+    FROM TblChat AS cha
+    INNER JOIN TblUsuarios AS usu ON cha.IdUsuario = usu.IdUsuario
+    WHERE usu.NomeUsuario LIKE '%' + @Nome + '%'
+    ORDER BY cha.DataMsg, cha.IdChat
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblComunicacaoAlterar
+    @IdComunicacao int,
+    @Account varchar(100),
+    @Code varchar(100),
+    @EmailPed varchar(150),
+    @EmailVed varchar(150),
+    @Smtp varchar(150),
+    @SenhaPed varchar(100),
+    @SenhaVed varchar(100),
+    @AtivaSms bit,
+    @AtivaEmail bit,
+    @CPS varchar(100),
+    @ComunicadoPed varchar(500),
+    @ComunicadoEx varchar(500),
+    @ComunicadoReg varchar(500),
+    @ComunicadoCr varchar(500),
+    @EmailCr varchar(150),
+    @SenhaCr varchar(100)
+AS
+BEGIN
+    UPDATE TblComunicacao SET Account = @Account, Code = @Code, EmailPed = @EmailPed, EmailVed = @EmailVed, Smtp = @Smtp,
+        SenhaPed = @SenhaPed, SenhaVed = @SenhaVed, AtivaSms = @AtivaSms, AtivaEmail = @AtivaEmail, CPS = @CPS,
+        ComunicadoPed = @ComunicadoPed, ComunicadoEx = @ComunicadoEx, ComunicadoReg = @ComunicadoReg, ComunicadoCr = @ComunicadoCr,
+        EmailCr = @EmailCr, SenhaCr = @SenhaCr
+    WHERE IdComunicacao = @IdComunicacao
+    SELECT @IdComunicacao AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblCorreioInserir
+    @Data datetime,
+    @Hora varchar(10),
+    @Cliente int,
+    @Sms bit,
+    @Email bit,
+    @MenSms varchar(500),
+    @MenEmail varchar(2000),
+    @ContatoSms varchar(50),
+    @ContatoEmail varchar(150)
+AS
+BEGIN
+    INSERT INTO TblCorreio (Data, Hora, Cliente, Sms, Email, MenSms, MenEmail, ContatoSms, ContatoEmail)
+    VALUES (@Data, @Hora, @Cliente, @Sms, @Email, @MenSms, @MenEmail, @ContatoSms, @ContatoEmail)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+-- Mensagens do período aos clientes cujo nome contém @Nome.
+CREATE PROCEDURE dbo.uspTblCorreioConsultarPorNome
+    @Data datetime,
+    @Data2 datetime,
+    @Nome varchar(150)
+AS
+BEGIN
+    SELECT cor.IdCorreio, cor.Data, cor.Hora, cor.Cliente, cli.ClienteFornecedor, cor.Sms, cor.Email, cor.MenSms, cor.MenEmail,
+        cor.ContatoSms, cor.ContatoEmail
+    FROM TblCorreio AS cor
+    INNER JOIN TblCliente AS cli ON cor.Cliente = cli.IdCliente
+    WHERE cor.Data BETWEEN @Data AND @Data2 AND cli.ClienteFornecedor LIKE '%' + @Nome + '%'
+    ORDER BY cor.Data, cor.IdCorreio
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblSmsPedConfirmadoInserir
+    @IdSms int,
+    @Data datetime,
+    @IdCliente int
+AS
+BEGIN
+    INSERT INTO TblSmsPedConfirmado (IdSms, Data, IdCliente) VALUES (@IdSms, @Data, @IdCliente)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblSmsPedExcluidoInserir
+    @IdSms decimal(18,0),
+    @Data datetime,
+    @IdCliente int
+AS
+BEGIN
+    INSERT INTO TblSmsPedExcluido (IdSms, Data, IdCliente) VALUES (@IdSms, @Data, @IdCliente)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblRegistroSmsInserir
+    @Data datetime,
+    @IdCliente int
+AS
+BEGIN
+    INSERT INTO TblRegistroSms (Data, IdCliente) VALUES (@Data, @IdCliente)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+-- SMS registrados para o cliente na data.
+CREATE PROCEDURE dbo.uspTblRegistroSmsConsultarPorId
+    @IdCliente int,
+    @Data datetime
+AS
+BEGIN
+    SELECT IdCliente, Data FROM TblRegistroSms WHERE IdCliente = @IdCliente AND Data = @Data
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblOrionInserir
+    @DataAtivacao datetime,
+    @DataExpiracao datetime,
+    @Codigo bigint,
+    @Serie bigint
+AS
+BEGIN
+    INSERT INTO TblOrion (DataAtivacao, DataExpiracao, Codigo, Serie) VALUES (@DataAtivacao, @DataExpiracao, @Codigo, @Serie)
+    SELECT @@IDENTITY AS Retorno
+END
+GO
+
+CREATE PROCEDURE dbo.uspTblOrionExcluir
+    @IdOrion int
+AS
+BEGIN
+    DELETE FROM TblOrion WHERE IdOrion = @IdOrion
+    SELECT @IdOrion AS Retorno
+END
+GO
+
+-- Códigos com o número dado ativados e expirados dentro do período.
+CREATE PROCEDURE dbo.uspTblOrionConsultarPorNome
+    @DataAtivacao datetime,
+    @DataExpiracao datetime,
+    @Codigo bigint
+AS
+BEGIN
+    SELECT IdOrion, DataAtivacao, DataExpiracao, Codigo, Serie FROM TblOrion
+    WHERE Codigo = @Codigo AND DataAtivacao >= @DataAtivacao AND DataExpiracao <= @DataExpiracao
+    ORDER BY DataAtivacao, IdOrion
+END
+GO

@@ -66,10 +66,10 @@ namespace Negocios
                     bl.IdOrion = Convert.ToInt32(linha["IdOrion"]);
                     bl.DataAtivacao = Convert.ToDateTime(linha["DataAtivacao"]);
                     bl.DataExpiracao = Convert.ToDateTime(linha["DataExpiracao"]);
-                    bl.Codigo =Convert.ToInt32(linha["Codigo"]);
-                    // Serie is read back as an integer, so a non-numeric stored value makes the
+                    bl.Codigo =Convert.ToInt64(linha["Codigo"]);
+                    // Serie is read back as a long integer, so a non-numeric stored value makes the
                     // whole query throw.
-                    bl.Serie = Convert.ToInt32(linha["Serie"]);
+                    bl.Serie = Convert.ToInt64(linha["Serie"]);
                     orionColecao.Add(bl);
                 }
                 return orionColecao;
