@@ -44,7 +44,7 @@ public sealed class TdsSession
                 if (nextPacketSize > 0) packetSize = nextPacketSize;
             }
         }
-        catch (IOException) { }
+        catch (Exception) { }
         finally { stream.Dispose(); }
     }
 
@@ -176,7 +176,7 @@ public sealed class TdsSession
             }
             Done(w, (byte)(procedure ? 0xFE : 0xFD), 0, 0, 0);
         }
-        catch (SqlError e)
+        catch (Exception e) when (e is not IOException)
         {
             var error = new BinaryWriter(new MemoryStream(), Encoding.Unicode);
             error.Write(50000);
