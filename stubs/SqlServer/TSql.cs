@@ -173,7 +173,7 @@ public sealed class Engine
                     hasIdentity = false;
                     Query("SELECT 1 FROM sqlite_sequence WHERE name = @t COLLATE NOCASE", new() { ["@t"] = table }, _ => hasIdentity = true);
                 }
-                if (hasIdentity) identity = raw.sqlite3_last_insert_rowid(db);
+                identity = hasIdentity ? raw.sqlite3_last_insert_rowid(db) : 0;
             }
             result.Command = first.Is("SELECT") ? (ushort)0xC1 : first.Is("INSERT") ? (ushort)0xC3 : first.Is("DELETE") ? (ushort)0xC4 : (ushort)0xC5;
             rowCount = result.Result?.Rows.Count ?? result.RowCount;
@@ -605,15 +605,9 @@ public sealed class Engine
             cur.Add(t);
         }
         if (cur.Count > 0) defs.Add(cur);
-        bool identity = defs.Any(d => d.Any(t => t.Is("IDENTITY")));
         var columns = new List<string>();
         foreach (var d in defs)
         {
-            if (d[0].Is("CONSTRAINT") || d[0].Is("PRIMARY"))
-            {
-                if (!identity) columns.Add(string.Join(" ", d.Where(t => !t.Is("CLUSTERED") && !t.Is("NONCLUSTERED")).Select(Emit)));
-                continue;
-            }
             if (d.Any(t => t.Is("IDENTITY")))
             {
                 columns.Add(Emit(d[0]) + " INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL");
@@ -631,7 +625,7 @@ public sealed class Engine
                 if (args.Count > 0) sb.Append('(').Append(string.Join(",", args)).Append(')');
             }
             if (type.ToLowerInvariant().Contains("char") || type.ToLowerInvariant().EndsWith("text")) sb.Append(" COLLATE NOCASE");
-            for (; k < d.Count; k++) if (!d[k].Is("CLUSTERED") && !d[k].Is("NONCLUSTERED")) sb.Append(' ').Append(Emit(d[k]));
+            for (; k < d.Count; k++) sb.Append(' ').Append(Emit(d[k]));
             columns.Add(sb.ToString());
         }
         return $"CREATE TABLE \"{table}\" ({string.Join(", ", columns)})";
