@@ -89,6 +89,20 @@ namespace SPERMCONTROL.Tests
             }
         }
 
+        private static readonly Random Sorteio = new Random();
+
+        /// <summary>Um número sorteado, para chaves e brincos que não se repetem entre testes.</summary>
+        public static int Numero(int minimo, int maximo)
+        {
+            lock (Sorteio) return Sorteio.Next(minimo, maximo);
+        }
+
+        /// <summary>Um dia só de um teste, para as consultas que pegam tudo de um período.</summary>
+        public static DateTime DiaUnico()
+        {
+            return new DateTime(Numero(2100, 7100), 5, 12);
+        }
+
         /// <summary>Um prefixo novo por teste, para achar as próprias linhas no banco comum.</summary>
         public static string Prefixo()
         {

@@ -13,7 +13,7 @@ namespace SPERMCONTROL.Tests
         private readonly string p = Banco.Prefixo();
 
         /// <summary>Um dia só deste teste, para os relatórios que somam tudo do período.</summary>
-        private readonly DateTime dia = new DateTime(2100 + new Random().Next(0, 5000), 3, 10);
+        private readonly DateTime dia = Banco.DiaUnico();
 
         private (int Raca, int Reprodutor) Reprodutor()
         {
@@ -119,7 +119,7 @@ namespace SPERMCONTROL.Tests
             int cliente = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Granja", IdTransporte = rota });
             int outro = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Outra", IdTransporte = rota + 1000 });
             var negocio = new ProducaoNegocio();
-            int id = new Random().Next(1000000, 2000000000);
+            int id = Banco.Numero(1000000, 2000000000);
             Assert.Equal(id.ToString(), negocio.Inserir(new Producao { IdProduzido = id, Data = dia, IdRaca = r.Raca, Tipo = "T", Quantidade = 120, IdCliente = cliente }));
             negocio.Inserir(new Producao { IdProduzido = id + 1, Data = dia, IdRaca = r.Raca, Tipo = "T", Quantidade = 30, IdCliente = outro });
             negocio.Inserir(new Producao { IdProduzido = id + 2, Data = dia, IdRaca = r.Raca, Tipo = "Pc", Quantidade = 10, IdCliente = cliente });

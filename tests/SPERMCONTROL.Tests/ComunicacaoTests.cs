@@ -30,7 +30,7 @@ namespace SPERMCONTROL.Tests
         [Fact]
         public void ComunicacaoAlteraAConfiguracaoEGravaSugestao()
         {
-            int id = new Random().Next(1000, 1000000);
+            int id = Banco.Numero(1000, 1000000);
             Banco.Inserir("TblComunicacao", new { IdComunicacao = id, CPS = "antiga" });
             var negocio = new ComunicacaoNegocio();
             var config = new Comunicacao
@@ -83,7 +83,7 @@ namespace SPERMCONTROL.Tests
         [Fact]
         public void CodigoDeAtivacaoComSerieLongaInsereConsultaNoPeriodoEExclui()
         {
-            int codigo = new Random().Next(1, int.MaxValue);
+            int codigo = Banco.Numero(1, int.MaxValue);
             var negocio = new OrionNegocio();
             int id = int.Parse(negocio.Inserir(new Orion { DataAtivacao = Dia, DataExpiracao = Dia.AddYears(1), Codigo = codigo, Serie = 90000000001L }));
             negocio.Inserir(new Orion { DataAtivacao = Dia.AddYears(2), DataExpiracao = Dia.AddYears(3), Codigo = codigo, Serie = 1 });

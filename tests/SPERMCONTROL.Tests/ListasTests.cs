@@ -37,7 +37,7 @@ namespace SPERMCONTROL.Tests
 
         private static int Brinco()
         {
-            return new Random().Next(100000, 900000);
+            return Banco.Numero(100000, 900000);
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace SPERMCONTROL.Tests
         private readonly string p = Banco.Prefixo();
 
         /// <summary>Um dia só deste teste, para as consultas que pegam tudo do período.</summary>
-        private readonly DateTime dia = new DateTime(2100 + new Random().Next(0, 5000), 5, 12);
+        private readonly DateTime dia = Banco.DiaUnico();
 
         private (int Usuario, int Raca, int Rota, int Cliente) Base(string entrega = "1")
         {
@@ -140,7 +140,7 @@ namespace SPERMCONTROL.Tests
             int primeiro = Cliente("Primeira entrega", raca2, b.Rota, b.Usuario, "1");
             int outraRota = Cliente("Outra rota", b.Raca, Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Outra" }), b.Usuario, "0");
             var negocio = new KanbanNegocio();
-            int id = new Random().Next(1000000, 2000000000);
+            int id = Banco.Numero(1000000, 2000000000);
             Func<int, int, string, decimal, string> inserir = (kanban, cliente, tipo, qnd) =>
                 negocio.Inserir(new Kanban { IdKanban = kanban, Data = dia, IdCliente = cliente, IdRaca = b.Raca, Tipo = tipo, Quantidade = qnd, Ativo = true });
             Assert.Equal(id.ToString(), inserir(id, b.Cliente, "T", 20));

@@ -11,7 +11,7 @@ namespace SPERMCONTROL.Tests
     public class ReprodutoresTests
     {
         private readonly string p = Banco.Prefixo();
-        private readonly int brinco = new Random().Next(100000, 900000);
+        private readonly int brinco = Banco.Numero(100000, 900000);
         private static readonly DateTime Dia = new DateTime(2026, 2, 10);
 
         private int Raca()
