@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SPERMCONTROL_6._0_PED;
@@ -10,11 +12,46 @@ using static SPERMCONTROL.Tests.Operador;
 namespace SPERMCONTROL.Tests
 {
     /// <summary>
-    /// Sugestões e reclamações são enviadas ao servidor SMTP desta máquina (stubs/Smtp/iniciar.sh,
-    /// que o .ci/run sobe), apontado pela linha 1 de TblComunicacao.
+    /// Sobe o servidor SMTP de stubs/Smtp (iniciar.sh) quando nada escuta na porta 587, e para no fim
+    /// o que subiu.
+    /// </summary>
+    public sealed class SmtpFixture : IDisposable
+    {
+        private readonly Process servidor;
+
+        public SmtpFixture()
+        {
+            try
+            {
+                new TcpClient("localhost", 587).Close();
+                return;
+            }
+            catch (SocketException)
+            {
+            }
+            servidor = Process.Start(new ProcessStartInfo("sh", $"\"{Path.Combine(BancoFixture.Raiz, "stubs", "Smtp", "iniciar.sh")}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            string linha = servidor.StandardOutput.ReadLine();
+            Assert.True(linha != null && linha.Contains("587"), "O servidor SMTP não subiu.");
+        }
+
+        public void Dispose()
+        {
+            if (servidor == null) return;
+            servidor.Kill();
+            servidor.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// Sugestões e reclamações são enviadas ao servidor SMTP desta máquina (SmtpFixture), apontado
+    /// pela linha 1 de TblComunicacao.
     /// </summary>
     [Collection("Banco")]
-    public class EmailTests
+    public class EmailTests : IClassFixture<SmtpFixture>
     {
         private readonly string p = Banco.Prefixo();
         private static readonly string Caixa = Path.Combine(BancoFixture.Raiz, "stubs", "Smtp", "caixa", "new");
