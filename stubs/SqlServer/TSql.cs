@@ -37,7 +37,7 @@ public sealed class SqlError : Exception
     public SqlError(string message) : base(message) { }
 }
 
-enum Kind { Word, Quoted, Str, Num, Var, Sym }
+enum Kind { Word, Str, Num, Var, Sym }
 
 sealed record Tok(Kind K, string T)
 {
@@ -53,11 +53,8 @@ public sealed class Engine
     static readonly Regex IsoDate = new(@"^\d{4}-\d{1,2}-\d{1,2}(?:[ T]\d{1,2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?$");
     static readonly Regex DayFirstDate = new(@"^\d{1,2}/\d{1,2}/\d{4}(?: \d{1,2}:\d{2}(?::\d{2}(?:\.\d{1,7})?)?)?$");
     static readonly Regex PlainNumber = new(@"^-?(?:0|[1-9]\d*)(?:\.\d+)?$");
-    static readonly HashSet<string> Starters = new(StringComparer.OrdinalIgnoreCase)
-    {
-        "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "EXEC", "EXECUTE", "RETURN", "CREATE",
-        "ALTER", "DROP", "USE", "PRINT", "BEGIN", "END", "TRUNCATE"
-    };
+    static readonly HashSet<string> Starters = new(StringComparer.OrdinalIgnoreCase) { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE" };
+    static readonly CompareInfo Collation = Inv.CompareInfo;
 
     readonly SqliteConnection connection;
     readonly sqlite3 db;
@@ -65,14 +62,18 @@ public sealed class Engine
     long identity;
     int rowCount;
 
-    public Engine(string dataSource)
+    public Engine()
     {
-        connection = new SqliteConnection("Data Source=" + dataSource);
+        connection = new SqliteConnection("Data Source=:memory:");
         connection.Open();
         db = connection.Handle!;
         connection.CreateFunction("getdate", () => DateTime.Now.ToString(DateFormat, Inv), false);
         connection.CreateFunction("date_only", (string? d) => d == null ? null : ToDate(d)?[..10] + " 00:00:00.000", false);
         connection.CreateFunction("weekday_of", (string? d) => d == null ? (long?)null : (long)DateTime.Parse(ToDate(d)!, Inv).DayOfWeek + 1, false);
+        // SQL_Latin1_General_CP1_CI_AS: case-insensitive for every letter, accents count; LIKE the same.
+        connection.CreateCollation("CI_AS", (a, b) => Collation.Compare(a, b, CompareOptions.IgnoreCase));
+        connection.CreateFunction("like", (string? pattern, string? value) => pattern == null || value == null ? (bool?)null
+            : Regex.IsMatch(value, "^" + Regex.Escape(pattern).Replace("%", ".*").Replace("_", ".") + "$", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Singleline), true);
         Run("CREATE TABLE IF NOT EXISTS __procedures (Name TEXT PRIMARY KEY COLLATE NOCASE, Body TEXT)", new());
     }
 
@@ -92,7 +93,7 @@ public sealed class Engine
         lock (gate)
         {
             List<Tok> tokens = Tokenize(sql);
-            if (tokens.Count > 1 && (tokens[0].Is("CREATE") || tokens[0].Is("ALTER")) && (tokens[1].Is("PROC") || tokens[1].Is("PROCEDURE")))
+            if (tokens.Count > 1 && tokens[0].Is("CREATE") && (tokens[1].Is("PROC") || tokens[1].Is("PROCEDURE")))
             {
                 CreateProcedure(tokens, sql);
                 return;
@@ -108,7 +109,6 @@ public sealed class Engine
     {
         lock (gate)
         {
-            name = name.Split('.').Last().Trim('[', ']');
             string? text = null;
             Query("SELECT Body FROM __procedures WHERE Name = @n", new() { ["@n"] = name }, row => text = (string)row[0]!);
             if (text == null) throw new SqlError($"Could not find stored procedure '{name}'.");
@@ -139,14 +139,12 @@ public sealed class Engine
         foreach (var st in statements)
         {
             Tok first = st[0];
-            if (first.Is("RETURN")) return;
-            if (first.Is("SET") || first.Is("USE") || first.Is("PRINT") || first.Is("BEGIN") || first.Is("END")) continue;
             if (first.Is("CREATE") && st.Count > 1 && st[1].Is("TABLE"))
             {
                 Run(CreateTable(st), new());
                 continue;
             }
-            if ((first.Is("CREATE") && st.Count > 1 && st[1].Is("VIEW")) || first.Is("DROP"))
+            if (first.Is("CREATE") && st.Count > 1 && st[1].Is("VIEW"))
             {
                 Run(Translate(st, values, out _), new());
                 continue;
@@ -247,6 +245,7 @@ public sealed class Engine
         string message = raw.sqlite3_errmsg(db).utf8_to_string();
         var missing = Regex.Match(message, "^no such table: (?:main\\.)?(.+)$");
         if (missing.Success) message = $"Invalid object name '{missing.Groups[1].Value}'.";
+        if (message.StartsWith("CHECK constraint failed")) message = "Conversion failed when converting date and/or time from character string.";
         return new SqlError(message);
     }
 
@@ -263,16 +262,15 @@ public sealed class Engine
         var args = Regex.Matches(decl, @"\d+").Select(m => int.Parse(m.Value)).ToList();
         if (baseType is "bit") col.Type = SqlType.Bit;
         else if (baseType is "bigint") col.Type = SqlType.BigInt;
-        else if (baseType is "int" or "integer" or "smallint" or "tinyint")
+        else if (baseType is "int" or "integer")
             col.Type = values.All(v => v is long l && l >= int.MinValue && l <= int.MaxValue) ? SqlType.Int : SqlType.BigInt;
-        else if (baseType is "decimal" or "numeric" or "money" or "smallmoney")
+        else if (baseType is "decimal")
         {
             col.Type = SqlType.Decimal;
-            col.Scale = (byte)(baseType.EndsWith("money") ? 4 : args.Count > 1 ? args[1] : 0);
+            col.Scale = (byte)(args.Count > 1 ? args[1] : 0);
         }
-        else if (baseType is "float" or "real" or "double") col.Type = SqlType.Float;
-        else if (baseType is "datetime" or "date" or "smalldatetime" or "datetime2") col.Type = SqlType.DateTime;
-        else if (baseType.Contains("char") || baseType.EndsWith("text")) col.Type = SqlType.NVarChar;
+        else if (baseType is "datetime") col.Type = SqlType.DateTime;
+        else if (baseType.Contains("char")) col.Type = SqlType.NVarChar;
         else if (values.Count > 0 && values.All(v => v is long)) col.Type = values.All(v => (long)v! >= int.MinValue && (long)v! <= int.MaxValue) ? SqlType.Int : SqlType.BigInt;
         else if (values.Count > 0 && values.All(v => v is long or double)) col.Type = SqlType.Float;
         else if (values.Count > 0 && values.All(v => v is string s && CanonicalDate.IsMatch(s))) col.Type = SqlType.DateTime;
@@ -319,9 +317,8 @@ public sealed class Engine
     {
         null or DBNull => null,
         bool b => b ? 1L : 0L,
-        byte or short or int or long => System.Convert.ToInt64(value),
-        decimal m => (double)m,
-        float or double => System.Convert.ToDouble(value),
+        int or long => System.Convert.ToInt64(value),
+        decimal m => decimal.Truncate(m) == m && m >= long.MinValue && m <= long.MaxValue ? (long)m : (object)(double)m,
         DateTime dt => dt.ToString(DateFormat, Inv),
         string s when datesFromText => ToDate(s) ?? s,
         _ => value
@@ -337,13 +334,13 @@ public sealed class Engine
             {
                 case "bit":
                     return value is string s ? (s.Equals("true", StringComparison.OrdinalIgnoreCase) || s == "1" ? 1L : 0L) : System.Convert.ToDecimal(value, Inv) != 0 ? 1L : 0L;
-                case "int" or "bigint" or "smallint" or "tinyint":
+                case "int" or "bigint":
                     return (long)decimal.Truncate(System.Convert.ToDecimal(value is bool b1 ? (b1 ? 1 : 0) : value, Inv));
-                case "decimal" or "numeric" or "money" or "smallmoney" or "float" or "real":
-                    return System.Convert.ToDouble(value is bool b2 ? (b2 ? 1 : 0) : value, Inv);
-                case "datetime" or "date" or "smalldatetime" or "datetime2":
+                case "decimal":
+                    return ToSqlite(System.Convert.ToDecimal(value is bool b2 ? (b2 ? 1 : 0) : value, Inv), false);
+                case "datetime":
                     return ToDate(value) ?? throw new FormatException();
-                case "char" or "varchar" or "nchar" or "nvarchar" or "text" or "ntext":
+                case "varchar":
                     return value is IFormattable f ? f.ToString(null, Inv) : value.ToString();
                 default:
                     return ToSqlite(value, false);
@@ -379,9 +376,8 @@ public sealed class Engine
                 i = end < 0 ? sql.Length : end + 2;
                 continue;
             }
-            if (c == '\'' || ((c == 'N' || c == 'n') && At(sql, i + 1) == '\''))
+            if (c == '\'')
             {
-                if (c != '\'') i++;
                 var sb = new StringBuilder();
                 i++;
                 while (i < sql.Length)
@@ -391,15 +387,6 @@ public sealed class Engine
                     else sb.Append(sql[i++]);
                 }
                 list.Add(new Tok(Kind.Str, sb.ToString()));
-                continue;
-            }
-            if (c == '[' || c == '"')
-            {
-                char close = c == '[' ? ']' : '"';
-                int end = sql.IndexOf(close, i + 1);
-                if (end < 0) end = sql.Length;
-                list.Add(new Tok(Kind.Quoted, sql.Substring(i + 1, end - i - 1)));
-                i = end + 1;
                 continue;
             }
             if (c == '@')
@@ -413,11 +400,6 @@ public sealed class Engine
             {
                 int start = i;
                 while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.')) i++;
-                if (i < sql.Length && (sql[i] is 'e' or 'E') && (char.IsDigit(At(sql, i + 1)) || At(sql, i + 1) is '+' or '-'))
-                {
-                    i += 2;
-                    while (i < sql.Length && char.IsDigit(sql[i])) i++;
-                }
                 list.Add(new Tok(Kind.Num, sql[start..i]));
                 continue;
             }
@@ -429,7 +411,7 @@ public sealed class Engine
                 continue;
             }
             string two = i + 1 < sql.Length ? sql.Substring(i, 2) : "";
-            if (two is "<=" or ">=" or "<>" or "!=" or "!<" or "!>")
+            if (two is "<=" or ">=" or "<>" or "!=")
             {
                 list.Add(new Tok(Kind.Sym, two));
                 i += 2;
@@ -445,15 +427,14 @@ public sealed class Engine
 
     /// <summary>
     /// Splits a batch into statements. T-SQL needs no semicolons: a statement keyword at the top
-    /// level starts a new one, except a SELECT that feeds an INSERT or follows UNION, the SET of an
-    /// UPDATE and the END of a CASE.
+    /// level starts a new one, except a SELECT that feeds an INSERT or a view.
     /// </summary>
     static List<List<Tok>> Split(List<Tok> tokens)
     {
         var result = new List<List<Tok>>();
         var cur = new List<Tok>();
         int depth = 0, cases = 0;
-        bool seenValues = false, seenSelect = false, seenSet = false;
+        bool seenValues = false, seenSelect = false;
         foreach (var t in tokens)
         {
             if (t.IsSym("(")) depth++;
@@ -471,21 +452,15 @@ public sealed class Engine
                 if (t.Is("VALUES")) seenValues = true;
                 if (Starters.Contains(t.T) && cur.Count > 0)
                 {
-                    Tok head = cur[0];
-                    Tok prev = cur[^1];
-                    bool joins =
-                        (t.Is("SELECT") && (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS")
-                            || (head.Is("INSERT") && !seenValues && !seenSelect)))
-                        || (t.Is("SET") && head.Is("UPDATE") && !seenSet);
+                    bool joins = t.Is("SELECT") && (cur[^1].Is("AS") || (cur[0].Is("INSERT") && !seenValues && !seenSelect));
                     if (!joins)
                     {
                         result.Add(cur);
                         cur = new List<Tok>();
-                        seenValues = seenSelect = seenSet = false;
+                        seenValues = seenSelect = false;
                     }
                 }
                 if (t.Is("SELECT")) seenSelect = true;
-                if (t.Is("SET")) seenSet = true;
             }
             cur.Add(t);
         }
@@ -495,7 +470,6 @@ public sealed class Engine
 
     static string Emit(Tok t) => t.K switch
     {
-        Kind.Quoted => "\"" + t.T.Replace("\"", "\"\"") + "\"",
         Kind.Str => "'" + t.T.Replace("'", "''") + "'",
         Kind.Var => t.T.ToLowerInvariant(),
         _ => t.T
@@ -516,23 +490,17 @@ public sealed class Engine
         for (int i = 0; i < st.Count; i++)
         {
             Tok t = st[i];
-            bool name(int k) => k < st.Count && (st[k].K == Kind.Word || st[k].K == Kind.Quoted);
-            if (name(i) && At(st, i + 1)?.IsSym(".") == true && At(st, i + 3)?.IsSym(".") == true && name(i + 4))
+            if (t.K == Kind.Word && At(st, i + 1)?.IsSym(".") == true && At(st, i + 3)?.IsSym(".") == true && At(st, i + 4)?.K == Kind.Word)
             {
                 i += 3;
                 continue;
             }
-            if (name(i) && At(st, i + 1)?.IsSym(".") == true && At(st, i + 2)?.IsSym(".") == true && name(i + 3))
-            {
-                i += 2;
-                continue;
-            }
-            if ((t.Is("dbo") || (t.K == Kind.Quoted && t.T.Equals("dbo", StringComparison.OrdinalIgnoreCase))) && At(st, i + 1)?.IsSym(".") == true && At(st, i - 1)?.IsSym(".") != true)
+            if (t.Is("dbo") && At(st, i + 1)?.IsSym(".") == true && At(st, i - 1)?.IsSym(".") != true)
             {
                 i++;
                 continue;
             }
-            if (t.Is("TOP") && (At(st, i - 1)?.Is("SELECT") == true || At(st, i - 1)?.Is("DISTINCT") == true))
+            if (t.Is("TOP") && At(st, i - 1)?.Is("SELECT") == true)
             {
                 if (At(st, i + 1)?.IsSym("(") == true)
                 {
@@ -540,7 +508,6 @@ public sealed class Engine
                     i += 3;
                 }
                 else limits[depth] = Emit(st[++i]);
-                if (At(st, i)?.K == Kind.Var) used.Add(st[i].T.ToLowerInvariant());
                 continue;
             }
             if (t.IsSym("(")) depth++;
@@ -551,7 +518,6 @@ public sealed class Engine
             }
             string text;
             if (t.Is("ISNULL")) text = "ifnull";
-            else if (t.Is("LEN")) text = "length";
             else if (t.Is("CONVERT") && At(st, i + 2)?.Is("date") == true && At(st, i + 3)?.IsSym(",") == true)
             {
                 text = "date_only(";
@@ -564,7 +530,6 @@ public sealed class Engine
                 depth++;
                 i += 3;
             }
-            else if (t.Is("SCOPE_IDENTITY") && At(st, i + 1)?.IsSym("(") == true) { text = "@__identity"; i += 2; }
             else if (t.K == Kind.Var && t.T.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) text = "@__identity";
             else if (t.K == Kind.Var && t.T.Equals("@@ROWCOUNT", StringComparison.OrdinalIgnoreCase)) text = "@__rowcount";
             else if (t.K == Kind.Str && (t.T.Equals("true", StringComparison.OrdinalIgnoreCase) || t.T.Equals("false", StringComparison.OrdinalIgnoreCase)))
@@ -586,8 +551,8 @@ public sealed class Engine
 
     /// <summary>
     /// CREATE TABLE in SQLite's form: an IDENTITY column becomes the autoincrement key, text
-    /// columns compare case-insensitively as under SQL Server's default collation, and the
-    /// declared T-SQL types stay as they are, so results are typed from them.
+    /// columns compare as under SQL Server's default collation, a datetime column takes only
+    /// dates, and the declared T-SQL types stay as they are, so results are typed from them.
     /// </summary>
     static string CreateTable(List<Tok> st)
     {
@@ -624,7 +589,9 @@ public sealed class Engine
                 k++;
                 if (args.Count > 0) sb.Append('(').Append(string.Join(",", args)).Append(')');
             }
-            if (type.ToLowerInvariant().Contains("char") || type.ToLowerInvariant().EndsWith("text")) sb.Append(" COLLATE NOCASE");
+            if (type.ToLowerInvariant().Contains("char")) sb.Append(" COLLATE CI_AS");
+            if (type.Equals("datetime", StringComparison.OrdinalIgnoreCase))
+                sb.Append($" CHECK ({Emit(d[0])} IS NULL OR {Emit(d[0])} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]')");
             for (; k < d.Count; k++) sb.Append(' ').Append(Emit(d[k]));
             columns.Add(sb.ToString());
         }
@@ -656,11 +623,8 @@ public sealed class Engine
             Tok? def = null;
             if (tokens[i].IsSym("="))
             {
-                bool negative = tokens[i + 1].IsSym("-");
-                def = tokens[negative ? i + 2 : i + 1];
-                if (negative) def = def with { T = "-" + def.T };
-                if (def.Is("NULL")) def = new Tok(Kind.Word, "NULL");
-                i += negative ? 3 : 2;
+                def = tokens[i + 1];
+                i += 2;
             }
             parameters.Add(new Parameter(pname, type, def));
         }

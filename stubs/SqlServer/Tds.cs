@@ -11,7 +11,7 @@ public sealed class TdsSession
 {
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     static readonly DateTime BaseDate = new(1900, 1, 1);
-    const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20;
+    const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
 
     readonly NetworkStream stream;
     readonly Engine engine;
@@ -37,7 +37,6 @@ public sealed class TdsSession
                     case 0x10: Login(w, data); break;
                     case 0x01: Execute(w, false, () => engine.ExecuteBatch(Encoding.Unicode.GetString(data, Headers(data), data.Length - Headers(data)), new(), r => Result(w, r, false))); break;
                     case 0x03: Rpc(w, data); break;
-                    case 0x06: Done(w, 0xFD, DoneAttention, 0, 0); break;
                     default: Execute(w, false, () => throw new SqlError($"Unsupported TDS message type {type}.")); break;
                 }
                 Send(((MemoryStream)w.BaseStream).ToArray());
@@ -118,7 +117,9 @@ public sealed class TdsSession
     void Login(BinaryWriter w, byte[] data)
     {
         int requested = BitConverter.ToInt32(data, 8);
-        EnvChange(w, 1, "bdCPS", "master");
+        // The database the connection string names (ibDatabase, cchDatabase).
+        string database = Encoding.Unicode.GetString(data, BitConverter.ToUInt16(data, 68), 2 * BitConverter.ToUInt16(data, 70));
+        EnvChange(w, 1, database.Length > 0 ? database : "master", "master");
         w.Write(new byte[] { 0xE3, 8, 0, 7, 5 });
         w.Write(Collation);
         w.Write((byte)0);
@@ -223,23 +224,16 @@ public sealed class TdsSession
             Execute(w, true, () => engine.ExecuteProcedure(name, args, res => Result(w, res, true)));
     }
 
-    /// <summary>One parameter value: its TYPE_INFO, then the value in that type.</summary>
+    /// <summary>One parameter value: its TYPE_INFO, then the value in that type. SqlClient sends
+    /// the program's int and long as INTN, bool as BITN, decimal as NUMERICN, DateTime as
+    /// DATETIMN and string as NVARCHAR.</summary>
     static object? ReadValue(BinaryReader r)
     {
         byte type = r.ReadByte();
         switch (type)
         {
-            case 0x30: return r.ReadByte();
-            case 0x34: return r.ReadInt16();
-            case 0x38: return r.ReadInt32();
-            case 0x7F: return r.ReadInt64();
-            case 0x32: return r.ReadByte() != 0;
-            case 0x3E: return r.ReadDouble();
-            case 0x3B: return (double)r.ReadSingle();
-            case 0x3D: return Date(r.ReadInt32(), r.ReadUInt32());
             case 0x26:
             case 0x68:
-            case 0x6D:
             case 0x6F:
             {
                 r.ReadByte();
@@ -247,18 +241,12 @@ public sealed class TdsSession
                 if (length == 0) return null;
                 return (type, length) switch
                 {
-                    (0x26, 1) => r.ReadByte(),
-                    (0x26, 2) => r.ReadInt16(),
                     (0x26, 4) => r.ReadInt32(),
                     (0x26, _) => r.ReadInt64(),
                     (0x68, _) => r.ReadByte() != 0,
-                    (0x6D, 4) => (double)r.ReadSingle(),
-                    (0x6D, _) => r.ReadDouble(),
-                    (0x6F, 4) => BaseDate.AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16()),
                     _ => Date(r.ReadInt32(), r.ReadUInt32())
                 };
             }
-            case 0x6A:
             case 0x6C:
             {
                 r.ReadByte();
@@ -272,51 +260,14 @@ public sealed class TdsSession
                 return positive ? value : -value;
             }
             case 0xE7:
-            case 0xEF:
-            case 0xA7:
-            case 0xAF:
-            case 0xA5:
-            case 0xAD:
             {
-                ushort max = r.ReadUInt16();
-                if (type != 0xA5 && type != 0xAD) r.ReadBytes(5);
-                byte[]? bytes;
-                if (max == 0xFFFF) bytes = ReadPlp(r);
-                else
-                {
-                    ushort length = r.ReadUInt16();
-                    bytes = length == 0xFFFF ? null : r.ReadBytes(length);
-                }
-                return Text(type, bytes);
-            }
-            case 0x63:
-            case 0x23:
-            case 0x22:
-            {
-                r.ReadInt32();
-                if (type != 0x22) r.ReadBytes(5);
-                int length = r.ReadInt32();
-                return Text(type, length < 0 ? null : r.ReadBytes(length));
+                r.ReadBytes(7);
+                ushort length = r.ReadUInt16();
+                return length == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(length));
             }
             default:
                 throw new SqlError($"Unsupported parameter type 0x{type:X2}.");
         }
-    }
-
-    static object? Text(byte type, byte[]? bytes) => bytes == null ? null : type switch
-    {
-        0xE7 or 0xEF or 0x63 => Encoding.Unicode.GetString(bytes),
-        0xA7 or 0xAF or 0x23 => Encoding.Latin1.GetString(bytes),
-        _ => bytes
-    };
-
-    static byte[]? ReadPlp(BinaryReader r)
-    {
-        ulong total = r.ReadUInt64();
-        if (total == ulong.MaxValue) return null;
-        var data = new MemoryStream();
-        for (uint chunk; (chunk = r.ReadUInt32()) != 0;) data.Write(r.ReadBytes((int)chunk));
-        return data.ToArray();
     }
 
     static DateTime Date(int days, uint ticks) => BaseDate.AddDays(days).AddMilliseconds(Math.Round(ticks / 0.3));

@@ -38,7 +38,7 @@ namespace SPERMCONTROL.Tests
             int tipo = Banco.Inserir("TblTipoRacao", new { NomeRacao = p + "Gestação" });
             var negocio = new RacaoNegocio();
             int id = int.Parse(negocio.Inserir(new Racao { Data = new DateTime(2026, 5, 2), IdCliente = fornecedor, IdTipoRacao = tipo, ValorPorKg = 1.25m, Quantidade = 1000, ValorNotaFiscal = 1250 }));
-            var lida = negocio.ConsultarPorNome(p + "Rações").Single();
+            var lida = negocio.ConsultarPorNome(p + "RAÇÕES").Single();
             Assert.Equal(new object[] { id, p + "Rações Sul", p + "Gestação", 1.25m, 1250m }, new object[] { lida.IdRacao, lida.ClienteFornecedor, lida.NomeRacao, lida.ValorPorKg, lida.ValorNotaFiscal });
             lida.Quantidade = 2000;
             lida.ValorNotaFiscal = 2500;
@@ -76,9 +76,9 @@ namespace SPERMCONTROL.Tests
         {
             int fornecedor = Cliente("Distribuidora");
             var negocio = new CompraNegocio();
-            int id = int.Parse(negocio.Inserir(new Compras { Data = new DateTime(2026, 6, 1), IdCliente = fornecedor, NumeroNota = 4512, ValorNota = 980.4m }));
+            int id = int.Parse(negocio.Inserir(new Compras { Data = new DateTime(2026, 6, 1), IdCliente = fornecedor, NumeroNota = 123456789012345678, ValorNota = 980.4m }));
             var lida = negocio.ConsultarPorNome(p + "Distrib").Single();
-            Assert.Equal(new object[] { id, 4512m, p + "Distribuidora", 980.4m }, new object[] { lida.IdCompra, lida.NumeroNota, lida.ClienteFornecedor, lida.ValorNota });
+            Assert.Equal(new object[] { id, 123456789012345678m, p + "Distribuidora", 980.4m }, new object[] { lida.IdCompra, lida.NumeroNota, lida.ClienteFornecedor, lida.ValorNota });
             lida.ValorNota = 1000;
             Assert.Equal(id.ToString(), negocio.Alterar(lida));
             Assert.Equal(1000m, negocio.ConsultarPorNome(p + "Distrib").Single().ValorNota);

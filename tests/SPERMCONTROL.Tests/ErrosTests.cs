@@ -1,4 +1,6 @@
 using System;
+using System.Data.SqlClient;
+using AcessoBancoDados;
 using Negocios;
 using Objeto_Transferencia;
 using Xunit;
@@ -55,6 +57,7 @@ namespace SPERMCONTROL.Tests
                 {
                     Assert.StartsWith("Não foi possível consultar", Assert.Throws<Exception>(consultar).Message);
                 }
+                Assert.Throws<SqlException>(() => new ListarComboTipoRacoes().listar());
             }
             finally
             {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using AcessoBancoDados;
 using Xunit;
 
@@ -91,10 +88,10 @@ namespace SPERMCONTROL.Tests
         [Fact]
         public void FornecedoresSaoOsQueNaoCompramSemen()
         {
-            Cliente("Z", false, true, 0);
-            Cliente("Y", false, false, 0);
+            Cliente("Moinho Sul", false, true, 0);
+            Cliente("Água Boa", false, false, 0);
             Cliente("comprador", true, true, 0);
-            Assert.Equal(new[] { "Y", "Z" }, Meus(new ListarComboFornecedor().listar().Select(c => c.ClienteFornecedor)));
+            Assert.Equal(new[] { "Água Boa", "Moinho Sul" }, Meus(new ListarComboFornecedor().listar().Select(c => c.ClienteFornecedor)));
         }
 
         [Fact]
@@ -283,23 +280,6 @@ namespace SPERMCONTROL.Tests
             Assert.Equal(new[] { "A", "B", "C", "D" }, Meus(new ListarComboVinculacao().listar().Select(v => v.Nome)).OrderBy(n => n));
             Assert.Equal(new[] { "C" }, Meus(new ListarComboVinculacaoDois().Listar().Select(v => v.Nome)));
             Assert.Equal(new[] { "0", "A", "B", "C", "D" }, Meus(new ListarComboVinculado().listar().Select(v => v.Nome)).OrderBy(n => n));
-        }
-
-        [Fact]
-        public void TabelaQueFaltaFazAListaLancarExcecao()
-        {
-            string criar = Regex.Split(File.ReadAllText(Path.Combine(BancoFixture.Raiz, "001_AcessoBancoDados", "sql", "bdCPS.sql")), @"^GO\s*$", RegexOptions.Multiline)
-                .Single(lote => lote.Contains("CREATE TABLE dbo.TblTipoRacao "));
-            Banco.Executar("DROP TABLE TblTipoRacao");
-            try
-            {
-                var erro = Assert.Throws<SqlException>(() => new ListarComboTipoRacoes().listar());
-                Assert.Contains("TblTipoRacao", erro.Message);
-            }
-            finally
-            {
-                Banco.Executar(criar);
-            }
         }
     }
 }

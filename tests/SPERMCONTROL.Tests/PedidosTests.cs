@@ -72,6 +72,7 @@ namespace SPERMCONTROL.Tests
             string texto = dia.ToString("dd/MM/yyyy");
             int copia = int.Parse(negocio.InserirPedidosEmailEx(7, texto, "08:00", texto, b.Cliente, b.Raca, "T", 20, 0, 0, 0, b.Usuario));
             Assert.Equal(dia, Banco.Executar("SELECT DataProducao FROM TblPedidosEx WHERE IdPedidoEx = " + copia));
+            Assert.StartsWith("Conversion failed", negocio.InserirPedidosEmailEx(7, "31/02/2026", "08:00", texto, b.Cliente, b.Raca, "T", 20, 0, 0, 0, b.Usuario));
 
             // Conta os pedidos da rota no período cujo cliente não teve venda de doses no período.
             int semVenda = Cliente("Sem venda", b.Raca, b.Rota, b.Usuario);
