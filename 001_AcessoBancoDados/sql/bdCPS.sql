@@ -85,7 +85,7 @@ CREATE TABLE dbo.TblCliente (
     PipetaLeitoa decimal(18,2) NOT NULL DEFAULT 0,
     Cateter decimal(18,2) NOT NULL DEFAULT 0,
     IdTransporte int NULL,
-    IdEntrega varchar(10) NULL,
+    IdEntrega int NULL,
     IdVinculacao int NULL,
     Email varchar(150) NULL,
     Email2 varchar(150) NULL,
@@ -572,7 +572,7 @@ BEGIN
     SELECT cli.IdCliente, cli.ClienteFornecedor, cli.CpfCnpj, cli.Endereco, cli.Cidade, cli.Estado, cli.TelR, cli.TelC, cli.TelC2,
         cli.IdRaca, cli.PrecoT, cli.PrecoPc, cli.PrecoSERV, cli.PrecoSERV2, cli.PipetaPorca, cli.PipetaLeitoa, cli.Cateter,
         cli.IdTransporte, cli.IdEntrega, cli.IdVinculacao, cli.Email, cli.CompradorSemen, cli.IdUsuario, usu.NomeUsuario,
-        cli.Sms, cli.Ativo
+        ISNULL(cli.Sms, 0) AS Sms, cli.Ativo
     FROM TblCliente AS cli
     LEFT JOIN TblUsuarios AS usu ON cli.IdUsuario = usu.IdUsuario
     WHERE cli.IdCliente = @IdCliente

@@ -48,6 +48,8 @@ namespace SPERMCONTROL.Tests
             lido = negocio.ConsultarPorId(id).Single();
             Assert.Equal(new object[] { p + "Granja Nova", 15.75m, "b@granja.example", "9" }, new object[] { lido.ClienteFornecedor, lido.PrecoPc, lido.Email, lido.TelC });
             Assert.Equal("2.1", Banco.Executar("SELECT AppVersao FROM TblCliente WHERE IdCliente = " + id));
+            Banco.Executar("UPDATE TblCliente SET Sms = NULL WHERE IdCliente = " + id);
+            Assert.False(negocio.ConsultarPorId(id).Single().Sms);
 
             int outraRaca = Banco.Inserir("TblRacas", new { Nome = p + "Pietrain" });
             int pedido = Banco.Inserir("TblPedidoFixo", new { Data = DateTime.Today, DiaSemana = 2, IdCliente = id, IdRaca = b.Raca, Tipo = "T", IdUsuario = b.Usuario });
@@ -65,7 +67,7 @@ namespace SPERMCONTROL.Tests
             int grupoSul = Banco.Inserir("TblVinculacao", new { Nome = p + "Sul" });
             var negocio = new ClienteNegocios();
             negocio.Inserir(NovoCliente("B do grupo", b.Usuario, b.Raca, b.Transporte, b.Vinculacao, "2"));
-            negocio.Inserir(NovoCliente("A do grupo", b.Usuario, b.Raca, b.Transporte, b.Vinculacao, "3"));
+            negocio.Inserir(NovoCliente("A do grupo", b.Usuario, b.Raca, b.Transporte, b.Vinculacao, "10"));
             negocio.Inserir(NovoCliente("C no Sul", b.Usuario, b.Raca, b.Transporte, grupoSul, "1"));
             negocio.Inserir(NovoCliente("D fornecedor", b.Usuario, b.Raca, b.Transporte, b.Vinculacao, comprador: false));
             negocio.Inserir(NovoCliente("E inativo", b.Usuario, b.Raca, b.Transporte, grupoSul, ativo: false));
