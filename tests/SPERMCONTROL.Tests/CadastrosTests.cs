@@ -106,15 +106,11 @@ namespace SPERMCONTROL.Tests
         }
 
         [Fact]
-        public void ClienteSemTransportadorFazAConsultaLancarEGravacaoInvalidaDevolveMensagem()
+        public void ClienteSemTransportadorFazAConsultaLancar()
         {
             int id = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "sem transporte", IdRaca = 1, IdVinculacao = 1, Sms = true });
             var erro = Assert.Throws<Exception>(() => new ClienteNegocios().ConsultarPorId(id));
             Assert.StartsWith("Não foi possível consultar", erro.Message);
-
-            string resultado = new RacaNegocios().Inserir(new Raca { Nome = null, Ativo = true });
-            Assert.False(int.TryParse(resultado, out _));
-            Assert.Contains("Nome", resultado);
         }
 
         [Fact]

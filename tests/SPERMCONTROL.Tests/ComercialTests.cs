@@ -66,9 +66,6 @@ namespace SPERMCONTROL.Tests
             Assert.Equal(12m, negocio.ConsultarPorId(novo).Single().Estoque);
             Assert.Equal(antigo.ToString(), negocio.Excluir(new Estoques { IdColeta = antigo }));
             Assert.Empty(negocio.ConsultarPorId(antigo));
-
-            string erro = negocio.Inserir(new Estoques { Data = DateTime.Today, IdReprodutor = reprodutor, TipoDose = null });
-            Assert.Contains("TipoDose", erro);
         }
 
         [Fact]

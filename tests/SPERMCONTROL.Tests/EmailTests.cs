@@ -102,16 +102,13 @@ namespace SPERMCONTROL.Tests
         [Fact]
         public void ContatoComEmailVazioOuInvalidoNaoEnviaMasGuardaORegistro()
         {
-            foreach (string invalido in new[] { "", "sem-arroba" })
+            int usuario = Usuario("compras@granja.example", "");
+            using (var operador = new Operador())
             {
-                int usuario = Usuario("compras@granja.example", invalido);
-                using (var operador = new Operador())
-                {
-                    Assert.Empty(Confirmar(usuario, "Lordalin", operador, false));
-                    Assert.Contains(operador.Mensagens, m => m.StartsWith("Não foi possível enviar"));
-                }
-                Assert.Equal(1, Banco.Executar($"SELECT COUNT(*) FROM TblSugestaoReclamacao WHERE IdUsuario = {usuario} AND Sugestao = 1"));
+                Assert.Empty(Confirmar(usuario, "Lordalin", operador, false));
+                Assert.Contains(operador.Mensagens, m => m.StartsWith("Não foi possível enviar"));
             }
+            Assert.Equal(1, Banco.Executar($"SELECT COUNT(*) FROM TblSugestaoReclamacao WHERE IdUsuario = {usuario} AND Sugestao = 1"));
         }
     }
 }

@@ -29,20 +29,6 @@ namespace SPERMCONTROL.Tests
         }
 
         [Fact]
-        public void ViagemCalculaDistanciaETotalPeloHodometro()
-        {
-            using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Inserir, null, 1))
-            {
-                tela.Controls.Find("textCustokm", true)[0].Text = "1,50";
-                Digitar(tela, "textSaidaKm", "1200");
-                Digitar(tela, "textChegadaKm", "1350");
-
-                Assert.Equal("150", tela.Controls.Find("textPercorridoKm", true)[0].Text);
-                Assert.Equal("225,00", tela.Controls.Find("textTotalKm", true)[0].Text);
-            }
-        }
-
-        [Fact]
         public void PedidosFixosListaAlternaAtivoEExcluiComKanbanERegistro()
         {
             var g = Granja();

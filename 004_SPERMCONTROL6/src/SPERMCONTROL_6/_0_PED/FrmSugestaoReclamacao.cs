@@ -201,8 +201,8 @@ namespace SPERMCONTROL_6._0_PED
                 }
                 sc.Host = Convert.ToString(textSmtp.Text).ToString();
                 // Setting UseDefaultCredentials resets Credentials, so the next line has to come
-                // after it; with the two swapped, nc would be lost. It stays false: nc replaces the
-                // default credentials anyway, and Mono's SmtpClient throws on true.
+                // after it; with the two swapped, nc would be lost. It is false because Mono's
+                // SmtpClient throws on true, and nc replaces the default credentials anyway.
                 sc.UseDefaultCredentials = false;
                 sc.Credentials = nc;
                 sc.EnableSsl = true;
