@@ -201,7 +201,6 @@ public sealed class Engine
                     case null: raw.sqlite3_bind_null(stmt, i); break;
                     case long l: raw.sqlite3_bind_int64(stmt, i, l); break;
                     case double d: raw.sqlite3_bind_double(stmt, i, d); break;
-                    case byte[] bytes: raw.sqlite3_bind_blob(stmt, i, bytes); break;
                     default: raw.sqlite3_bind_text(stmt, i, (string)b.Value); break;
                 }
             }
@@ -218,7 +217,6 @@ public sealed class Engine
                         raw.SQLITE_INTEGER => raw.sqlite3_column_int64(stmt, i),
                         raw.SQLITE_FLOAT => raw.sqlite3_column_double(stmt, i),
                         raw.SQLITE_TEXT => raw.sqlite3_column_text(stmt, i).utf8_to_string(),
-                        raw.SQLITE_BLOB => raw.sqlite3_column_blob(stmt, i).ToArray(),
                         _ => null
                     };
                 }
@@ -288,7 +286,7 @@ public sealed class Engine
                     SqlType.Decimal => Math.Round(System.Convert.ToDecimal(row[i], Inv), col.Scale),
                     SqlType.Float => System.Convert.ToDouble(row[i], Inv),
                     SqlType.DateTime => DateTime.ParseExact(ToDate(row[i]) ?? "", DateFormat, Inv),
-                    _ => row[i] is double d ? d.ToString(Inv) : row[i] is byte[] ? row[i] : row[i]!.ToString()
+                    _ => row[i] is double d ? d.ToString(Inv) : row[i]!.ToString()
                 };
             }
             catch (Exception e) when (e is FormatException or InvalidCastException or OverflowException)

@@ -318,7 +318,7 @@ public sealed class TdsSession
         if (c.Type == SqlType.NVarChar)
         {
             if (value == null) { w.Write(ulong.MaxValue); return; }
-            byte[] bytes = value as byte[] ?? Encoding.Unicode.GetBytes((string)value);
+            byte[] bytes = Encoding.Unicode.GetBytes((string)value);
             w.Write((ulong)bytes.Length);
             if (bytes.Length > 0)
             {
