@@ -141,7 +141,7 @@ public sealed class Engine
             Tok first = st[0];
             if (first.Is("CREATE") && st.Count > 1 && st[1].Is("TABLE"))
             {
-                Run(CreateTable(st), new());
+                foreach (string statement in CreateTable(st)) Run(statement, new());
                 continue;
             }
             if (first.Is("CREATE") && st.Count > 1 && st[1].Is("VIEW"))
@@ -551,8 +551,10 @@ public sealed class Engine
     /// CREATE TABLE in SQLite's form: an IDENTITY column becomes the autoincrement key, text
     /// columns compare as under SQL Server's default collation, a datetime column takes only
     /// dates, and the declared T-SQL types stay as they are, so results are typed from them.
+    /// Blank text stored in an int, bigint, bit or datetime column becomes the type's zero, as
+    /// SQL Server converts it.
     /// </summary>
-    static string CreateTable(List<Tok> st)
+    static List<string> CreateTable(List<Tok> st)
     {
         int open = st.FindIndex(t => t.IsSym("("));
         string table = st[open - 1].T;
@@ -569,6 +571,7 @@ public sealed class Engine
         }
         if (cur.Count > 0) defs.Add(cur);
         var columns = new List<string>();
+        var zeros = new List<string>();
         foreach (var d in defs)
         {
             if (d.Any(t => t.Is("IDENTITY")))
@@ -588,12 +591,18 @@ public sealed class Engine
                 if (args.Count > 0) sb.Append('(').Append(string.Join(",", args)).Append(')');
             }
             if (type.ToLowerInvariant().Contains("char")) sb.Append(" COLLATE CI_AS");
+            string? zero = type.ToLowerInvariant() switch { "int" or "bigint" or "bit" => "0", "datetime" => "'1900-01-01 00:00:00.000'", _ => null };
+            if (zero != null) zeros.Add($"{Emit(d[0])} = CASE WHEN trim({Emit(d[0])}) = '' THEN {zero} ELSE {Emit(d[0])} END");
             if (type.Equals("datetime", StringComparison.OrdinalIgnoreCase))
-                sb.Append($" CHECK ({Emit(d[0])} IS NULL OR {Emit(d[0])} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]')");
+                sb.Append($" CHECK ({Emit(d[0])} IS NULL OR trim({Emit(d[0])}) = '' OR {Emit(d[0])} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]')");
             for (; k < d.Count; k++) sb.Append(' ').Append(Emit(d[k]));
             columns.Add(sb.ToString());
         }
-        return $"CREATE TABLE \"{table}\" ({string.Join(", ", columns)})";
+        var statements = new List<string> { $"CREATE TABLE \"{table}\" ({string.Join(", ", columns)})" };
+        if (zeros.Count > 0)
+            foreach (string change in new[] { "INSERT", "UPDATE" })
+                statements.Add($"CREATE TRIGGER \"{table}_{change}\" AFTER {change} ON \"{table}\" BEGIN UPDATE \"{table}\" SET {string.Join(", ", zeros)} WHERE rowid = NEW.rowid; END");
+        return statements;
     }
 
     void CreateProcedure(List<Tok> tokens, string text)
