@@ -579,7 +579,8 @@ public sealed class Engine
                 columns.Add(Emit(d[0]) + " INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL");
                 continue;
             }
-            var sb = new StringBuilder(Emit(d[0]));
+            string name = Emit(d[0]);
+            var sb = new StringBuilder(name);
             int k = 1;
             string type = d[k++].T;
             sb.Append(' ').Append(type);
@@ -592,9 +593,9 @@ public sealed class Engine
             }
             if (type.ToLowerInvariant().Contains("char")) sb.Append(" COLLATE CI_AS");
             string? zero = type.ToLowerInvariant() switch { "int" or "bigint" or "bit" => "0", "datetime" => "'1900-01-01 00:00:00.000'", _ => null };
-            if (zero != null) zeros.Add($"{Emit(d[0])} = CASE WHEN trim({Emit(d[0])}) = '' THEN {zero} ELSE {Emit(d[0])} END");
+            if (zero != null) zeros.Add($"{name} = CASE WHEN trim({name}) = '' THEN {zero} ELSE {name} END");
             if (type.Equals("datetime", StringComparison.OrdinalIgnoreCase))
-                sb.Append($" CHECK ({Emit(d[0])} IS NULL OR trim({Emit(d[0])}) = '' OR {Emit(d[0])} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]')");
+                sb.Append($" CHECK ({name} IS NULL OR trim({name}) = '' OR {name} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9] [0-9][0-9]:[0-9][0-9]:[0-9][0-9].[0-9][0-9][0-9]')");
             for (; k < d.Count; k++) sb.Append(' ').Append(Emit(d[k]));
             columns.Add(sb.ToString());
         }
