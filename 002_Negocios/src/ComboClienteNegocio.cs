@@ -42,11 +42,10 @@ namespace Negocios
                 {
 
                     Cliente clientes = new Cliente();
-                    // int.Parse on a NULL column gets an empty string and throws FormatException,
-                    // so a customer without IdRaca makes the listing fail.
+                    // A customer without IdRaca is listed with IdRaca 0.
                     clientes.IdCliente = int.Parse(dr["IdCliente"].ToString());
                     clientes.ClienteFornecedor = dr["ClienteFornecedor"].ToString();
-                    clientes.IdRaca = int.Parse(dr["IdRaca"].ToString());
+                    clientes.IdRaca = dr["IdRaca"] == DBNull.Value ? 0 : int.Parse(dr["IdRaca"].ToString());
                     clienteLista.Add(clientes);
                 }
             }

@@ -147,10 +147,10 @@ namespace Negocios
 
                                       if (venda.ValorTotalPip > 0 && venda.PipetaLeitoa > 0)
                                 {
-                                    venda.ValorPipUni = venda.ValorTotalPip / venda.PipetaLeitoa;
+                                    venda.ValorPipUni = venda.ValorTotalPip / (venda.PipetaPorca + venda.PipetaLeitoa);
                                 }                     
 
-                                if(venda.ValorTotalPip ==0 || venda.PipetaLeitoa == 0)
+                                if(venda.ValorTotalPip ==0 || venda.PipetaPorca + venda.PipetaLeitoa == 0)
                                 {
                                     venda.ValorPipUni = 0;
                                 }
@@ -359,10 +359,10 @@ namespace Negocios
 
                     if (venda.ValorTotalPip > 0 && venda.PipetaLeitoa > 0)
                     {
-                        venda.ValorPipUni = venda.ValorTotalPip / venda.PipetaLeitoa;
+                        venda.ValorPipUni = venda.ValorTotalPip / (venda.PipetaPorca + venda.PipetaLeitoa);
                     }
 
-                    if (venda.ValorTotalPip == 0 || venda.PipetaLeitoa == 0)
+                    if (venda.ValorTotalPip == 0 || venda.PipetaPorca + venda.PipetaLeitoa == 0)
                     {
                         venda.ValorPipUni = 0;
                     }

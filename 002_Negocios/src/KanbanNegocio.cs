@@ -141,11 +141,10 @@ namespace Negocios
 
 
 
-                // The inner joins drop any order whose client has no matching breed or carrier
-                // row. The breed name comes through the client's IdRaca, while IdRaca is read from
-                // the order. Rows are sorted by delivery id, then by breed, and the caller
-                // receives them in that order.
-                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "SELECT kan.IdKanban,kan.Data,kan.IdCliente,cli.ClienteFornecedor,cli.Cidade,cli.IdEntrega,kan.IdRaca,rac.Nome,kan.Tipo,kan.Quantidade,kan.PipetaPorca,kan.PipetaLeitoa,kan.Cateter,tra.NomeTransporte FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on Cli.IdRaca = rac.IdRaca INNER JOIN bdCPS.dbo.TblTransportador as tra on Cli.IdTransporte = tra.IdTransporte WHERE kan.Data between @Data1 and @Data2 ORDER BY cli.IdEntrega asc, cli.IdRaca asc");
+                // The inner joins drop any order without a matching breed row or whose client has
+                // no carrier row. The breed name and IdRaca both come from the order. Rows are
+                // sorted by delivery id, then by breed, and the caller receives them in that order.
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "SELECT kan.IdKanban,kan.Data,kan.IdCliente,cli.ClienteFornecedor,cli.Cidade,cli.IdEntrega,kan.IdRaca,rac.Nome,kan.Tipo,kan.Quantidade,kan.PipetaPorca,kan.PipetaLeitoa,kan.Cateter,tra.NomeTransporte FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on kan.IdRaca = rac.IdRaca INNER JOIN bdCPS.dbo.TblTransportador as tra on Cli.IdTransporte = tra.IdTransporte WHERE kan.Data between @Data1 and @Data2 ORDER BY cli.IdEntrega asc, kan.IdRaca asc");
 
                 foreach (DataRow linha in tabela.Rows)
                 {
@@ -194,7 +193,7 @@ namespace Negocios
 
 
 
-                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "SELECT kan.IdKanban,kan.Data,kan.IdCliente,cli.ClienteFornecedor,cli.Cidade,cli.IdEntrega,kan.IdRaca,rac.Nome,kan.Tipo,kan.Quantidade,kan.PipetaPorca,kan.PipetaLeitoa,kan.Cateter,tra.NomeTransporte FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on Cli.IdRaca = rac.IdRaca INNER JOIN bdCPS.dbo.TblTransportador as tra on Cli.IdTransporte = tra.IdTransporte WHERE cli.IdTransporte = @IdTransporte and kan.Data between @Data1 and @Data2 ORDER BY cli.IdEntrega asc, cli.IdRaca asc");
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "SELECT kan.IdKanban,kan.Data,kan.IdCliente,cli.ClienteFornecedor,cli.Cidade,cli.IdEntrega,kan.IdRaca,rac.Nome,kan.Tipo,kan.Quantidade,kan.PipetaPorca,kan.PipetaLeitoa,kan.Cateter,tra.NomeTransporte FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on kan.IdRaca = rac.IdRaca INNER JOIN bdCPS.dbo.TblTransportador as tra on Cli.IdTransporte = tra.IdTransporte WHERE cli.IdTransporte = @IdTransporte and kan.Data between @Data1 and @Data2 ORDER BY cli.IdEntrega asc, kan.IdRaca asc");
 
                 foreach (DataRow linha in tabela.Rows)
                 {
@@ -285,7 +284,7 @@ namespace Negocios
                 // The inner query already yields one row per breed and Tipo. The outer GROUP BY
                 // includes Qnd as well, so it returns the same rows. Sorting is by breed name
                 // ascending, then Tipo descending.
-                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select Total.Nome,Total.Tipo,Total.Qnd From (SELECT rac.Nome,kan.Tipo,Sum(kan.Quantidade) as Qnd FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on Cli.IdRaca = rac.IdRaca WHERE kan.Data between @Data1 and @Data2 group by rac.Nome,kan.Tipo) as Total group by Total.Nome,Total.Tipo,Total.Qnd order by Total.Nome asc, Total.Tipo Desc");
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select Total.Nome,Total.Tipo,Total.Qnd From (SELECT rac.Nome,kan.Tipo,Sum(kan.Quantidade) as Qnd FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on kan.IdRaca = rac.IdRaca WHERE kan.Data between @Data1 and @Data2 group by rac.Nome,kan.Tipo) as Total group by Total.Nome,Total.Tipo,Total.Qnd order by Total.Nome asc, Total.Tipo Desc");
 
                 foreach (DataRow linha in tabela.Rows)
                 {
@@ -316,7 +315,7 @@ namespace Negocios
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros3("@IdTrans",IdTrans,"@Data1", DataInicio, "@Data2", DataFinal);
 
-                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select Total.Nome,Total.Tipo,Total.Qnd From (SELECT rac.Nome,kan.Tipo,Sum(kan.Quantidade) as Qnd FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on Cli.IdRaca = rac.IdRaca WHERE cli.IdTransporte = @IdTrans and kan.Data between @Data1 and @Data2 Group by rac.Nome,kan.Tipo) as Total order by Total.Nome,Total.Tipo");
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select Total.Nome,Total.Tipo,Total.Qnd From (SELECT rac.Nome,kan.Tipo,Sum(kan.Quantidade) as Qnd FROM TblKanban as kan INNER JOIN bdCPS.dbo.TblCliente as cli on kan.IdCliente = cli.IdCliente INNER JOIN bdCPS.dbo.TblRacas as rac on kan.IdRaca = rac.IdRaca WHERE cli.IdTransporte = @IdTrans and kan.Data between @Data1 and @Data2 Group by rac.Nome,kan.Tipo) as Total order by Total.Nome,Total.Tipo");
 
                 foreach (DataRow linha in tabela.Rows)
                 {

@@ -138,19 +138,19 @@ namespace SPERMCONTROL.Tests
         {
             var b = Base("2");
             int raca2 = Banco.Inserir("TblRacas", new { Nome = p + "Duroc" });
-            int primeiro = Cliente("Primeira entrega", raca2, b.Rota, b.Usuario, "1");
+            int primeiro = Cliente("Primeira entrega", b.Raca, b.Rota, b.Usuario, "1");
             int outraRota = Cliente("Outra rota", b.Raca, Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Outra" }), b.Usuario, "0");
             var negocio = new KanbanNegocio();
             int id = Banco.Numero(1000000, 2000000000);
             Func<int, int, string, decimal, string> inserir = (kanban, cliente, tipo, qnd) =>
-                negocio.Inserir(new Kanban { IdKanban = kanban, Data = dia, IdCliente = cliente, IdRaca = b.Raca, Tipo = tipo, Quantidade = qnd, Ativo = true });
+                negocio.Inserir(new Kanban { IdKanban = kanban, Data = dia, IdCliente = cliente, IdRaca = cliente == primeiro ? raca2 : b.Raca, Tipo = tipo, Quantidade = qnd, Ativo = true });
             Assert.Equal(id.ToString(), inserir(id, b.Cliente, "T", 20));
             inserir(id + 1, primeiro, "T", 5);
             inserir(id + 2, b.Cliente, "Pc", 8);
             inserir(id + 3, outraRota, "T", 7);
             Assert.NotEqual((id + 1).ToString(), inserir(id + 1, primeiro, "T", 5));
 
-            // Pela ordem de entrega do cliente e depois pela raça dele.
+            // Pela ordem de entrega do cliente e depois pela raça do pedido.
             var todos = negocio.ConsultarPorNome(dia, dia).Select(k => k.IdKanban).ToList();
             Assert.Equal(new[] { id + 3, id + 1 }, todos.Take(2));
             Assert.Equal(new[] { id, id + 2 }, todos.Skip(2).OrderBy(k => k));
@@ -159,7 +159,7 @@ namespace SPERMCONTROL.Tests
             Assert.Equal(new object[] { p + "Duroc", p + "Rota", "2" }, new object[] { daRota[0].NomeRaca, daRota[0].NomeTransporte, daRota[1].IdEntrega });
             Assert.Equal(new[] { id, id + 2 }, negocio.ConsultarPorId(b.Cliente, dia, dia).Select(k => k.IdKanban));
 
-            // Totais pela raça do cliente e pelo tipo.
+            // Totais pela raça do pedido e pelo tipo.
             var totais = negocio.ConsultarVendaProducao(dia, dia);
             Assert.Equal(new[] { "Duroc T 5", "Landrace T 27", "Landrace Pc 8" }, totais.Select(k => $"{k.NomeRaca.Substring(p.Length)} {k.Tipo} {k.Quantidade:0}"));
             var totaisRota = negocio.ConsultarVendaProducaoTransportador(b.Rota, dia, dia);
@@ -182,7 +182,7 @@ namespace SPERMCONTROL.Tests
             Func<int, decimal, decimal, DateTime, int> inserir = (cliente, doses, total, data) => int.Parse(negocio.Inserir(new DosesVendas
             {
                 DataVenda = data, Hora = "07:00", Idcliente = cliente, IdReprodutor = reprodutor, Idcoleta = 9, Tipo = "T", Doses = doses, ValorTotal = total,
-                Cateter = 8, ValorTotalCat = 40, ValorTotalSERV = 30, ValorGeral = total + 70, IdTransporte = b.Rota
+                PipetaPorca = 4, ValorTotalPip = 20, Cateter = 8, ValorTotalCat = 40, ValorTotalSERV = 30, ValorGeral = total + 70, IdTransporte = b.Rota
             }));
             int id = inserir(b.Cliente, 6, 150, dia);
             int gratis = inserir(outro, 0, 0, dia);
@@ -190,10 +190,10 @@ namespace SPERMCONTROL.Tests
 
             var vendas = negocio.ConsultarPorNome(dia, dia, p);
             Assert.Equal(new[] { id, gratis }, vendas.Select(v => v.IdVendas));
-            Assert.Equal(new object[] { 25m, 5m, 5m, 220m, 88, "a@granja.example", b.Rota }, new object[] { vendas[0].ValorUni, vendas[0].ValorCatUni, vendas[0].ValorUniSERV, vendas[0].ValorGeral, vendas[0].Brinco, vendas[0].Email, vendas[0].IdTransporte });
+            Assert.Equal(new object[] { 25m, 5m, 5m, 5m, 220m, 88, "a@granja.example", b.Rota }, new object[] { vendas[0].ValorUni, vendas[0].ValorPipUni, vendas[0].ValorCatUni, vendas[0].ValorUniSERV, vendas[0].ValorGeral, vendas[0].Brinco, vendas[0].Email, vendas[0].IdTransporte });
             Assert.Equal(new object[] { 0m, 0m }, new object[] { vendas[1].ValorUni, vendas[1].ValorUniSERV });
             Assert.Equal(new[] { gratis, id }, negocio.ConsultarPorNomeFin(dia, dia, p).Select(v => v.IdVendas));
-            Assert.Equal(25m, negocio.ConsultarPorNomeFin(dia, dia, p)[1].ValorUni);
+            Assert.Equal(new[] { 25m, 5m }, new[] { negocio.ConsultarPorNomeFin(dia, dia, p)[1].ValorUni, negocio.ConsultarPorNomeFin(dia, dia, p)[1].ValorPipUni });
             Assert.Equal(new[] { id }, negocio.ConsultarPorNome2(p + "Granja", dia).Select(v => v.IdVendas));
             var doCliente = negocio.ConsultarPorId(b.Cliente, dia).Single();
             Assert.Equal(new object[] { id, 6m, 8m, p + "Granja" }, new object[] { doCliente.IdVendas, doCliente.Doses, doCliente.Cateter, doCliente.ClienteFornecedor });

@@ -131,10 +131,10 @@ namespace SPERMCONTROL.Tests
             int usuario = Banco.Inserir("TblUsuarios", new { NomeUsuario = p + "usuario" });
             int cliente = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Granja", IdUsuario = usuario, CompradorSemen = true, IdRaca = raca });
             Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Fornecedor", IdUsuario = usuario, CompradorSemen = false, IdRaca = raca });
+            int semRaca = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Sem raça", IdUsuario = usuario, CompradorSemen = true });
             var negocio = new ComboClienteNegocio();
             var clientes = negocio.listar(usuario);
-            Assert.Equal(new[] { cliente }, clientes.Select(c => c.IdCliente));
-            Assert.Equal(raca, clientes[0].IdRaca);
+            Assert.Equal(new[] { cliente + " " + raca, semRaca + " 0" }, clientes.OrderBy(c => c.IdCliente).Select(c => c.IdCliente + " " + c.IdRaca));
 
             int dez = Reprodutor("10", raca);
             Reprodutor("9", raca, 1);
