@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SPERMCONTROL_6._0_PED;
@@ -71,6 +72,7 @@ namespace SPERMCONTROL.Tests
                 tela.Show();
                 Controle<RadioButton>(tela, reclamacao ? "radioReclamacao" : "radioSugestao").Checked = true;
                 Controle<TextBox>(tela, "textAssunto").Text = p + "lote com problema";
+                Controle<TextBox>(tela, "textDescricao").Text = "Doses chegaram quentes";
                 Controle<Button>(tela, "Confirmar").PerformClick();
             }
             Assert.Equal("Informado com sucesso", operador.Mensagens.Last());
@@ -94,6 +96,8 @@ namespace SPERMCONTROL.Tests
                 Assert.Contains("Enviado com sucesso", operador.Mensagens);
                 string cabecalho = Regex.Replace(mensagem.Substring(0, mensagem.IndexOf("\n\n", StringComparison.Ordinal)), @"\r?\n[ \t]+", " ");
                 Assert.Equal(p + "lote com problema", Regex.Match(cabecalho, @"^Subject: (.*)$", RegexOptions.Multiline).Groups[1].Value.Trim());
+                string corpo = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(mensagem.Substring(mensagem.IndexOf("\n\n", StringComparison.Ordinal)), @"\s", "")));
+                Assert.StartsWith("Doses chegaram quentes<br />", corpo);
                 var para = Regex.Match(cabecalho, @"^To: (.*)$", RegexOptions.Multiline).Groups[1].Value.Split(',').Select(e => e.Trim()).OrderBy(e => e);
                 Assert.Equal(new[] { "atendimento@central-br.example", "compras@granja.example", "dono@granja.example", "helpdesk@central-br.example" }, para);
             }

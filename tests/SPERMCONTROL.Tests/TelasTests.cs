@@ -16,6 +16,12 @@ namespace SPERMCONTROL.Tests
     public class TelasTests
     {
         private readonly string p = Banco.Prefixo();
+        private readonly BancoFixture banco;
+
+        public TelasTests(BancoFixture banco)
+        {
+            this.banco = banco;
+        }
 
         /// <summary>Usuário com os dias liberados (segunda a sábado) e um cliente comprador dele.</summary>
         private (int Usuario, int Cliente, int Raca, int Transporte) Granja()
@@ -67,17 +73,32 @@ namespace SPERMCONTROL.Tests
             }
         }
 
+        /// <summary>Confirma a tela com o banco parado, e o sobe de novo, vazio.</summary>
+        private void ConfirmarSemBanco(Form tela)
+        {
+            banco.Parar();
+            try
+            {
+                Controle<Button>(tela, "Confirmar").PerformClick();
+            }
+            finally
+            {
+                banco.Iniciar();
+            }
+        }
+
         /// <summary>Abre a lista de clientes, escolhe o dia pelo índice e confirma.</summary>
-        private static void Cadastrar(FrmPedidoFixoCadastrar cadastro, int indiceDia, bool tradicional = true)
+        private static void Cadastrar(FrmPedidoFixoCadastrar cadastro, int indiceDia, bool tradicional = true, int cliente = 0)
         {
             Disparar(Controle<ComboBox>(cadastro, "comboCliente"), "DropDown");
+            if (cliente > 0) Controle<ComboBox>(cadastro, "comboCliente").SelectedValue = cliente;
             Controle<ComboBox>(cadastro, "comboDiaSemana").SelectedIndex = indiceDia;
             Controle<RadioButton>(cadastro, tradicional ? "radioT" : "radioPc").Checked = true;
             Controle<NumericUpDown>(cadastro, "textQuantidade").Value = 15;
             Controle<Button>(cadastro, "Confirmar").PerformClick();
         }
 
-        /// <summary>O dia de produção pedido: de hoje (0) a seis dias adiante, entre segunda e sábado.</summary>
+        /// <summary>O dia de produção pedido: de hoje (0) a seis dias adiante.</summary>
         private static int Indice(int diasAdiante)
         {
             return ((int)DateTime.Today.DayOfWeek + diasAdiante) % 7;
@@ -109,32 +130,49 @@ namespace SPERMCONTROL.Tests
         public void CadastroDePedidoFixoDiasLiberadosDuplicidadeE48Horas()
         {
             var g = Granja();
+            int semRaca = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Sem raça", CompradorSemen = true, Ativo = true, IdUsuario = g.Usuario });
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
             using (var operador = new Operador())
             {
-                using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 4, "Lordalin", g.Usuario))
+                // A cor da central Default também onde a lista se separa por vírgula.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                try
                 {
-                    cadastro.Show();
-                    var dias = Controle<ComboBox>(cadastro, "comboDiaSemana").Items.Cast<KeyValuePair<int, string>>();
-                    Assert.Equal(new[] { "", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday" }, dias.Select(d => d.Value));
-                    Assert.False(Controle<Button>(cadastro, "Confirmar").Enabled);
-                    Cadastrar(cadastro, 0);
-                    Assert.True(Controle<Button>(cadastro, "Confirmar").Enabled);
-                    Assert.Equal("Escolha corretamente o dia da semana", operador.Mensagens.Last());
+                    using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 4, "Default", g.Usuario))
+                    {
+                        cadastro.Show();
+                        Assert.Equal(System.Drawing.Color.FromArgb(0, 157, 239), cadastro.BackColor);
+                        var dias = Controle<ComboBox>(cadastro, "comboDiaSemana").Items.Cast<KeyValuePair<int, string>>();
+                        Assert.Equal(new[] { "", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday" }, dias.Select(d => d.Value));
+                        Assert.False(Controle<Button>(cadastro, "Confirmar").Enabled);
+                        Cadastrar(cadastro, 0);
+                        Assert.True(Controle<Button>(cadastro, "Confirmar").Enabled);
+                        Assert.Equal("Escolha corretamente o dia da semana", operador.Mensagens.Last());
+                        // Um cliente sem raça é recusado como o dia sem nome.
+                        Cadastrar(cadastro, 1, cliente: semRaca);
+                        Assert.Equal("Escolha corretamente o dia da semana", operador.Mensagens.Last());
+                    }
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
                 }
 
-                // A produção de hoje e a de amanhã são recusadas; as outras, de segunda a sábado, salvas.
+                // A produção de hoje e a de amanhã são recusadas, com a tela aberta para outro dia;
+                // as outras, de domingo a sábado, salvas.
+                Banco.Executar("UPDATE TblClienteLiberacao SET Domingo = 1 WHERE IdUsuario = " + g.Usuario);
                 var salvos = new List<int>();
-                for (int dia = 1; dia <= 6; dia++)
+                for (int dia = 0; dia <= 6; dia++)
                 {
                     using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 1, "Lordalin", g.Usuario))
                     {
                         cadastro.Show();
                         Cadastrar(cadastro, dia);
                         if (operador.Mensagens.Last().StartsWith("Pedido realizada sucesso")) salvos.Add(dia);
-                        else Assert.Equal("Somente 48 horas antes do dia de produção", operador.Mensagens[operador.Mensagens.Count - 2]);
+                        else Assert.Equal(new object[] { "Somente 48 horas antes do dia de produção", DialogResult.None }, new object[] { operador.Mensagens.Last(), cadastro.DialogResult });
                     }
                 }
-                Assert.Equal(Enumerable.Range(1, 6).Except(new[] { Indice(0), Indice(1) }), salvos);
+                Assert.Equal(Enumerable.Range(0, 7).Except(new[] { Indice(0), Indice(1) }), salvos);
 
                 using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 1, "Lordalin", g.Usuario))
                 {
@@ -151,23 +189,28 @@ namespace SPERMCONTROL.Tests
         public void ViagemComDosesDoDiaDoTransportadorInsereEAltera()
         {
             var g = Granja();
-            int outro = Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Outro", CustoKm = 3, Ativo = true, IdUsuario = g.Usuario });
+            // O transportador escolhido é o segundo da lista.
+            int outro = Banco.Inserir("TblTransportador", new { NomeTransporte = p + "Outro", CustoKm = 1.5m, Ativo = true, IdUsuario = g.Usuario });
             int clienteOutro = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Vizinho", IdTransporte = outro, IdRaca = g.Raca, IdUsuario = g.Usuario });
-            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 20 });
-            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "Pc", Doses = 5 });
-            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today.AddDays(-1), IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 7 });
-            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = clienteOutro, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 9 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = clienteOutro, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 20 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = clienteOutro, IdReprodutor = 1, IdColeta = 1, Tipo = "Pc", Doses = 5 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today.AddDays(-1), IdCliente = clienteOutro, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 7 });
+            Banco.Inserir("TblVendaDoses", new { DataVenda = DateTime.Today, IdCliente = g.Cliente, IdReprodutor = 1, IdColeta = 1, Tipo = "T", Doses = 9 });
             using (var operador = new Operador())
             {
                 using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Inserir, null, g.Usuario))
                 {
                     tela.Show();
+                    // Confirmar antes de escolher o transportador não grava nada.
+                    Controle<Button>(tela, "Confirmar").PerformClick();
                     var transportadores = Controle<ComboBox>(tela, "comboTrans");
                     Disparar(transportadores, "DropDown");
-                    transportadores.SelectedValue = g.Transporte;
+                    transportadores.SelectedValue = outro;
                     Disparar(transportadores, "SelectionChangeCommitted");
                     Assert.Equal("1,50", Controle<TextBox>(tela, "textCustokm").Text);
                     Assert.Equal("25", Controle<TextBox>(tela, "textDoses").Text);
+                    // Abrir a lista de novo e fechá-la sem escolher mantém o transportador.
+                    Disparar(transportadores, "DropDown");
                     Digitar(tela, "textSaidaKm", "1200");
                     Digitar(tela, "textChegadaKm", "1350");
                     Controle<Button>(tela, "Confirmar").PerformClick();
@@ -179,12 +222,22 @@ namespace SPERMCONTROL.Tests
                 using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Alterar, viagem, g.Usuario))
                 {
                     tela.Show();
-                    Assert.Equal(p + "Rota", Controle<Label>(tela, "label3").Text);
+                    Assert.Equal(p + "Outro", Controle<Label>(tela, "label3").Text);
                     Digitar(tela, "textChegadaKm", "1400");
                     Controle<Button>(tela, "Confirmar").PerformClick();
                 }
                 viagem = new KmNegocios().ConsultarPorNome("", DateTime.Today, DateTime.Today, g.Usuario).Single();
                 Assert.Equal(new[] { 1400m, 200, 300 }, new[] { viagem.KmChegada, viagem.KmDevido, viagem.CustoDevido });
+
+                // Sem a viagem, a tela avisa; sem banco, a gravação não é dada como feita.
+                new FrmKmGridCadastrando(AcaoNaTela.Alterar, null, g.Usuario).Dispose();
+                Assert.StartsWith("Não foi possível carregar", operador.Mensagens.Last());
+                using (var tela = new FrmKmGridCadastrando(AcaoNaTela.Alterar, viagem, g.Usuario))
+                {
+                    tela.Show();
+                    ConfirmarSemBanco(tela);
+                    Assert.StartsWith("Não foi possível cadastrar", operador.Mensagens.Last());
+                }
             }
         }
 
@@ -214,6 +267,15 @@ namespace SPERMCONTROL.Tests
             }
             Assert.Equal(new object[] { true, false, 0, "" }, Gravado(g.Usuario, p + "sugestão"));
             Assert.Equal(new object[] { false, true, venda, DateTime.Today.ToShortDateString() + " - " + p + "LD7 - " + p + "Landrace - T - 20" }, Gravado(g.Usuario, p + "reclamação"));
+
+            // Sem banco, nada é dado como informado.
+            using (var operador = new Operador())
+            using (var tela = new FrmSugestaoReclamacao(g.Usuario, 1, "Default", ""))
+            {
+                tela.Show();
+                ConfirmarSemBanco(tela);
+                Assert.Equal("Erro não inserido", operador.Mensagens.Last());
+            }
         }
 
         /// <summary>Sugestao, Reclamacao, IdVendas e Lote gravados com o assunto.</summary>

@@ -42,7 +42,7 @@ namespace SPERMCONTROL.Pedido_externo
             }
             if (Central == "Default")
             {
-                BackColor = System.Drawing.ColorTranslator.FromHtml("0; 157; 239");
+                BackColor = System.Drawing.Color.FromArgb(0, 157, 239);
             }
             if (Central == "COOPER")
             {
@@ -363,9 +363,8 @@ namespace SPERMCONTROL.Pedido_externo
                 while (dr.Read())
                 {
                     Cliente cliente = new Cliente();
-                    // A NULL IdRaca turns into an empty string here, and int.Parse throws. The
-                    // finally block still closes the connection.
-                    cliente.IdRaca = int.Parse(dr["IdRaca"].ToString());
+                    // A NULL IdRaca is read as 0, which the save step below refuses.
+                    cliente.IdRaca = dr["IdRaca"] == DBNull.Value ? 0 : int.Parse(dr["IdRaca"].ToString());
                     // The hidden textIdRaca carries the client's IdRaca into the save step. With
                     // several rows, the last one read wins.
                     textIdRaca.Text = cliente.IdRaca.ToString();
@@ -580,11 +579,10 @@ namespace SPERMCONTROL.Pedido_externo
                                     MessageBox.Show("Somente 48 horas antes do dia de produção", "Não aceito");
                                 }
                             }
-                            // With seven days in the combo the indexes run 0 to 6, so this branch
-                            // runs only if the list holds eight or more entries.
-                            if (comboDiaSemana.SelectedIndex == 7)
+                            if (comboDiaSemana.SelectedIndex == 0)
                             {
-                                if (DiaNumero < 5)
+                                // Sunday production: refused on Saturday (6) and Sunday (0).
+                                if (DiaNumero > 0 && DiaNumero < 6)
                                 {
                                     idPedido = pedidoNegocio.Inserir(pedido);
                                 }
@@ -593,11 +591,11 @@ namespace SPERMCONTROL.Pedido_externo
                                     MessageBox.Show("Somente 48 horas antes do dia de produção", "Não aceito");
                                 }
                             }
-                            // No branch handles index 0, so a Sunday order never calls Inserir. In
-                            // that case, and after any "Não aceito" refusal, idPedido is still
-                            // empty, the conversion throws and the error path below runs. Only a
-                            // numeric id counts as success; any other text returned by Inserir is
-                            // shown as the error details.
+                            // After a "Não aceito" refusal idPedido is still empty, and the form
+                            // stays open, with its values, for another day. Only a numeric id
+                            // counts as success; any other text returned by Inserir is shown as
+                            // the error details.
+                            if (idPedido == "") return;
                             try
                             {
                                 int codigo = Convert.ToInt32(idPedido);
@@ -630,8 +628,8 @@ namespace SPERMCONTROL.Pedido_externo
                     }
 
                 }
-                // This runs after every attempt that passed the duplicate check, saved or not.
-                // textCateter is not reset.
+                // This runs after every attempt that passed the duplicate check and was not
+                // refused by the 48-hour rule, saved or not. textCateter is not reset.
                 textQuantidade.Value = Convert.ToDecimal("0");
                 textPipetaPorca.Value = Convert.ToDecimal("0");
                 textPipetaLeitoa.Value = Convert.ToDecimal("0");

@@ -50,7 +50,7 @@ namespace SPERMCONTROL_4._0_PED
                     foreach (Transportador transporte in listaTransporte)
                     {
                         // Dictionary.Add throws on a repeated IdTransporte. In edit mode the outer
-                        // catch swallows it, and the rest of the edit setup is skipped.
+                        // catch shows it, and the rest of the edit setup is skipped.
                         dataComboTrans.Add(transporte.IdTransporte, transporte.NomeTransporte);
                     }
                     //carregando o combobox que atualiza as Doses
@@ -109,8 +109,7 @@ namespace SPERMCONTROL_4._0_PED
                     }
                     catch (Exception erro)
                     {
-                        // The rethrow is caught by the constructor's outer catch, so the form
-                        // still opens.
+                        // The rethrow is caught by the constructor's outer catch, which shows it.
                         throw erro;
                     }
                     finally
@@ -125,8 +124,10 @@ namespace SPERMCONTROL_4._0_PED
                 }
 
             }
-            catch
-            { }
+            catch (Exception erro)
+            {
+                MessageBox.Show("Não foi possível carregar.Detalhes:" + erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 
@@ -135,6 +136,7 @@ namespace SPERMCONTROL_4._0_PED
         {
             try
             {
+                object escolhido = this.comboTrans.SelectedValue;
                 Dictionary<int, string> dataComboTrans = new Dictionary<int, string>();
                 ListarComboTransportador listarCombotTrans = new ListarComboTransportador();
 
@@ -148,9 +150,11 @@ namespace SPERMCONTROL_4._0_PED
                 this.comboTrans.DataSource = new BindingSource(dataComboTrans, null);
                 this.comboTrans.DisplayMember = "Value";
                 this.comboTrans.ValueMember = "key";
-                // Rebinding the DataSource selects the first carrier, so textId takes that
-                // carrier's id until the user commits a choice. With an empty list SelectedValue
-                // is null, and the exception is swallowed below.
+                // Rebinding the DataSource selects the first carrier, so the carrier already
+                // chosen, whose cost and doses are shown, is selected again. Before any choice
+                // textId takes the first carrier's id. With an empty list SelectedValue is null,
+                // and the exception is swallowed below.
+                if (escolhido != null) this.comboTrans.SelectedValue = escolhido;
                 this.textId.Text = this.comboTrans.SelectedValue.ToString();
 
             }
@@ -239,8 +243,11 @@ namespace SPERMCONTROL_4._0_PED
 
                     }
                 }
-                catch (Exception)
+                catch (Exception erro)
                 {
+                    // The doses of the previous carrier or date must not be saved with this one.
+                    this.textDoses.Text = "";
+                    MessageBox.Show("Não foi possível carregar as doses.Detalhes:" + erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -255,7 +262,7 @@ namespace SPERMCONTROL_4._0_PED
             {
                 // Insert proceeds only when textDoses holds an integer of zero or more. The doses
                 // are normally filled in by choosing a carrier.
-                if (Convert.ToInt32(this.textDoses.Text) >= 0)
+                if (int.TryParse(this.textDoses.Text, out int doses) && doses >= 0)
                 {
                     Km propriedadeKm = new Km();
 
@@ -285,6 +292,9 @@ namespace SPERMCONTROL_4._0_PED
 
                             try
                             {
+                                // Only a numeric id counts as success; any other text is the
+                                // error returned by Inserir.
+                                Convert.ToInt32(resultado);
                                 MessageBox.Show("Km cadastrado com sucesso.Código:");
                                 // Setting DialogResult on a modal form closes it, and the caller
                                 // receives Yes.
@@ -306,6 +316,7 @@ namespace SPERMCONTROL_4._0_PED
                     }
                     catch
                     {
+                        MessageBox.Show("Preencha corretamente", "Aviso");
                     }
                 }
             }
@@ -338,6 +349,7 @@ namespace SPERMCONTROL_4._0_PED
 
                         try
                         {
+                            Convert.ToInt32(resultado);
                             MessageBox.Show("Km cadastrado com sucesso.Código:");
                             this.DialogResult = DialogResult.Yes;
                         }
@@ -359,6 +371,7 @@ namespace SPERMCONTROL_4._0_PED
                 }
                 catch
                 {
+                    MessageBox.Show("Preencha corretamente!", "Aviso!");
                 }
             }
             else
@@ -444,8 +457,10 @@ namespace SPERMCONTROL_4._0_PED
 
                     }
                 }
-                catch (Exception)
+                catch (Exception erro)
                 {
+                    this.textDoses.Text = "";
+                    MessageBox.Show("Não foi possível carregar as doses.Detalhes:" + erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {

@@ -177,7 +177,7 @@ namespace SPERMCONTROL_6._0_PED
             }
         }
         /// <summary>
-        /// Sends the subject to the contacts of IdUsuario2 and, for the two known centrals, to
+        /// Sends the subject and the description to the contacts of IdUsuario2 and, for the two known centrals, to
         /// their support addresses. Errors are shown here and never thrown.
         /// </summary>
         public void Email()
@@ -213,7 +213,7 @@ namespace SPERMCONTROL_6._0_PED
                 mail.Subject = textAssunto.Text;
                 // The body is HTML, so line breaks have to be written as <br /> tags.
                 mail.IsBodyHtml = true;
-                mail.Body = textAssunto.Text + "<br /> <br /> <br /> TN Central Robô";
+                mail.Body = textDescricao.Text + "<br /> <br /> <br /> TN Central Robô";
                 try
                 {
                     UsuarioColecao UsuarioColecao = new UsuarioColecao();
@@ -239,7 +239,10 @@ namespace SPERMCONTROL_6._0_PED
                         mail.To.Add("atendimento@central-ar.example");
                         sc.Send(mail);
                     }
-                    MessageBox.Show("Enviado com sucesso", "Sucesso");
+                    if (Central2 == "Lordalin" || Central2 == "LordalinARG")
+                    {
+                        MessageBox.Show("Enviado com sucesso", "Sucesso");
+                    }
                 }
                 catch (Exception e)
                 {
@@ -296,8 +299,10 @@ namespace SPERMCONTROL_6._0_PED
                 ComunicacaoNegocio ComunicacaoController = new ComunicacaoNegocio();
                 // The record is stored before any mail is sent. Email catches its own errors, so a
                 // failed send never reaches the catch below and the insert stays. If Inserir
-                // throws, no mail goes out.
+                // fails, it returns the error text instead of the new id, the conversion throws
+                // and no mail goes out.
                 string inserir = ComunicacaoController.Inserir(comunicacao);
+                Convert.ToInt32(inserir);
                     Email();
                     MessageBox.Show("Informado com sucesso", "Sucesso");
      
