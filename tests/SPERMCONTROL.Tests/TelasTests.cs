@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Negocios;
 using Objeto_Transferencia;
@@ -131,11 +133,11 @@ namespace SPERMCONTROL.Tests
         {
             var g = Granja();
             int semRaca = Banco.Inserir("TblCliente", new { ClienteFornecedor = p + "Sem raça", CompradorSemen = true, Ativo = true, IdUsuario = g.Usuario });
-            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var cultura = Thread.CurrentThread.CurrentCulture;
             using (var operador = new Operador())
             {
                 // A cor da central Default também onde a lista se separa por vírgula.
-                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 try
                 {
                     using (var cadastro = new FrmPedidoFixoCadastrar(AcaoNaTela.Inserir, null, 4, "Default", g.Usuario))
@@ -155,7 +157,7 @@ namespace SPERMCONTROL.Tests
                 }
                 finally
                 {
-                    System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+                    Thread.CurrentThread.CurrentCulture = cultura;
                 }
 
                 // A produção de hoje e a de amanhã são recusadas, com a tela aberta para outro dia;

@@ -177,8 +177,8 @@ namespace SPERMCONTROL_6._0_PED
             }
         }
         /// <summary>
-        /// Sends the subject and the description to the contacts of IdUsuario2 and, for the two known centrals, to
-        /// their support addresses. Errors are shown here and never thrown.
+        /// Sends the subject and the description to the contacts of IdUsuario2 and, for the two
+        /// known centrals, to their support addresses. Errors are shown here and never thrown.
         /// </summary>
         public void Email()
         {
