@@ -34,12 +34,12 @@ namespace AcessoBancoDados
 
 
                     t.IdCliente = int.Parse(dr["IdCliente"].ToString());
-                    t.ClienteFornecedor = Convert.ToString(dr["ClienteFornecedor"].ToString());
+                    t.ClienteFornecedor = dr["ClienteFornecedor"].ToString();
                     // A NULL TSI becomes an empty string and Convert.ToDecimal throws, so a single
                     // such client fails the whole list.
                     t.TSI = Convert.ToDecimal(dr["TSI"].ToString());
-                    t.ScreenCode = Convert.ToString(dr["ScreenCode"].ToString());
-                    t.ClassGranja = Convert.ToString(dr["ClassGranja"].ToString());
+                    t.ScreenCode = dr["ScreenCode"].ToString();
+                    t.ClassGranja = dr["ClassGranja"].ToString();
 
                     lser.Add(t);
                 }
@@ -81,11 +81,11 @@ namespace AcessoBancoDados
                     Cliente t = new Cliente();
                    
                     t.IdCliente = int.Parse(dr["IdCliente"].ToString());
-                    t.ClienteFornecedor = Convert.ToString(dr["ClienteFornecedor"].ToString());
+                    t.ClienteFornecedor = dr["ClienteFornecedor"].ToString();
                     // Uses the same conversion as listar, with the same failure when TSI is NULL.
                     t.TSI = Convert.ToDecimal(dr["TSI"].ToString());
-                    t.ScreenCode = Convert.ToString(dr["ScreenCode"].ToString());
-                    t.ClassGranja = Convert.ToString(dr["ClassGranja"].ToString());
+                    t.ScreenCode = dr["ScreenCode"].ToString();
+                    t.ClassGranja = dr["ClassGranja"].ToString();
 
                     lser.Add(t);
                 }

@@ -32,8 +32,8 @@ namespace AcessoBancoDados
                     t.IdReprodutor = int.Parse(dr["IdReprodutor"].ToString());
                     t.Tatuagem = Convert.ToString(dr["Tatuagem"]);
                     t.Brinco = int.Parse(dr["Brinco"].ToString());
-                    t.Nome = Convert.ToString(dr["Nome"].ToString());
-                    t.ScreenCode = Convert.ToString(dr["ScreenCode"].ToString());
+                    t.Nome = dr["Nome"].ToString();
+                    t.ScreenCode = dr["ScreenCode"].ToString();
                     // A NULL TSI becomes an empty string and Convert.ToDecimal throws, so one such
                     // sire fails the whole list.
                     t.TSI = Convert.ToDecimal(dr["TSI"].ToString());

@@ -37,9 +37,9 @@ namespace AcessoBancoDados
                     t.Lote = int.Parse(dr["Lote"].ToString());
                     t.IdPedido = int.Parse(dr["IdPedido"].ToString());
                     t.Datavenda = Convert.ToDateTime(dr["DataVenda"].ToString());
-                    t.Tattoo = Convert.ToString(dr["Tattoo"].ToString());
-                    t.Linhagem = Convert.ToString(dr["Linhagem"].ToString());
-                    t.Tipo = Convert.ToString(dr["Tipo"].ToString());
+                    t.Tattoo = dr["Tattoo"].ToString();
+                    t.Linhagem = dr["Linhagem"].ToString();
+                    t.Tipo = dr["Tipo"].ToString();
                     // The summed Doses is turned into text and parsed back in the current culture.
                     t.Doses = Convert.ToDecimal(dr["Doses"].ToString());
                     
