@@ -26,23 +26,23 @@ namespace Negocios
         /// returns the exception message instead of throwing, so callers can tell success from
         /// error only by the content of the string.
         /// </summary>
-        public string Inserir(Kanban kanbo)
+        public string Inserir(Kanban kanban)
         {
             try
             {
                 // Clearing comes first. Otherwise parameters left over from an earlier call on
                 // this instance would be sent with this procedure.
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanbo.IdKanban);
-                acessoDadosSqlServer.AdicionarParametros("@Data", kanbo.Data);
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", kanbo.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@IdRaca", kanbo.IdRaca);
-                acessoDadosSqlServer.AdicionarParametros("@Tipo", kanbo.Tipo);
-                acessoDadosSqlServer.AdicionarParametros("@Quantidade", kanbo.Quantidade);
-                acessoDadosSqlServer.AdicionarParametros("@PipetaPorca", kanbo.PipetaPorca);
-                acessoDadosSqlServer.AdicionarParametros("@PipetaLeitoa", kanbo.PipetaLeitoa);
-                acessoDadosSqlServer.AdicionarParametros("@Cateter", kanbo.Cateter);
-                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanbo.Ativo);
+                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanban.IdKanban);
+                acessoDadosSqlServer.AdicionarParametros("@Data", kanban.Data);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", kanban.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@IdRaca", kanban.IdRaca);
+                acessoDadosSqlServer.AdicionarParametros("@Tipo", kanban.Tipo);
+                acessoDadosSqlServer.AdicionarParametros("@Quantidade", kanban.Quantidade);
+                acessoDadosSqlServer.AdicionarParametros("@PipetaPorca", kanban.PipetaPorca);
+                acessoDadosSqlServer.AdicionarParametros("@PipetaLeitoa", kanban.PipetaLeitoa);
+                acessoDadosSqlServer.AdicionarParametros("@Cateter", kanban.Cateter);
+                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanban.Ativo);
 
                 string resultado = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblKanbanInserir").ToString();
 
@@ -59,13 +59,13 @@ namespace Negocios
         /// Sends only the key and Ativo, so it changes the active flag without touching quantities.
         /// Errors come back as the message string, not as an exception.
         /// </summary>
-        public string alterar2(Kanban kanbooo)
+        public string alterar2(Kanban kanban)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanbooo.IdKanban);
-                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanbooo.Ativo);
+                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanban.IdKanban);
+                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanban.Ativo);
 
                 string resultado = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblKanbanAlterar2").ToString();
 
@@ -81,17 +81,17 @@ namespace Negocios
         /// Updates the quantities and the active flag of an existing order. Date, client, breed and
         /// Tipo are not sent, so this call never changes them.
         /// </summary>
-        public string alterar(Kanban kanbooo)
+        public string alterar(Kanban kanban)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanbooo.IdKanban);
-                acessoDadosSqlServer.AdicionarParametros("@Quantidade", kanbooo.Quantidade);
-                acessoDadosSqlServer.AdicionarParametros("@PipetaPorca", kanbooo.PipetaPorca);
-                acessoDadosSqlServer.AdicionarParametros("@PipetaLeitoa", kanbooo.PipetaLeitoa);
-                acessoDadosSqlServer.AdicionarParametros("@Cateter", kanbooo.Cateter);
-                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanbooo.Ativo);
+                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanban.IdKanban);
+                acessoDadosSqlServer.AdicionarParametros("@Quantidade", kanban.Quantidade);
+                acessoDadosSqlServer.AdicionarParametros("@PipetaPorca", kanban.PipetaPorca);
+                acessoDadosSqlServer.AdicionarParametros("@PipetaLeitoa", kanban.PipetaLeitoa);
+                acessoDadosSqlServer.AdicionarParametros("@Cateter", kanban.Cateter);
+                acessoDadosSqlServer.AdicionarParametros("@Ativo", kanban.Ativo);
 
                 string resultado = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblKanbanAlterar").ToString();
 
@@ -107,12 +107,12 @@ namespace Negocios
         /// Deletes by key only. The other fields of the argument are ignored. Errors come back as
         /// the message string.
         /// </summary>
-        public string Excluir(Kanban kanbi)
+        public string Excluir(Kanban kanban)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanbi.IdKanban);
+                acessoDadosSqlServer.AdicionarParametros("@IdKanban", kanban.IdKanban);
 
                 string resultado = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblKanbanExcluir").ToString();
 
@@ -132,7 +132,7 @@ namespace Negocios
         {
             try
             {
-                KanbanColecao kanbop = new KanbanColecao();
+                KanbanColecao kanbanColecao = new KanbanColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 // Both bounds are sent as parameters. They are never concatenated into the SQL
@@ -148,27 +148,27 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Kanban kanb = new Kanban();
-                    kanb.IdKanban = Convert.ToInt32(linha["IdKanban"]);
+                    Kanban kanban = new Kanban();
+                    kanban.IdKanban = Convert.ToInt32(linha["IdKanban"]);
                     // Convert.ToDecimal and Convert.ToDateTime throw on a NULL column, and the
                     // catch below then rewraps the error. Convert.ToString turns NULL into an
                     // empty string instead.
-                    kanb.Data = Convert.ToDateTime(linha["Data"]);
-                    kanb.IdRaca = Convert.ToInt32(linha["IdRaca"]);
-                    kanb.NomeRaca = Convert.ToString(linha["Nome"]);
-                    kanb.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    kanb.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
-                    kanb.Cidade = Convert.ToString(linha["Cidade"]);
-                    kanb.IdEntrega = Convert.ToString(linha["IdEntrega"]);
-                    kanb.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
-                    kanb.Tipo = Convert.ToString(linha["Tipo"]);
-                    kanb.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
-                    kanb.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
-                    kanb.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
-                    kanb.Cateter = Convert.ToDecimal(linha["Cateter"]);
-                    kanbop.Add(kanb);
+                    kanban.Data = Convert.ToDateTime(linha["Data"]);
+                    kanban.IdRaca = Convert.ToInt32(linha["IdRaca"]);
+                    kanban.NomeRaca = Convert.ToString(linha["Nome"]);
+                    kanban.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    kanban.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
+                    kanban.Cidade = Convert.ToString(linha["Cidade"]);
+                    kanban.IdEntrega = Convert.ToString(linha["IdEntrega"]);
+                    kanban.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
+                    kanban.Tipo = Convert.ToString(linha["Tipo"]);
+                    kanban.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
+                    kanban.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
+                    kanban.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
+                    kanban.Cateter = Convert.ToDecimal(linha["Cateter"]);
+                    kanbanColecao.Add(kanban);
                 }
-                return kanbop;
+                return kanbanColecao;
             }
             catch (Exception erro)
             {
@@ -185,7 +185,7 @@ namespace Negocios
         {
             try
             {
-                KanbanColecao kanbop = new KanbanColecao();
+                KanbanColecao kanbanColecao = new KanbanColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 // The parameter names must match the placeholders in the query text below.
@@ -197,24 +197,24 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Kanban kanb = new Kanban();
-                    kanb.IdKanban = Convert.ToInt32(linha["IdKanban"]);
-                    kanb.Data = Convert.ToDateTime(linha["Data"]);
-                    kanb.IdRaca = Convert.ToInt32(linha["IdRaca"]);
-                    kanb.NomeRaca = Convert.ToString(linha["Nome"]);
-                    kanb.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    kanb.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
-                    kanb.Cidade = Convert.ToString(linha["Cidade"]);
-                    kanb.IdEntrega = Convert.ToString(linha["IdEntrega"]);
-                    kanb.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
-                    kanb.Tipo = Convert.ToString(linha["Tipo"]);
-                    kanb.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
-                    kanb.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
-                    kanb.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
-                    kanb.Cateter = Convert.ToDecimal(linha["Cateter"]);
-                    kanbop.Add(kanb);
+                    Kanban kanban = new Kanban();
+                    kanban.IdKanban = Convert.ToInt32(linha["IdKanban"]);
+                    kanban.Data = Convert.ToDateTime(linha["Data"]);
+                    kanban.IdRaca = Convert.ToInt32(linha["IdRaca"]);
+                    kanban.NomeRaca = Convert.ToString(linha["Nome"]);
+                    kanban.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    kanban.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
+                    kanban.Cidade = Convert.ToString(linha["Cidade"]);
+                    kanban.IdEntrega = Convert.ToString(linha["IdEntrega"]);
+                    kanban.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
+                    kanban.Tipo = Convert.ToString(linha["Tipo"]);
+                    kanban.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
+                    kanban.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
+                    kanban.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
+                    kanban.Cateter = Convert.ToDecimal(linha["Cateter"]);
+                    kanbanColecao.Add(kanban);
                 }
-                return kanbop;
+                return kanbanColecao;
             }
             catch (Exception erro)
             {
@@ -235,7 +235,7 @@ namespace Negocios
         {
             try
             {
-                KanbanColecao kanbop = new KanbanColecao();
+                KanbanColecao kanbanColecao = new KanbanColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros3("@IdCliente",IdCliente,"@Data1", DataInicio, "@Data2", DataFinal);
@@ -244,23 +244,23 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Kanban kanb = new Kanban();
-                    kanb.IdKanban = Convert.ToInt32(linha["IdKanban"]);
-                    kanb.Data = Convert.ToDateTime(linha["Data"]);
-                    kanb.IdRaca = Convert.ToInt32(linha["IdRaca"]);
-                    kanb.NomeRaca = Convert.ToString(linha["Nome"]);
-                    kanb.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    kanb.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
-                    kanb.Cidade = Convert.ToString(linha["Cidade"]);
-                    kanb.IdEntrega = Convert.ToString(linha["IdEntrega"]);
-                    kanb.Tipo = Convert.ToString(linha["Tipo"]);
-                    kanb.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
-                    kanb.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
-                    kanb.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
-                    kanb.Cateter = Convert.ToDecimal(linha["Cateter"]);
-                    kanbop.Add(kanb);
+                    Kanban kanban = new Kanban();
+                    kanban.IdKanban = Convert.ToInt32(linha["IdKanban"]);
+                    kanban.Data = Convert.ToDateTime(linha["Data"]);
+                    kanban.IdRaca = Convert.ToInt32(linha["IdRaca"]);
+                    kanban.NomeRaca = Convert.ToString(linha["Nome"]);
+                    kanban.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    kanban.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
+                    kanban.Cidade = Convert.ToString(linha["Cidade"]);
+                    kanban.IdEntrega = Convert.ToString(linha["IdEntrega"]);
+                    kanban.Tipo = Convert.ToString(linha["Tipo"]);
+                    kanban.Quantidade = Convert.ToDecimal(linha["Quantidade"]);
+                    kanban.PipetaPorca = Convert.ToDecimal(linha["PipetaPorca"]);
+                    kanban.PipetaLeitoa = Convert.ToDecimal(linha["PipetaLeitoa"]);
+                    kanban.Cateter = Convert.ToDecimal(linha["Cateter"]);
+                    kanbanColecao.Add(kanban);
                 }
-                return kanbop;
+                return kanbanColecao;
             }
             catch (Exception erro)
             {
@@ -276,7 +276,7 @@ namespace Negocios
         {
             try
             {
-                KanbanColecao kanbop = new KanbanColecao();
+                KanbanColecao kanbanColecao = new KanbanColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros2("@Data1", DataInicio, "@Data2", DataFinal);
@@ -288,13 +288,13 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Kanban kanb = new Kanban();                    
-                    kanb.NomeRaca = Convert.ToString(linha["Nome"]);                                  
-                    kanb.Tipo = Convert.ToString(linha["Tipo"]);                   
-                    kanb.Quantidade = Convert.ToDecimal(linha["Qnd"]);                 
-                    kanbop.Add(kanb);
+                    Kanban kanban = new Kanban();                    
+                    kanban.NomeRaca = Convert.ToString(linha["Nome"]);                                  
+                    kanban.Tipo = Convert.ToString(linha["Tipo"]);                   
+                    kanban.Quantidade = Convert.ToDecimal(linha["Qnd"]);                 
+                    kanbanColecao.Add(kanban);
                 }
-                return kanbop;
+                return kanbanColecao;
             }
             catch (Exception erro)
             {
@@ -310,7 +310,7 @@ namespace Negocios
         {
             try
             {
-                KanbanColecao kanbop = new KanbanColecao();
+                KanbanColecao kanbanColecao = new KanbanColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros3("@IdTrans",IdTrans,"@Data1", DataInicio, "@Data2", DataFinal);
@@ -319,13 +319,13 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Kanban kanb = new Kanban();                    
-                    kanb.NomeRaca = Convert.ToString(linha["Nome"]);                 
-                    kanb.Tipo = Convert.ToString(linha["Tipo"]);                   
-                    kanb.Quantidade = Convert.ToDecimal(linha["Qnd"]);                 
-                    kanbop.Add(kanb);
+                    Kanban kanban = new Kanban();                    
+                    kanban.NomeRaca = Convert.ToString(linha["Nome"]);                 
+                    kanban.Tipo = Convert.ToString(linha["Tipo"]);                   
+                    kanban.Quantidade = Convert.ToDecimal(linha["Qnd"]);                 
+                    kanbanColecao.Add(kanban);
                 }
-                return kanbop;
+                return kanbanColecao;
             }
             catch (Exception erro)
             {

@@ -19,21 +19,21 @@ namespace Negocios
         /// and CustoDevido are stored as given and are not computed here. Errors come back as the
         /// message string.
         /// </summary>
-        public string Inserir(Km trans)
+        public string Inserir(Km km)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@Data", trans.Data);
-                acessoDadosSqlServer.AdicionarParametros("@IdTransporte", trans.IdTransporte);
-                acessoDadosSqlServer.AdicionarParametros("@CustoKm", trans.CustoKm);
-                acessoDadosSqlServer.AdicionarParametros("@KmSaida", trans.KmSaida);
-                acessoDadosSqlServer.AdicionarParametros("@KmChegada", trans.KmChegada);
-                acessoDadosSqlServer.AdicionarParametros("@KmDevido", trans.KmDevido);
-                acessoDadosSqlServer.AdicionarParametros("@CustoDevido", trans.CustoDevido);
-                acessoDadosSqlServer.AdicionarParametros("@DoseTrans", trans.DoseTrans);
-                acessoDadosSqlServer.AdicionarParametros("@TempInicial", trans.TempInicial);
-                acessoDadosSqlServer.AdicionarParametros("@TempFinal", trans.TempFinal);
+                acessoDadosSqlServer.AdicionarParametros("@Data", km.Data);
+                acessoDadosSqlServer.AdicionarParametros("@IdTransporte", km.IdTransporte);
+                acessoDadosSqlServer.AdicionarParametros("@CustoKm", km.CustoKm);
+                acessoDadosSqlServer.AdicionarParametros("@KmSaida", km.KmSaida);
+                acessoDadosSqlServer.AdicionarParametros("@KmChegada", km.KmChegada);
+                acessoDadosSqlServer.AdicionarParametros("@KmDevido", km.KmDevido);
+                acessoDadosSqlServer.AdicionarParametros("@CustoDevido", km.CustoDevido);
+                acessoDadosSqlServer.AdicionarParametros("@DoseTrans", km.DoseTrans);
+                acessoDadosSqlServer.AdicionarParametros("@TempInicial", km.TempInicial);
+                acessoDadosSqlServer.AdicionarParametros("@TempFinal", km.TempFinal);
 
 
 
@@ -105,12 +105,12 @@ namespace Negocios
         /// <summary>
         /// Deletes by IdKm only. Errors come back as the message string.
         /// </summary>
-        public string Excluir(Km porte)
+        public string Excluir(Km km)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdKm", porte.IdKm);
+                acessoDadosSqlServer.AdicionarParametros("@IdKm", km.IdKm);
 
                 string resultado = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblTransportadorKmExcluir").ToString();
 
@@ -131,7 +131,7 @@ namespace Negocios
         {
             try
             {
-                KmColecao kolect = new KmColecao();
+                KmColecao kmColecao = new KmColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros4("@Nome", Nome, "@Data1", Data1, "@Data2", Data2,"@IdUsuario",IdUsuario);
@@ -140,22 +140,22 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Km tran = new Km();
-                    tran.IdKm = Convert.ToInt32(linha["IdKm"]);
-                    tran.Data = Convert.ToDateTime(linha["Data"]);
-                    tran.IdTransporte = Convert.ToInt32(linha["IdTransporte"]);
-                    tran.CustoKm = Convert.ToDecimal(linha["CustoKm"]);
-                    tran.KmSaida = Convert.ToDecimal(linha["KmSaida"]);
-                    tran.KmChegada = Convert.ToDecimal(linha["KmChegada"]);
-                    tran.KmDevido = Convert.ToDecimal(linha["KmDevido"]);
-                    tran.CustoDevido = Convert.ToDecimal(linha["CustoDevido"]);
-                    tran.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
-                    tran.DoseTrans = Convert.ToDecimal(linha["DoseTrans"]);
-                    tran.TempInicial = Convert.ToDecimal(linha["TempInicial"]);
-                    tran.TempFinal = Convert.ToDecimal(linha["TempFinal"]);
-                    kolect.Add(tran);
+                    Km km = new Km();
+                    km.IdKm = Convert.ToInt32(linha["IdKm"]);
+                    km.Data = Convert.ToDateTime(linha["Data"]);
+                    km.IdTransporte = Convert.ToInt32(linha["IdTransporte"]);
+                    km.CustoKm = Convert.ToDecimal(linha["CustoKm"]);
+                    km.KmSaida = Convert.ToDecimal(linha["KmSaida"]);
+                    km.KmChegada = Convert.ToDecimal(linha["KmChegada"]);
+                    km.KmDevido = Convert.ToDecimal(linha["KmDevido"]);
+                    km.CustoDevido = Convert.ToDecimal(linha["CustoDevido"]);
+                    km.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
+                    km.DoseTrans = Convert.ToDecimal(linha["DoseTrans"]);
+                    km.TempInicial = Convert.ToDecimal(linha["TempInicial"]);
+                    km.TempFinal = Convert.ToDecimal(linha["TempFinal"]);
+                    kmColecao.Add(km);
                 }
-                return kolect;
+                return kmColecao;
             }
             catch (Exception erro)
             {
@@ -169,10 +169,10 @@ namespace Negocios
         /// </summary>
         public DataTable ConsultarPorId(int IdTransporte,DateTime Data1,DateTime Data2)
         {
-            Km Trans = new Km();
+            Km km = new Km();
             try
             {
-                KmColecao Kolect = new KmColecao();
+                KmColecao kmColecao = new KmColecao();
 
                 acessoDadosSqlServer.LimparParametros();
                 // These names carry no "@" prefix, unlike the other calls in this file.
@@ -181,19 +181,19 @@ namespace Negocios
 
                 foreach (DataRow linha in tabela.Rows)
                 {
-                    Trans.Data = Convert.ToDateTime(linha["Data"]);
-                    Trans.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
-                    Trans.CustoKm = Convert.ToDecimal(linha["CustoKm"]);
-                    Trans.KmSaida = Convert.ToDecimal(linha["KmSaida"]);
-                    Trans.KmChegada = Convert.ToDecimal(linha["KmChegada"]);                    
-                    Trans.KmDevido = Convert.ToDecimal(linha["KmDevido"]);
-                    Trans.CustoDevido = Convert.ToDecimal(linha["CustoDevido"]);
-                    Trans.DoseTrans = Convert.ToDecimal(linha["DoseTrans"]);
-                    Trans.TempInicial = Convert.ToDecimal(linha["TempInicial"]);
-                    Trans.TempFinal = Convert.ToDecimal(linha["TempFinal"]);
+                    km.Data = Convert.ToDateTime(linha["Data"]);
+                    km.NomeTransporte = Convert.ToString(linha["NomeTransporte"]);
+                    km.CustoKm = Convert.ToDecimal(linha["CustoKm"]);
+                    km.KmSaida = Convert.ToDecimal(linha["KmSaida"]);
+                    km.KmChegada = Convert.ToDecimal(linha["KmChegada"]);                    
+                    km.KmDevido = Convert.ToDecimal(linha["KmDevido"]);
+                    km.CustoDevido = Convert.ToDecimal(linha["CustoDevido"]);
+                    km.DoseTrans = Convert.ToDecimal(linha["DoseTrans"]);
+                    km.TempInicial = Convert.ToDecimal(linha["TempInicial"]);
+                    km.TempFinal = Convert.ToDecimal(linha["TempFinal"]);
 
                 }
-                Kolect.Add(Trans);
+                kmColecao.Add(km);
                 return tabela;
 
             }

@@ -23,7 +23,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -32,13 +32,13 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.IdColeta = Convert.ToInt32(linha["Id"]);
-                   cfl.T = Convert.ToDecimal(linha["T"]);
-                   cfl.Media = Convert.ToDecimal(linha["Media"]);
-                   ccf.Add(cfl);
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.IdColeta = Convert.ToInt32(linha["Id"]);
+                   mediaDose.T = Convert.ToDecimal(linha["T"]);
+                   mediaDose.Media = Convert.ToDecimal(linha["Media"]);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {
@@ -53,7 +53,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -62,13 +62,13 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.IdColeta = Convert.ToInt32(linha["Id"]);
-                   cfl.Pc = Convert.ToDecimal(linha["Pc"]);
-                   cfl.Media = Convert.ToDecimal(linha["Media"]);
-                   ccf.Add(cfl);
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.IdColeta = Convert.ToInt32(linha["Id"]);
+                   mediaDose.Pc = Convert.ToDecimal(linha["Pc"]);
+                   mediaDose.Media = Convert.ToDecimal(linha["Media"]);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {
@@ -85,7 +85,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -94,13 +94,13 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.IdColeta = Convert.ToInt32(linha["Total"]);
-                   cfl.T = Convert.ToDecimal(linha["T"]);
-                   cfl.Media = Convert.ToDecimal(linha["Pc"]);
-                   ccf.Add(cfl);
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.IdColeta = Convert.ToInt32(linha["Total"]);
+                   mediaDose.T = Convert.ToDecimal(linha["T"]);
+                   mediaDose.Media = Convert.ToDecimal(linha["Pc"]);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {
@@ -115,7 +115,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -124,13 +124,13 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.IdColeta = Convert.ToInt32(linha["IdColeta"]);
-                   cfl.T = Convert.ToDecimal(linha["Venda"]);
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.IdColeta = Convert.ToInt32(linha["IdColeta"]);
+                   mediaDose.T = Convert.ToDecimal(linha["Venda"]);
                   
-                   ccf.Add(cfl);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {
@@ -146,7 +146,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -155,13 +155,13 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.IdColeta = Convert.ToInt32(linha["IdColeta"]);
-                   cfl.T = Convert.ToDecimal(linha["Venda"]);
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.IdColeta = Convert.ToInt32(linha["IdColeta"]);
+                   mediaDose.T = Convert.ToDecimal(linha["Venda"]);
 
-                   ccf.Add(cfl);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {
@@ -177,7 +177,7 @@ namespace Negocios
        {
            try
            {
-               MediaDosePrincipalColecao ccf = new MediaDosePrincipalColecao();
+               MediaDosePrincipalColecao mediaDoseColecao = new MediaDosePrincipalColecao();
 
                acessoDadosSqlServer.LimparParametros();
                acessoDadosSqlServer.AdicionarParametros2("@Data1", Data1, "@Data2", Data2);
@@ -186,15 +186,15 @@ namespace Negocios
 
                foreach (DataRow linha in tabela.Rows)
                {
-                   MediaDosePrincipal cfl = new MediaDosePrincipal();
-                   cfl.Coleta = Convert.ToDecimal(linha["Coleta"]);
-                   cfl.Descarte = Convert.ToDecimal(linha["Descarte"]);
-                   cfl.Total = Convert.ToDecimal(linha["Total"]);                  
+                   MediaDosePrincipal mediaDose = new MediaDosePrincipal();
+                   mediaDose.Coleta = Convert.ToDecimal(linha["Coleta"]);
+                   mediaDose.Descarte = Convert.ToDecimal(linha["Descarte"]);
+                   mediaDose.Total = Convert.ToDecimal(linha["Total"]);                  
                                      
 
-                   ccf.Add(cfl);
+                   mediaDoseColecao.Add(mediaDose);
                }
-               return ccf;
+               return mediaDoseColecao;
            }
            catch (Exception erro)
            {

@@ -39,12 +39,12 @@ namespace Negocios
         /// <summary>
         /// Only IdMicrobiologico is read from the argument; other fields are ignored.
         /// </summary>
-        public string Excluir(Microbiologico micros)
+        public string Excluir(Microbiologico micro)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdMicrobiologico",micros.IdMicrobiologico);
+                acessoDadosSqlServer.AdicionarParametros("@IdMicrobiologico",micro.IdMicrobiologico);
                 string Retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblMicrobiologicoExcluir").ToString();
                 return Retorno;
             }

@@ -38,12 +38,12 @@ namespace Negocios
         /// <summary>
         /// Deletes by IdMotilidade only.
         /// </summary>
-        public string Excluir(Motilidade motili)
+        public string Excluir(Motilidade motil)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdMotilidade",motili.IdMotilidade);
+                acessoDadosSqlServer.AdicionarParametros("@IdMotilidade",motil.IdMotilidade);
                 string Retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblMotilidadeExcluir").ToString();
                 return Retorno;
             }

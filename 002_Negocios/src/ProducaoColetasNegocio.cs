@@ -38,14 +38,14 @@ namespace Negocios
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblProducaoColetaConsultarPorNome");
                 foreach (DataRow item in dataTable.Rows)
                 {
-                    ProducaoColeta s   = new ProducaoColeta();
-                    s.IdProduzido      = Convert.ToInt32(  item["IdProduzido"]);
-                    s.Data             = Convert.ToDateTime(item["Data"]);
-                    s.IdRaca           = Convert.ToInt32(  item["IdRaca"]);
-                    s.Nome             = Convert.ToString( item["Nome"]);
-                    s.Tipo             = Convert.ToString( item["Tipo"]);
-                    s.Quantidade       = Convert.ToDecimal(item["QuantidadeCol"]);
-                    cole.Add(s);
+                    ProducaoColeta producao = new ProducaoColeta();
+                    producao.IdProduzido      = Convert.ToInt32(  item["IdProduzido"]);
+                    producao.Data             = Convert.ToDateTime(item["Data"]);
+                    producao.IdRaca           = Convert.ToInt32(  item["IdRaca"]);
+                    producao.Nome             = Convert.ToString( item["Nome"]);
+                    producao.Tipo             = Convert.ToString( item["Tipo"]);
+                    producao.Quantidade       = Convert.ToDecimal(item["QuantidadeCol"]);
+                    cole.Add(producao);
                 }
                 return cole;
             }

@@ -34,9 +34,9 @@ namespace Negocios
                 acessoDadosSqlServer.AdicionarParametros("IdRaca", raca.IdRaca);
                 acessoDadosSqlServer.AdicionarParametros("@Nome", raca.Nome);
                 acessoDadosSqlServer.AdicionarParametros("@Ativo", raca.Ativo);
-                var retono = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblRacaAlterar");
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblRacaAlterar");
 
-                return retono.ToString();
+                return retorno.ToString();
 
             }
             catch (Exception ex)

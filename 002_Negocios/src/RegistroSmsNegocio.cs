@@ -33,10 +33,10 @@ namespace Negocios
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblRegistroSmsConsultarPorId");
                 foreach (DataRow item in dataTable.Rows)
                 {   
-                    RegistroSms c  = new RegistroSms();
-                    c.IdCliente    = Convert.ToInt32(item["IdCliente"]);
-                    c.Data         = Convert.ToDateTime(item["Data"]);
-                    sms.Add(c);
+                    RegistroSms registro = new RegistroSms();
+                    registro.IdCliente    = Convert.ToInt32(item["IdCliente"]);
+                    registro.Data         = Convert.ToDateTime(item["Data"]);
+                    sms.Add(registro);
                 }
                 return sms;
             }

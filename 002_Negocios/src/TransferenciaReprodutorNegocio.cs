@@ -17,9 +17,9 @@ namespace Negocios
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@IdReprodutor", entradaReprodutor.IdReprodutor);
                 acessoDadosSqlServer.AdicionarParametros("@Bloqueado", entradaReprodutor.Bloqueado);
-                var retono = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblTransferenciaReprodutorAlterar");
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblTransferenciaReprodutorAlterar");
 
-                return retono.ToString();
+                return retorno.ToString();
 
             }
             catch (Exception ex)
