@@ -16,20 +16,20 @@ namespace Negocios
         /// <summary>
         /// Método para inserir dados na tabela
         /// </summary>
-        public string Inserir(Chat bloque)
+        public string Inserir(Chat chat)
         {
             try
             {
 
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", bloque.IdUsuario);
+                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", chat.IdUsuario);
                 // The property Data is sent under the procedure's parameter name @DataMsg,
                 // matching the DataMsg column read back in ConsultarPorNome.
-                acessoDadosSqlServer.AdicionarParametros("@DataMsg", bloque.Data);
+                acessoDadosSqlServer.AdicionarParametros("@DataMsg", chat.Data);
                 // The time is kept as a separate value from the date, and it is read back as a
                 // string.
-                acessoDadosSqlServer.AdicionarParametros("@Hora", bloque.Hora);
-                acessoDadosSqlServer.AdicionarParametros("@Msg", bloque.Msg);
+                acessoDadosSqlServer.AdicionarParametros("@Hora", chat.Hora);
+                acessoDadosSqlServer.AdicionarParametros("@Msg", chat.Msg);
 
                
 
@@ -49,14 +49,14 @@ namespace Negocios
         /// <summary>
         /// Metodo para excluir chat
         /// </summary>
-        public string Excluir(Chat bloque)
+        public string Excluir(Chat chat)
         {
             try
             {
 
                 acessoDadosSqlServer.LimparParametros();
                 // Only IdChat is used. The rest of the passed Chat is ignored.
-                acessoDadosSqlServer.AdicionarParametros("@IdChat", bloque.IdChat);
+                acessoDadosSqlServer.AdicionarParametros("@IdChat", chat.IdChat);
 
 
                 string msg = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblChatExcluir").ToString();

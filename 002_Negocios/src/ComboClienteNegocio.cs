@@ -30,14 +30,14 @@ namespace Negocios
             // The connection is opened before the try, so a failure while opening does not reach
             // the finally block. The finally only runs once the command has been built.
             conexao.Open();
-            SqlCommand slq = new SqlCommand(comando, conexao);
-            slq.Parameters.AddWithValue("@codigo", codigo);
+            SqlCommand cmd = new SqlCommand(comando, conexao);
+            cmd.Parameters.AddWithValue("@codigo", codigo);
 
 
             try
             {
 
-                SqlDataReader dr = slq.ExecuteReader();
+                SqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
 
@@ -76,17 +76,17 @@ namespace Negocios
             string comando = "SELECT entra.IdReprodutor,entra.Tatuagem,rac.Nome,entra.TSI,entra.ScreenCode FROM TblEntradaReprodutor as entra INNER JOIN TblRacas as rac on entra.IdRaca = rac.IdRaca " +
               "  WHERE entra.Ativo = 'True' and entra.IdRaca = @Raca order by entra.Tatuagem Asc";
 
-            List<EntradaReprodutor> ClienteLista = new List<EntradaReprodutor>();
+            List<EntradaReprodutor> reprodutorLista = new List<EntradaReprodutor>();
             SqlConnection conexao = AcessoDadosSqlServer.getConexao();
             conexao.Open();
-            SqlCommand slq = new SqlCommand(comando, conexao);
-            slq.Parameters.AddWithValue("@Raca", Raca);
+            SqlCommand cmd = new SqlCommand(comando, conexao);
+            cmd.Parameters.AddWithValue("@Raca", Raca);
 
 
             try
             {
 
-                SqlDataReader dr = slq.ExecuteReader();
+                SqlDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
 
@@ -99,7 +99,7 @@ namespace Negocios
                     // value or throw.
                     reprodutor.TSI = Convert.ToDecimal(dr["TSI"].ToString());
                     reprodutor.ScreenCode = Convert.ToString(dr["ScreenCode"]);
-                    ClienteLista.Add(reprodutor);
+                    reprodutorLista.Add(reprodutor);
                 }
             }
             catch (Exception erro)
@@ -113,19 +113,19 @@ namespace Negocios
                 conexao.Close();
 
             }
-            return ClienteLista;
+            return reprodutorLista;
         }
 
-      public string Inserir(EntradaReprodutor bloque)
+      public string Inserir(EntradaReprodutor restricao)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", bloque.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", bloque.IdReprodutor);
-                acessoDadosSqlServer.AdicionarParametros("@Qnd", bloque.QNDrestricao);
-                acessoDadosSqlServer.AdicionarParametros("@Data", bloque.DataProducao);
-                acessoDadosSqlServer.AdicionarParametros("@Tipo", bloque.Tipo);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", restricao.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", restricao.IdReprodutor);
+                acessoDadosSqlServer.AdicionarParametros("@Qnd", restricao.QNDrestricao);
+                acessoDadosSqlServer.AdicionarParametros("@Data", restricao.DataProducao);
+                acessoDadosSqlServer.AdicionarParametros("@Tipo", restricao.Tipo);
                 var result = acessoDadosSqlServer.ExecutarManipulacao(CommandType.Text, "INSERT INTO TblReprodutorRestricaoCobertura (IdCliente,IdReprodutor,Qnd,Data,Tipo) Values(@IdCliente,@IdReprodutor,@Qnd,@Data,@Tipo) SELECT @@ROWCOUNT");
                 string Res = result.ToString();
                 return Res;
@@ -148,26 +148,26 @@ namespace Negocios
                 EntradaReprodutorColecao EntradaReprodutorColecao = new EntradaReprodutorColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros2("@DataProducao", DataProducao,"@IdCliente",IdCliente);
-                DataTable dataTableColeta = new DataTable();
-                dataTableColeta = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select cli.ClienteFornecedor,cb.Data,rep.Tatuagem,rac.Nome,cb.IdCliente,cb.IdReprodutor,cb.Qnd,cb.Tipo From TblReprodutorRestricaoCobertura as cb "+
+                DataTable dataTableRestricao = new DataTable();
+                dataTableRestricao = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select cli.ClienteFornecedor,cb.Data,rep.Tatuagem,rac.Nome,cb.IdCliente,cb.IdReprodutor,cb.Qnd,cb.Tipo From TblReprodutorRestricaoCobertura as cb "+
                     "INNER JOIN TblCliente as cli on cb.IdCliente = cli.IdCliente INNER JOIN TblEntradaReprodutor as rep on cb.IdReprodutor = rep.IdReprodutor INNER JOIN TblRacas as rac on rep.IdRaca = rac.IdRaca " +
                     " Where cb.IdCliente=@IdCliente and Data =@DataProducao") ;
-                foreach (DataRow linha in dataTableColeta.Rows)
+                foreach (DataRow linha in dataTableRestricao.Rows)
                 {
-                    EntradaReprodutor coleta = new EntradaReprodutor();
-                    coleta.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
-                    coleta.DataProducao = Convert.ToDateTime(linha["Data"]);
-                    coleta.Tatuagem = Convert.ToString (linha["Tatuagem"]);
-                    coleta.Nome = Convert.ToString(linha["Nome"]);
-                    coleta.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    coleta.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
-                    coleta.QNDrestricao =Convert.ToDecimal(linha["Qnd"]);
-                    coleta.Tipo = Convert.ToString(linha["Tipo"]);
+                    EntradaReprodutor restricao = new EntradaReprodutor();
+                    restricao.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
+                    restricao.DataProducao = Convert.ToDateTime(linha["Data"]);
+                    restricao.Tatuagem = Convert.ToString (linha["Tatuagem"]);
+                    restricao.Nome = Convert.ToString(linha["Nome"]);
+                    restricao.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    restricao.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
+                    restricao.QNDrestricao =Convert.ToDecimal(linha["Qnd"]);
+                    restricao.Tipo = Convert.ToString(linha["Tipo"]);
 
 
 
 
-                    EntradaReprodutorColecao.Add(coleta);
+                    EntradaReprodutorColecao.Add(restricao);
 
                 }
 

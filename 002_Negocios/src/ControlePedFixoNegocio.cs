@@ -19,14 +19,14 @@ namespace Negocios
               /// <summary>
               /// Returns the procedure result as a string, or the exception message on failure.
               /// </summary>
-              public string Inserir(ControlePedFixo bloque)
+              public string Inserir(ControlePedFixo controle)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@Insertar", bloque.Insertar);
-                acessoDadosSqlServer.AdicionarParametros("@Hora", bloque.Hora);
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", bloque.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Insertar", controle.Insertar);
+                acessoDadosSqlServer.AdicionarParametros("@Hora", controle.Hora);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", controle.IdCliente);
                
                 var result = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblControlePedidoFixoInserir");
                 string Res = result.ToString();

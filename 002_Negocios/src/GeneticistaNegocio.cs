@@ -17,14 +17,14 @@ namespace Negocios
         /// Fixed restriction: the client, the boar and the production date are sent to the
         /// procedure. Errors come back as the message text.
         /// </summary>
-        public String InserirRestricaoFixa(EntradaReprodutor bloque)
+        public String InserirRestricaoFixa(EntradaReprodutor restricao)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", bloque.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", bloque.IdReprodutor);
-                acessoDadosSqlServer.AdicionarParametros("@DataProducao", bloque.DataProducao);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", restricao.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", restricao.IdReprodutor);
+                acessoDadosSqlServer.AdicionarParametros("@DataProducao", restricao.DataProducao);
 
 
                 string retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblReprodutorRestricaoFixaInserir").ToString();
@@ -56,15 +56,15 @@ namespace Negocios
 
                 foreach (DataRow linha in dados.Rows)
                 {
-                    EntradaReprodutor bloque = new EntradaReprodutor();
-                    bloque.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
-                    bloque.DataProducao = Convert.ToDateTime(linha["DataProducao"]);
-                    bloque.Tatuagem = Convert.ToString(linha["Tatuagem"]);
-                    bloque.Nome = Convert.ToString(linha["Nome"]);
-                    bloque.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    bloque.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
+                    EntradaReprodutor restricao = new EntradaReprodutor();
+                    restricao.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);
+                    restricao.DataProducao = Convert.ToDateTime(linha["DataProducao"]);
+                    restricao.Tatuagem = Convert.ToString(linha["Tatuagem"]);
+                    restricao.Nome = Convert.ToString(linha["Nome"]);
+                    restricao.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    restricao.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
 
-                    lista.Add(bloque);
+                    lista.Add(restricao);
                 }
                 return lista;
 
@@ -104,14 +104,14 @@ namespace Negocios
         /// Availability restriction: AtivaRestricao is the switch sent with the client and boar
         /// pair. No date is stored here.
         /// </summary>
-        public String InserirRestricaoDisponibildade(EntradaReprodutor bloque)
+        public String InserirRestricaoDisponibildade(EntradaReprodutor restricao)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", bloque.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", bloque.IdReprodutor);
-                acessoDadosSqlServer.AdicionarParametros("@AtivaRestricao", bloque.AtivaRestricao);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", restricao.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Idreprodutor", restricao.IdReprodutor);
+                acessoDadosSqlServer.AdicionarParametros("@AtivaRestricao", restricao.AtivaRestricao);
 
 
                 string retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblReprodutorRestricaoDispInserir").ToString();
@@ -143,14 +143,14 @@ namespace Negocios
 
                 foreach (DataRow linha in dados.Rows)
                 {
-                    EntradaReprodutor bloque = new EntradaReprodutor();
-                    bloque.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);                    
-                    bloque.Tatuagem = Convert.ToString(linha["Tatuagem"]);
-                    bloque.Nome = Convert.ToString(linha["Nome"]);
-                    bloque.IdCliente = Convert.ToInt32(linha["IdCliente"]);
-                    bloque.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
+                    EntradaReprodutor restricao = new EntradaReprodutor();
+                    restricao.ClienteFornecedor = Convert.ToString(linha["ClienteFornecedor"]);                    
+                    restricao.Tatuagem = Convert.ToString(linha["Tatuagem"]);
+                    restricao.Nome = Convert.ToString(linha["Nome"]);
+                    restricao.IdCliente = Convert.ToInt32(linha["IdCliente"]);
+                    restricao.IdReprodutor = Convert.ToInt32(linha["IdReprodutor"]);
 
-                    lista.Add(bloque);
+                    lista.Add(restricao);
                 }
                 return lista;
 
@@ -205,22 +205,22 @@ namespace Negocios
 
                 foreach (DataRow linha in dados.Rows)
                 {
-                    EntradaReprodutor bloque = new EntradaReprodutor();
+                    EntradaReprodutor reprodutor = new EntradaReprodutor();
                     // The collection date is stored in DataProducao and the dose type in Tipo,
                     // reusing this transfer object's fields for collection data.
-                    bloque.DataProducao = Convert.ToDateTime(linha["Data"]);
-                    bloque.Tatuagem = Convert.ToString(linha["Tatuagem"]);
-                    bloque.Nome = Convert.ToString(linha["Nome"]);
-                    bloque.Tipo = Convert.ToString(linha["TipoDose"]);
-                    bloque.QNDrestricao = Convert.ToDecimal(linha["QND"]);                    
-                    bloque.Libido = Convert.ToDecimal(linha["Libido"]);
-                    bloque.Resistencia = Convert.ToDecimal(linha["Resistencia"]);
-                    bloque.Patologia = Convert.ToDecimal(linha["Patologia"]);                   
-                    bloque.Produtividade = Convert.ToDecimal(linha["Produtividade"]);
+                    reprodutor.DataProducao = Convert.ToDateTime(linha["Data"]);
+                    reprodutor.Tatuagem = Convert.ToString(linha["Tatuagem"]);
+                    reprodutor.Nome = Convert.ToString(linha["Nome"]);
+                    reprodutor.Tipo = Convert.ToString(linha["TipoDose"]);
+                    reprodutor.QNDrestricao = Convert.ToDecimal(linha["QND"]);                    
+                    reprodutor.Libido = Convert.ToDecimal(linha["Libido"]);
+                    reprodutor.Resistencia = Convert.ToDecimal(linha["Resistencia"]);
+                    reprodutor.Patologia = Convert.ToDecimal(linha["Patologia"]);                   
+                    reprodutor.Produtividade = Convert.ToDecimal(linha["Produtividade"]);
                     // Score is selected by the query but never read into the object.
-                    bloque.Descarte = Convert.ToBoolean(linha["Descarte"]);                  
+                    reprodutor.Descarte = Convert.ToBoolean(linha["Descarte"]);                  
 
-                    lista.Add(bloque);
+                    lista.Add(reprodutor);
                 }
                 return lista;
 

@@ -167,7 +167,7 @@ namespace Negocios
         {
             try
             {
-                PedidoFixoColecao MedicamentoColecao = new PedidoFixoColecao();
+                PedidoFixoColecao pedidoFixoColecao = new PedidoFixoColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@IdUsuario", IdUsuario);
                 // Inner joins drop any order whose client, user, breed or weekday row is missing.
@@ -205,9 +205,9 @@ namespace Negocios
                     // order.
                     ped.IdUsuario = Convert.ToInt32(linha["IdUsuario"]);
                     ped.NomeUsuario = Convert.ToString(linha["NomeUsuario"]);
-                    MedicamentoColecao.Add(ped);
+                    pedidoFixoColecao.Add(ped);
                 }
-                return MedicamentoColecao;
+                return pedidoFixoColecao;
             }
             catch (Exception ex)
             {

@@ -38,9 +38,9 @@ namespace Negocios
                 acessoDadosSqlServer.AdicionarParametros("@Preco", pro.Preco);
 
                 acessoDadosSqlServer.AdicionarParametros("@Ativo", pro.Ativo);
-                var retono = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblProdutoAlterar");
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblProdutoAlterar");
 
-                return retono.ToString();
+                return retorno.ToString();
 
             }
             catch (Exception ex)
@@ -70,7 +70,7 @@ namespace Negocios
 
             try
             {
-                ProdutoColecao racas = new ProdutoColecao();
+                ProdutoColecao produtos = new ProdutoColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@Nome", Nome);
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblProdutoConsultarPorNome");
@@ -84,9 +84,9 @@ namespace Negocios
 
                     pro.Ativo          = Convert.ToBoolean(item["Ativo"]);
 
-                    racas.Add(pro);
+                    produtos.Add(pro);
                 }
-                return racas;
+                return produtos;
             }
             catch (Exception ex)
             {

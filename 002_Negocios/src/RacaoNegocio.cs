@@ -30,21 +30,21 @@ namespace Negocios
                 return ex.Message;
             }
         }
-        public string Alterar(Racao racoes)
+        public string Alterar(Racao racao)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdRacao", racoes.IdRacao);
-                acessoDadosSqlServer.AdicionarParametros("@Data", racoes.Data);
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", racoes.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@IdTipoRacao", racoes.IdTipoRacao);
-                acessoDadosSqlServer.AdicionarParametros("@ValorPorKg", racoes.ValorPorKg);
-                acessoDadosSqlServer.AdicionarParametros("@Quantidade", racoes.Quantidade);
-                acessoDadosSqlServer.AdicionarParametros("@ValorNotaFiscal", racoes.ValorNotaFiscal);
-                var retono = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblRacaoAlterar");
+                acessoDadosSqlServer.AdicionarParametros("@IdRacao", racao.IdRacao);
+                acessoDadosSqlServer.AdicionarParametros("@Data", racao.Data);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", racao.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@IdTipoRacao", racao.IdTipoRacao);
+                acessoDadosSqlServer.AdicionarParametros("@ValorPorKg", racao.ValorPorKg);
+                acessoDadosSqlServer.AdicionarParametros("@Quantidade", racao.Quantidade);
+                acessoDadosSqlServer.AdicionarParametros("@ValorNotaFiscal", racao.ValorNotaFiscal);
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblRacaoAlterar");
 
-                return retono.ToString();
+                return retorno.ToString();
 
             }
             catch (Exception ex)
@@ -55,12 +55,12 @@ namespace Negocios
             }
 
         }
-        public string Excluir(Racao racaoo)
+        public string Excluir(Racao racao)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdRacao", racaoo.IdRacao);
+                acessoDadosSqlServer.AdicionarParametros("@IdRacao", racao.IdRacao);
 
                 var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblRacaoExcluir");
                 return retorno.ToString();
@@ -75,25 +75,25 @@ namespace Negocios
 
             try
             {
-                RacaoColecao racas = new RacaoColecao();
+                RacaoColecao racoes = new RacaoColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@Nome", Nome);
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblRacaoConsultarPorNome");
                 foreach (DataRow item in dataTable.Rows)
                 {
-                    Racao raca  = new Racao();
-                    raca.IdRacao = Convert.ToInt32(item["IdRacao"]);
-                    raca.Data = Convert.ToDateTime(item["Data"]);
-                    raca.IdCliente = Convert.ToInt32(item["IdCliente"]);
-                    raca.ClienteFornecedor = Convert.ToString(item["ClienteFornecedor"]);
-                    raca.IdTipoRacao = Convert.ToInt32(item["IdTipoRacao"]);
-                    raca.NomeRacao = Convert.ToString(item["NomeRacao"]);
-                    raca.ValorPorKg = Convert.ToDecimal(item["ValorPorKg"]);
-                    raca.Quantidade = Convert.ToDecimal(item["Quantidade"]);
-                    raca.ValorNotaFiscal = Convert.ToDecimal(item["ValorNotaFiscal"]);
-                    racas.Add(raca);
+                    Racao racao  = new Racao();
+                    racao.IdRacao = Convert.ToInt32(item["IdRacao"]);
+                    racao.Data = Convert.ToDateTime(item["Data"]);
+                    racao.IdCliente = Convert.ToInt32(item["IdCliente"]);
+                    racao.ClienteFornecedor = Convert.ToString(item["ClienteFornecedor"]);
+                    racao.IdTipoRacao = Convert.ToInt32(item["IdTipoRacao"]);
+                    racao.NomeRacao = Convert.ToString(item["NomeRacao"]);
+                    racao.ValorPorKg = Convert.ToDecimal(item["ValorPorKg"]);
+                    racao.Quantidade = Convert.ToDecimal(item["Quantidade"]);
+                    racao.ValorNotaFiscal = Convert.ToDecimal(item["ValorNotaFiscal"]);
+                    racoes.Add(racao);
                 }
-                return racas;
+                return racoes;
             }
             catch (Exception ex)
             {

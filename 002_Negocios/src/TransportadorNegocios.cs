@@ -40,9 +40,9 @@ namespace Negocios
                 acessoDadosSqlServer.AdicionarParametros("@CustoKm", transportador.CustoKm);
                 acessoDadosSqlServer.AdicionarParametros("@Ativo", transportador.Ativo);
               
-                var retono = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblTransportadorAlterar");
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblTransportadorAlterar");
 
-                return retono.ToString();
+                return retorno.ToString();
 
             }
             catch (Exception ex)
@@ -73,7 +73,7 @@ namespace Negocios
 
             try
             {
-                TransportadorColecao racas = new TransportadorColecao();
+                TransportadorColecao transportadores = new TransportadorColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@NomeTransporte", NomeTransporte);
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblTransportadorConsultarPorNome");
@@ -85,9 +85,9 @@ namespace Negocios
                     trans.CNPJ          = Convert.ToString( item["CNPJ"]);
                     trans.CustoKm       = Convert.ToDecimal(item["CustoKm"]);
                     trans.Ativo         = Convert.ToBoolean(item["Ativo"]);
-                    racas.Add(trans);
+                    transportadores.Add(trans);
                 }
-                return racas;
+                return transportadores;
             }
             catch (Exception ex)
             {

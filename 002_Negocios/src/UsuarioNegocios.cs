@@ -8,15 +8,15 @@ namespace Negocios
     {
         AcessoDadosSqlServer acessoDadosSqlServer = new AcessoDadosSqlServer();
 
-        public string Inserir(Usuario Cliente)
+        public string Inserir(Usuario usuario)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@Habilitacao", Cliente.Habilitacao);
-                acessoDadosSqlServer.AdicionarParametros("@NomeUsuario", Cliente.NomeUsuario);
-                acessoDadosSqlServer.AdicionarParametros("@Senha", Cliente.Senha);
-                acessoDadosSqlServer.AdicionarParametros("@Ativo", Cliente.Ativo);
+                acessoDadosSqlServer.AdicionarParametros("@Habilitacao", usuario.Habilitacao);
+                acessoDadosSqlServer.AdicionarParametros("@NomeUsuario", usuario.NomeUsuario);
+                acessoDadosSqlServer.AdicionarParametros("@Senha", usuario.Senha);
+                acessoDadosSqlServer.AdicionarParametros("@Ativo", usuario.Ativo);
                 var novoId = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblUsuarioInserir");
 
                 return novoId.ToString();
@@ -28,30 +28,30 @@ namespace Negocios
                 return ex.Message;
             }
         }
-        public string Alterar(Usuario Cliente)
+        public string Alterar(Usuario usuario)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", Cliente.IdUsuario);
-                acessoDadosSqlServer.AdicionarParametros("@Habilitacao", Cliente.Habilitacao);
-                acessoDadosSqlServer.AdicionarParametros("@NomeUsuario", Cliente.NomeUsuario);
-                acessoDadosSqlServer.AdicionarParametros("@Senha", Cliente.Senha);
-                acessoDadosSqlServer.AdicionarParametros("@Ativo", Cliente.Ativo);
-                var lin = acessoDadosSqlServer.ExecutarManipulacao(System.Data.CommandType.StoredProcedure, "uspTblUsuarioAlterar");
-                return lin.ToString();
+                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", usuario.IdUsuario);
+                acessoDadosSqlServer.AdicionarParametros("@Habilitacao", usuario.Habilitacao);
+                acessoDadosSqlServer.AdicionarParametros("@NomeUsuario", usuario.NomeUsuario);
+                acessoDadosSqlServer.AdicionarParametros("@Senha", usuario.Senha);
+                acessoDadosSqlServer.AdicionarParametros("@Ativo", usuario.Ativo);
+                var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblUsuarioAlterar");
+                return retorno.ToString();
             }
             catch (Exception ex)
             {
                 return ex.Message;
             }
         }
-        public string Excluir(Usuario Cliente)
+        public string Excluir(Usuario usuario)
         {
             try
             {
                 acessoDadosSqlServer.LimparParametros();
-                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", Cliente.IdUsuario);
+                acessoDadosSqlServer.AdicionarParametros("@IdUsuario", usuario.IdUsuario);
 
 
                 var retorno = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblUsuarioExcluir");
@@ -67,7 +67,7 @@ namespace Negocios
 
             try
             {
-                UsuarioColecao Clientes = new UsuarioColecao();
+                UsuarioColecao usuarios = new UsuarioColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@Nome", Nome);
                 DataTable dataTable = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblUsuarioConsultarPorNome");
@@ -79,9 +79,9 @@ namespace Negocios
                     usu.NomeUsuario = Convert.ToString(item["NomeUsuario"]);
                     usu.Senha = Convert.ToString(item["Senha"]);
                     usu.Ativo = Convert.ToBoolean(item["Ativo"]);
-                    Clientes.Add(usu);
+                    usuarios.Add(usu);
                 }
-                return Clientes;
+                return usuarios;
             }
             catch (Exception ex)
             {

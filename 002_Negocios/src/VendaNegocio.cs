@@ -22,9 +22,9 @@ namespace Negocios
         /// Método para inserir uma Venda no Banco de Dados 
         /// (Caso de certo irá retornar o IDVenda, caso código de erro mande a menságent do erro) 
         /// </summary>
-        /// <param name="vend"></param>
+        /// <param name="venda"></param>
         /// <returns>IDVenda ou Message Erro</returns>
-        public string Inserir(Objeto_Transferencia.Venda vend)
+        public string Inserir(Objeto_Transferencia.Venda venda)
         {
             // Success and failure both come back as a string, so a caller cannot tell an id from
             // an error message by type alone and has to check the text.
@@ -38,16 +38,16 @@ namespace Negocios
                 /// Adiciona parametro de Venda, podendo passar diresamente uma string ou um objeto
                 /// como é nesta chamada abaixo.
                 /// </summary>
-                acessoDadosSqlServer.AdicionarParametros("@Data", vend.Data);
+                acessoDadosSqlServer.AdicionarParametros("@Data", venda.Data);
                 // Parameter names must match the stored procedure's declared names, since they are
                 // passed by name.
-                acessoDadosSqlServer.AdicionarParametros("@IdProduto", vend.IdProduto);
-                acessoDadosSqlServer.AdicionarParametros("@Preco", vend.Preco);
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", vend.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@Quantidade", vend.Quantidade);
+                acessoDadosSqlServer.AdicionarParametros("@IdProduto", venda.IdProduto);
+                acessoDadosSqlServer.AdicionarParametros("@Preco", venda.Preco);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", venda.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Quantidade", venda.Quantidade);
                 // ValorTotal is sent as given and not recomputed here from Preco and Quantidade; a
                 // caller passing 2 units at 5.00 must also supply 10.00 itself.
-                acessoDadosSqlServer.AdicionarParametros("@ValorTotal", vend.ValorTotal);
+                acessoDadosSqlServer.AdicionarParametros("@ValorTotal", venda.ValorTotal);
 
 
                 /// <summary>
@@ -75,8 +75,8 @@ namespace Negocios
         /// <summary>
         /// Método para alterar os dados no Banco de dados 
         /// </summary>
-        /// <param name="vender"></param>
-        public string Alterar(Objeto_Transferencia.Venda vender)
+        /// <param name="venda"></param>
+        public string Alterar(Objeto_Transferencia.Venda venda)
         {
             try
             {
@@ -90,13 +90,13 @@ namespace Negocios
                 ///  Adiciona os Parametros para alterar os dados  e depois executa
                 /// </summary>
                 #region ParametrosAlterar
-                acessoDadosSqlServer.AdicionarParametros("@IdVenda", vender.IdVenda);
-                acessoDadosSqlServer.AdicionarParametros("@Data", vender.Data);
-                acessoDadosSqlServer.AdicionarParametros("@IdProduto", vender.IdProduto);
-                acessoDadosSqlServer.AdicionarParametros("@Preco", vender.Preco);
-                acessoDadosSqlServer.AdicionarParametros("@IdCliente", vender.IdCliente);
-                acessoDadosSqlServer.AdicionarParametros("@Quantidade", vender.Quantidade);
-                acessoDadosSqlServer.AdicionarParametros("@ValorTotal", vender.ValorTotal);
+                acessoDadosSqlServer.AdicionarParametros("@IdVenda", venda.IdVenda);
+                acessoDadosSqlServer.AdicionarParametros("@Data", venda.Data);
+                acessoDadosSqlServer.AdicionarParametros("@IdProduto", venda.IdProduto);
+                acessoDadosSqlServer.AdicionarParametros("@Preco", venda.Preco);
+                acessoDadosSqlServer.AdicionarParametros("@IdCliente", venda.IdCliente);
+                acessoDadosSqlServer.AdicionarParametros("@Quantidade", venda.Quantidade);
+                acessoDadosSqlServer.AdicionarParametros("@ValorTotal", venda.ValorTotal);
                 #endregion ParametrosAlterar
 
 
@@ -116,8 +116,8 @@ namespace Negocios
         /// <summary>
         /// Método para excluir uma Venda 
         /// </summary>
-        /// <param name="vendido"></param>
-        public string Excluir(Venda vendido)
+        /// <param name="venda"></param>
+        public string Excluir(Venda venda)
 
         {
             try
@@ -130,7 +130,7 @@ namespace Negocios
                 /// <summary>
                 /// Adiciona os parametros e executa o comando pela storedProcedure 
                 /// </summary>
-                acessoDadosSqlServer.AdicionarParametros("@IdVenda", vendido.IdVenda);
+                acessoDadosSqlServer.AdicionarParametros("@IdVenda", venda.IdVenda);
                 // Only IdVenda is sent; the other fields of the object are ignored for deletion.
                 string Excluir = acessoDadosSqlServer.ExecutarManipulacao(CommandType.StoredProcedure, "uspTblVendaExcluir").ToString();
                 return Excluir;
@@ -157,10 +157,10 @@ namespace Negocios
                 acessoDadosSqlServer.LimparParametros();
                 // Three name/value pairs go in one call, in the order Data1, Data2, Nome.
                 acessoDadosSqlServer.AdicionarParametros3("@Data1", Data1, "Data2", Data2, "@Nome", Nome);
-                DataTable Venda = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblVendaConsultarPorNome");
+                DataTable tabela = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblVendaConsultarPorNome");
 
                 // An empty result gives an empty collection, not null.
-                foreach (DataRow item in Venda.Rows)
+                foreach (DataRow item in tabela.Rows)
                 {
                     // Instanciando um objeto da lista Venda
                     Objeto_Transferencia.Venda vendalist = new Objeto_Transferencia.Venda();
