@@ -134,8 +134,7 @@ namespace Negocios
                 // The name and both dates go into one call, which must come after LimparParametros
                 // so the three parameters are the only ones sent.
                 acessoDadosSqlServer.AdicionarParametros3("@Nome", Nome,"@Data1",Data1,"@Data2",Data2);
-                DataTable dataTableColeta = new DataTable();
-                dataTableColeta = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblColetaConsultarPorNome");
+                DataTable dataTableColeta = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblColetaConsultarPorNome");
                 // No rows gives an empty collection, not null.
                 foreach (DataRow linha in dataTableColeta.Rows)
                 {

@@ -148,8 +148,7 @@ namespace Negocios
                 EntradaReprodutorColecao EntradaReprodutorColecao = new EntradaReprodutorColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros2("@DataProducao", DataProducao,"@IdCliente",IdCliente);
-                DataTable dataTableRestricao = new DataTable();
-                dataTableRestricao = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select cli.ClienteFornecedor,cb.Data,rep.Tatuagem,rac.Nome,cb.IdCliente,cb.IdReprodutor,cb.Qnd,cb.Tipo From TblReprodutorRestricaoCobertura as cb "+
+                DataTable dataTableRestricao = acessoDadosSqlServer.ExecutarConsulta(CommandType.Text, "Select cli.ClienteFornecedor,cb.Data,rep.Tatuagem,rac.Nome,cb.IdCliente,cb.IdReprodutor,cb.Qnd,cb.Tipo From TblReprodutorRestricaoCobertura as cb "+
                     "INNER JOIN TblCliente as cli on cb.IdCliente = cli.IdCliente INNER JOIN TblEntradaReprodutor as rep on cb.IdReprodutor = rep.IdReprodutor INNER JOIN TblRacas as rac on rep.IdRaca = rac.IdRaca " +
                     " Where cb.IdCliente=@IdCliente and Data =@DataProducao") ;
                 foreach (DataRow linha in dataTableRestricao.Rows)

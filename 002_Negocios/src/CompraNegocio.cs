@@ -90,8 +90,7 @@ namespace Negocios
                 ComprasColecao comprasColecao = new ComprasColecao();
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros("@Nome", Nome);
-                DataTable dataTableCompra = new DataTable();
-                dataTableCompra = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblCompraConsultarPorNome");
+                DataTable dataTableCompra = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblCompraConsultarPorNome");
                 foreach (DataRow linha in dataTableCompra.Rows)
                 {
                     Compras compra = new Compras();

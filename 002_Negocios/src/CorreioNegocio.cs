@@ -56,8 +56,7 @@ namespace Negocios
                 acessoDadosSqlServer.LimparParametros();
                 acessoDadosSqlServer.AdicionarParametros3("@Data", Data,"@Data2",Data2, "@Nome",Nome);
 
-                DataTable dataTableCorres = new DataTable();
-                dataTableCorres = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblCorreioConsultarPorNome");
+                DataTable dataTableCorres = acessoDadosSqlServer.ExecutarConsulta(CommandType.StoredProcedure, "uspTblCorreioConsultarPorNome");
                 foreach (DataRow linha in dataTableCorres.Rows)
                 {
                     Correio correio = new Correio();

@@ -340,7 +340,7 @@ namespace Negocios
                     Objeto_Transferencia.Pedidos objeto = new Objeto_Transferencia.Pedidos();
                     objeto.IdPedido = Convert.ToInt32(dr["IdPedido"]);
 
-                    contador = Convert.ToDecimal(objeto.IdPedido);
+                    contador = objeto.IdPedido;
 
                 }
                 return contador;
