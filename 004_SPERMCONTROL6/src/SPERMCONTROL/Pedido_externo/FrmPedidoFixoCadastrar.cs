@@ -108,14 +108,14 @@ namespace SPERMCONTROL.Pedido_externo
                     // listarPermissao returns one flag per weekday for this user. A false flag
                     // leaves that day's name empty.
                     Cliente cliente = new Cliente();
-                    Dictionary<int, string> comboClientes = new Dictionary<int, string>();
+                    Dictionary<int, string> comboDias = new Dictionary<int, string>();
                     ListarComboDiaSemana listarComboDiaSemana = new ListarComboDiaSemana();
 
-                    List<DiaSemana> cc = listarComboDiaSemana.listar();
+                    List<DiaSemana> dias = listarComboDiaSemana.listar();
                     cliente = listarComboDiaSemana.listarPermissao(IdUsuario2);
                     // Every day from listar() is added, including days without permission. Those
                     // show as blank entries and are rejected at save time by the empty-text check.
-                    foreach (var n in cc)
+                    foreach (var n in dias)
                     {
                         var name = "";
                         // A Lingua2 outside 1 to 4 leaves every day name empty.
@@ -331,10 +331,10 @@ namespace SPERMCONTROL.Pedido_externo
                         }           
 
                         // Dictionary.Add throws if listar() returns the same IdDiaSemana twice.
-                        comboClientes.Add(n.IdDiaSemana, name);
+                        comboDias.Add(n.IdDiaSemana, name);
                     }
 
-                    this.comboDiaSemana.DataSource = new BindingSource(comboClientes, null);
+                    this.comboDiaSemana.DataSource = new BindingSource(comboDias, null);
                     this.comboDiaSemana.DisplayMember = "Value";
                     this.comboDiaSemana.ValueMember = "Key";
 
@@ -391,29 +391,29 @@ namespace SPERMCONTROL.Pedido_externo
                 string SelectDia = "select Count(Tipo) as Tipo from TblPedidoFixo where IdCliente = @IdCliente and Tipo = 'T' and DiaSemana = @DiaSemana";
                 
                 List<ConfirmPedidoCount> listaPedidos = new List<ConfirmPedidoCount>();
-                SqlConnection conexaosm = AcessoDadosSqlServer.getConexao();
-                conexaosm.Open();
-                SqlCommand SelectsmRaca = new SqlCommand(SelectDia, conexaosm);
-                SelectsmRaca.Parameters.AddWithValue("@IdCliente", comboCliente.SelectedValue ?? DBNull.Value);
-                SelectsmRaca.Parameters.AddWithValue("@DiaSemana", comboDiaSemana.SelectedValue ?? DBNull.Value);
+                SqlConnection conexaoContagem = AcessoDadosSqlServer.getConexao();
+                conexaoContagem.Open();
+                SqlCommand SelectContagem = new SqlCommand(SelectDia, conexaoContagem);
+                SelectContagem.Parameters.AddWithValue("@IdCliente", comboCliente.SelectedValue ?? DBNull.Value);
+                SelectContagem.Parameters.AddWithValue("@DiaSemana", comboDiaSemana.SelectedValue ?? DBNull.Value);
                 try
                 {
-                    SqlDataReader dr = SelectsmRaca.ExecuteReader();
+                    SqlDataReader dr = SelectContagem.ExecuteReader();
 
                     while (dr.Read())
                     {
-                        ConfirmPedidoCount smRaca = new ConfirmPedidoCount();
-                        smRaca.Contador = int.Parse(dr["Tipo"].ToString());
+                        ConfirmPedidoCount contagem = new ConfirmPedidoCount();
+                        contagem.Contador = int.Parse(dr["Tipo"].ToString());
 
-                        textCount.Text = Convert.ToInt32(smRaca.Contador).ToString();
+                        textCount.Text = Convert.ToInt32(contagem.Contador).ToString();
 
 
-                        listaPedidos.Add(smRaca);
+                        listaPedidos.Add(contagem);
                     }
                 }
                 finally
                 {
-                    conexaosm.Close();
+                    conexaoContagem.Close();
                 }
             }
 
@@ -424,29 +424,29 @@ namespace SPERMCONTROL.Pedido_externo
                 string SelectDia = "select Count(Tipo) as Tipo from TblPedidoFixo where IdCliente = @IdCliente and Tipo = 'Pc' and DiaSemana = @DiaSemana";
 
                 List<ConfirmPedidoCount> listaPedidos = new List<ConfirmPedidoCount>();
-                SqlConnection conexaosm = AcessoDadosSqlServer.getConexao();
-                conexaosm.Open();
-                SqlCommand SelectsmRaca = new SqlCommand(SelectDia, conexaosm);
-                SelectsmRaca.Parameters.AddWithValue("@IdCliente", comboCliente.SelectedValue ?? DBNull.Value);
-                SelectsmRaca.Parameters.AddWithValue("@DiaSemana", comboDiaSemana.SelectedValue ?? DBNull.Value);
+                SqlConnection conexaoContagem = AcessoDadosSqlServer.getConexao();
+                conexaoContagem.Open();
+                SqlCommand SelectContagem = new SqlCommand(SelectDia, conexaoContagem);
+                SelectContagem.Parameters.AddWithValue("@IdCliente", comboCliente.SelectedValue ?? DBNull.Value);
+                SelectContagem.Parameters.AddWithValue("@DiaSemana", comboDiaSemana.SelectedValue ?? DBNull.Value);
                 try
                 {
-                    SqlDataReader dr = SelectsmRaca.ExecuteReader();
+                    SqlDataReader dr = SelectContagem.ExecuteReader();
 
                     while (dr.Read())
                     {
-                        ConfirmPedidoCount smRaca = new ConfirmPedidoCount();
-                        smRaca.Contador = int.Parse(dr["Tipo"].ToString());
+                        ConfirmPedidoCount contagem = new ConfirmPedidoCount();
+                        contagem.Contador = int.Parse(dr["Tipo"].ToString());
 
-                        textCount.Text = Convert.ToInt32(smRaca.Contador).ToString();
+                        textCount.Text = Convert.ToInt32(contagem.Contador).ToString();
 
 
-                        listaPedidos.Add(smRaca);
+                        listaPedidos.Add(contagem);
                     }
                 }
                 finally
                 {
-                    conexaosm.Close();
+                    conexaoContagem.Close();
                 }
 
 

@@ -43,9 +43,9 @@ namespace SPERMCONTROL_4._0_PED
 
                 {
                     Dictionary<int, string> dataComboTrans = new Dictionary<int, string>();
-                    ListarComboTransportador listarCombotTrans = new ListarComboTransportador();
+                    ListarComboTransportador listarComboTrans = new ListarComboTransportador();
 
-                    List<Transportador> listaTransporte = listarCombotTrans.listar(IdUsuario2);
+                    List<Transportador> listaTransporte = listarComboTrans.listar(IdUsuario2);
 
                     foreach (Transportador transporte in listaTransporte)
                     {
@@ -96,12 +96,12 @@ namespace SPERMCONTROL_4._0_PED
 
                         while (reader.Read())
                         {
-                            Transportador transform = new Transportador();
+                            Transportador transportador = new Transportador();
 
-                            transform.IdTransporte = int.Parse(reader["IdTransporte"].ToString());
-                            transform.NomeTransporte = reader["NomeTransporte"].ToString();
-                            this.label3.Text = transform.NomeTransporte.ToString();
-                            _transport.Add(transform);
+                            transportador.IdTransporte = int.Parse(reader["IdTransporte"].ToString());
+                            transportador.NomeTransporte = reader["NomeTransporte"].ToString();
+                            this.label3.Text = transportador.NomeTransporte.ToString();
+                            _transport.Add(transportador);
 
                         }
 
@@ -138,9 +138,9 @@ namespace SPERMCONTROL_4._0_PED
             {
                 object escolhido = this.comboTrans.SelectedValue;
                 Dictionary<int, string> dataComboTrans = new Dictionary<int, string>();
-                ListarComboTransportador listarCombotTrans = new ListarComboTransportador();
+                ListarComboTransportador listarComboTrans = new ListarComboTransportador();
 
-                List<Transportador> listaTransporte = listarCombotTrans.listar(IdUsuario2);
+                List<Transportador> listaTransporte = listarComboTrans.listar(IdUsuario2);
 
                 foreach (Transportador transporte in listaTransporte)
                 {
@@ -186,15 +186,15 @@ namespace SPERMCONTROL_4._0_PED
 
                 while (reader.Read())
                 {
-                    Transportador transform = new Transportador();
+                    Transportador transportador = new Transportador();
 
-                    transform.IdTransporte = int.Parse(reader["IdTransporte"].ToString());
-                    transform.CustoKm = decimal.Parse(reader["CustoKm"].ToString());
+                    transportador.IdTransporte = int.Parse(reader["IdTransporte"].ToString());
+                    transportador.CustoKm = decimal.Parse(reader["CustoKm"].ToString());
                     // If no row matches, textCustokm keeps its previous value, and so does any
                     // total already computed from it.
-                    this.textCustokm.Text = transform.CustoKm.ToString();
+                    this.textCustokm.Text = transportador.CustoKm.ToString();
 
-                    _transport.Add(transform);
+                    _transport.Add(transportador);
 
                 }
 

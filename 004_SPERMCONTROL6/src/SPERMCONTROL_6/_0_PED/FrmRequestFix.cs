@@ -170,23 +170,23 @@ namespace SPERMCONTROL_6._0_PED
 
             PedidoFixo pedFixo = (PedidoFixo)this.dataGridPedidos.SelectedRows[0].DataBoundItem;
 
-            PedidoFixoNegocio pedFixoRegiao = new PedidoFixoNegocio();
+            PedidoFixoNegocio pedidoFixoNegocio = new PedidoFixoNegocio();
 
             int idpedidofixo = pedFixo.IdPedidoAuto;
 
             // This call sits outside the try, so its exceptions are not handled by this method.
-            string Resultado = pedFixoRegiao.Excluir(pedFixo);
+            string Resultado = pedidoFixoNegocio.Excluir(pedFixo);
 
             try
             {
-                Objeto_Transferencia.Kanban z = new Objeto_Transferencia.Kanban();
-                KanbanNegocio m = new KanbanNegocio();
+                Objeto_Transferencia.Kanban kanban = new Objeto_Transferencia.Kanban();
+                KanbanNegocio kanbanNegocio = new KanbanNegocio();
                 // The text returned by the order deletion is parsed as the linked Kanban id. If it
                 // isn't numeric, Convert throws and the catch shows that text as the details.
-                z.IdKanban = Convert.ToInt32(Resultado.ToString());
-                m.Excluir(z);
+                kanban.IdKanban = Convert.ToInt32(Resultado.ToString());
+                kanbanNegocio.Excluir(kanban);
 
-                pedFixoRegiao.RegistroExclusao(pedFixo);
+                pedidoFixoNegocio.RegistroExclusao(pedFixo);
                 int result = Convert.ToInt32(Resultado);
                 MessageBox.Show("Pedido excluído com sucesso", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 AtualizarGridPedidos(this.IdUsuario2);

@@ -353,18 +353,18 @@ namespace SPERMCONTROL_6._0_PED
         {
             try
             {
-                Dictionary<int, string> produtoscob = new Dictionary<int, string>();
+                Dictionary<int, string> lotes = new Dictionary<int, string>();
                 ListarComboSugestaoReclamacao controleVenda = new ListarComboSugestaoReclamacao();
                 List<Objeto_Transferencia.Pedidos> resultado = controleVenda.listar(IdUsuario2);
-                foreach (Objeto_Transferencia.Pedidos vendastipo in resultado)
+                foreach (Objeto_Transferencia.Pedidos venda in resultado)
                 {
                     // Each entry reads "<short date> - <Tattoo> - <Linhagem> - <Tipo> - <Doses>"
                     // and is keyed by IdVenda. Because ValueMember is "Key", SelectedValue returns
                     // IdVenda. Two orders with the same IdVenda make Add throw; the message is
                     // shown and the combo keeps its previous list.
-                    produtoscob.Add(vendastipo.IdVenda, vendastipo.Datavenda.ToShortDateString() + " - " + vendastipo.Tattoo.ToString() + " - " + vendastipo.Linhagem.ToString() + " - " + vendastipo.Tipo.ToString() + " - " + vendastipo.Doses.ToString());
+                    lotes.Add(venda.IdVenda, venda.Datavenda.ToShortDateString() + " - " + venda.Tattoo.ToString() + " - " + venda.Linhagem.ToString() + " - " + venda.Tipo.ToString() + " - " + venda.Doses.ToString());
                 }
-                comboLote.DataSource = new BindingSource(produtoscob, null);
+                comboLote.DataSource = new BindingSource(lotes, null);
                 comboLote.DisplayMember = "Value";
                 comboLote.ValueMember = "Key";
             }
