@@ -107,12 +107,11 @@ namespace SPERMCONTROL.Pedido_externo
 
                     // listarPermissao returns one flag per weekday for this user. A false flag
                     // leaves that day's name empty.
-                    Cliente cliente = new Cliente();
                     Dictionary<int, string> comboDias = new Dictionary<int, string>();
                     ListarComboDiaSemana listarComboDiaSemana = new ListarComboDiaSemana();
 
                     List<DiaSemana> dias = listarComboDiaSemana.listar();
-                    cliente = listarComboDiaSemana.listarPermissao(IdUsuario2);
+                    Cliente cliente = listarComboDiaSemana.listarPermissao(IdUsuario2);
                     // Every day from listar() is added, including days without permission. Those
                     // show as blank entries and are rejected at save time by the empty-text check.
                     foreach (var n in dias)
@@ -349,7 +348,6 @@ namespace SPERMCONTROL.Pedido_externo
         private void Confirmar_Click(object sender, EventArgs e)
         {
             string SelectIdRaca = "SELECT * FROM TblCliente Where IdCliente = @IdCliente";
-            List<Cliente> listaCliente = new List<Cliente>();
             SqlConnection conexao = AcessoDadosSqlServer.getConexao();
             conexao.Open();
             SqlCommand SelectRaca = new SqlCommand(SelectIdRaca, conexao);
@@ -368,8 +366,6 @@ namespace SPERMCONTROL.Pedido_externo
                     // The hidden textIdRaca carries the client's IdRaca into the save step. With
                     // several rows, the last one read wins.
                     textIdRaca.Text = cliente.IdRaca.ToString();
-
-                    listaCliente.Add(cliente);
                 }
             }
             catch (Exception ex)
@@ -390,7 +386,6 @@ namespace SPERMCONTROL.Pedido_externo
                 // further down.
                 string SelectDia = "select Count(Tipo) as Tipo from TblPedidoFixo where IdCliente = @IdCliente and Tipo = 'T' and DiaSemana = @DiaSemana";
                 
-                List<ConfirmPedidoCount> listaPedidos = new List<ConfirmPedidoCount>();
                 SqlConnection conexaoContagem = AcessoDadosSqlServer.getConexao();
                 conexaoContagem.Open();
                 SqlCommand SelectContagem = new SqlCommand(SelectDia, conexaoContagem);
@@ -405,10 +400,7 @@ namespace SPERMCONTROL.Pedido_externo
                         ConfirmPedidoCount contagem = new ConfirmPedidoCount();
                         contagem.Contador = int.Parse(dr["Tipo"].ToString());
 
-                        textCount.Text = Convert.ToInt32(contagem.Contador).ToString();
-
-
-                        listaPedidos.Add(contagem);
+                        textCount.Text = contagem.Contador.ToString();
                     }
                 }
                 finally
@@ -423,7 +415,6 @@ namespace SPERMCONTROL.Pedido_externo
                 // Same check for post-cervical doses. 'Pc' must match the Tipo saved further down.
                 string SelectDia = "select Count(Tipo) as Tipo from TblPedidoFixo where IdCliente = @IdCliente and Tipo = 'Pc' and DiaSemana = @DiaSemana";
 
-                List<ConfirmPedidoCount> listaPedidos = new List<ConfirmPedidoCount>();
                 SqlConnection conexaoContagem = AcessoDadosSqlServer.getConexao();
                 conexaoContagem.Open();
                 SqlCommand SelectContagem = new SqlCommand(SelectDia, conexaoContagem);
@@ -438,10 +429,7 @@ namespace SPERMCONTROL.Pedido_externo
                         ConfirmPedidoCount contagem = new ConfirmPedidoCount();
                         contagem.Contador = int.Parse(dr["Tipo"].ToString());
 
-                        textCount.Text = Convert.ToInt32(contagem.Contador).ToString();
-
-
-                        listaPedidos.Add(contagem);
+                        textCount.Text = contagem.Contador.ToString();
                     }
                 }
                 finally
@@ -453,7 +441,7 @@ namespace SPERMCONTROL.Pedido_externo
             }
             // Only a count of "0" goes on to save. Any existing order for the same client, type
             // and weekday leads to the "delete old order" message instead.
-            if (textCount.Text == Convert.ToString("0") && comboDiaSemana.SelectedItem != (object)"")
+            if (textCount.Text == "0" && comboDiaSemana.SelectedItem != (object)"")
             {
                 if (this.acaoSelecionada == SPERMCONTROL_4._0_PED.AcaoNaTela.Inserir)
                 {
@@ -472,20 +460,20 @@ namespace SPERMCONTROL.Pedido_externo
                         pedido.IdCliente = Convert.ToInt32(comboCliente.SelectedValue.ToString());
                         if (radioT.Checked == true)
                         {
-                            pedido.Tipo = Convert.ToString("T");
+                            pedido.Tipo = "T";
                         }
                         if (radioPc.Checked == true)
                         {
-                            pedido.Tipo = Convert.ToString("Pc");
+                            pedido.Tipo = "Pc";
                         }
-                        pedido.IdRaca = Convert.ToInt32(textIdRaca.Text.ToString());
-                        pedido.Quantidade = Convert.ToDecimal(textQuantidade.Value.ToString());
+                        pedido.IdRaca = Convert.ToInt32(textIdRaca.Text);
+                        pedido.Quantidade = textQuantidade.Value;
                         // The pipette and catheter controls are hidden, so they are saved with
                         // their current value, which is zero unless code changes it.
-                        pedido.PipetaPorca = Convert.ToDecimal(textPipetaPorca.Value.ToString());
-                        pedido.PipetaLeitoa = Convert.ToDecimal(textPipetaLeitoa.Value.ToString());
+                        pedido.PipetaPorca = textPipetaPorca.Value;
+                        pedido.PipetaLeitoa = textPipetaLeitoa.Value;
 
-                        pedido.CAT = Convert.ToDecimal(textCateter.Value.ToString());
+                        pedido.CAT = textCateter.Value;
                         
                         pedido.Ativo = true;
                         pedido.IdUsuario = IdUsuario2;
@@ -496,10 +484,9 @@ namespace SPERMCONTROL.Pedido_externo
                         {
                             PedidoFixoNegocio pedidoNegocio = new PedidoFixoNegocio();
                             string idPedido = "";
-                            DateTime dateTime6 = DateTime.Today;
                             // DayOfWeek runs from Sunday = 0 to Saturday = 6. It is compared
                             // against the combo index, not against the stored IdDiaSemana.
-                            int DiaNumero = (int)dateTime6.DayOfWeek;
+                            int DiaNumero = (int)DateTime.Today.DayOfWeek;
 
                             // SelectedIndex matches DayOfWeek only if listar() returned the days
                             // in IdDiaSemana order starting with Sunday (Id 1 at index 0, Id 2 at
@@ -630,9 +617,9 @@ namespace SPERMCONTROL.Pedido_externo
                 }
                 // This runs after every attempt that passed the duplicate check and was not
                 // refused by the 48-hour rule, saved or not. textCateter is not reset.
-                textQuantidade.Value = Convert.ToDecimal("0");
-                textPipetaPorca.Value = Convert.ToDecimal("0");
-                textPipetaLeitoa.Value = Convert.ToDecimal("0");
+                textQuantidade.Value = 0;
+                textPipetaPorca.Value = 0;
+                textPipetaLeitoa.Value = 0;
             }
             else
             {

@@ -81,7 +81,6 @@ namespace SPERMCONTROL_4._0_PED
                     this.textDoses.Text = kilo.DoseTrans.ToString();
 
                     string sql2 = "SELECT * FROM TblTransportador where IdTransporte = @IdTransporte";
-                    List<Transportador> _transport = new List<Transportador>();
 
 
                     SqlConnection con2 = AcessoDadosSqlServer.getConexao();
@@ -100,8 +99,7 @@ namespace SPERMCONTROL_4._0_PED
 
                             transportador.IdTransporte = int.Parse(reader["IdTransporte"].ToString());
                             transportador.NomeTransporte = reader["NomeTransporte"].ToString();
-                            this.label3.Text = transportador.NomeTransporte.ToString();
-                            _transport.Add(transportador);
+                            this.label3.Text = transportador.NomeTransporte;
 
                         }
 
@@ -173,7 +171,6 @@ namespace SPERMCONTROL_4._0_PED
 
             //Carregando o custo
             string sql2 = "SELECT * FROM TblTransportador where IdTransporte = @IdTransporte";
-            List<Transportador> _transport = new List<Transportador>();
 
             SqlConnection con2 = AcessoDadosSqlServer.getConexao();
             con2.Open();
@@ -194,7 +191,6 @@ namespace SPERMCONTROL_4._0_PED
                     // total already computed from it.
                     this.textCustokm.Text = transportador.CustoKm.ToString();
 
-                    _transport.Add(transportador);
 
                 }
 
@@ -221,7 +217,6 @@ namespace SPERMCONTROL_4._0_PED
                     + "on vend.IdCliente = cli.IdCliente  where cli.IdTransporte = @IdTransporte"
                     + " and DataVenda = @DataVenda";
 
-                List<KmCustoDose> _dose = new List<KmCustoDose>();
                 SqlConnection con3 = AcessoDadosSqlServer.getConexao();
                 con3.Open();
                 SqlCommand command3 = new SqlCommand(sql3, con3);
@@ -236,11 +231,7 @@ namespace SPERMCONTROL_4._0_PED
                     {
                         KmCustoDose kmDose = new KmCustoDose();
                         kmDose.Total = Convert.ToInt32(reader3["Total"]);
-                        this.textDoses.Text = Convert.ToString(kmDose.Total).ToString();
-                      
-                      
-                        _dose.Add(kmDose);
-
+                        this.textDoses.Text = kmDose.Total.ToString();
                     }
                 }
                 catch (Exception erro)
@@ -273,7 +264,7 @@ namespace SPERMCONTROL_4._0_PED
 
                         {
  
-                            propriedadeKm.Data = DateTime.Parse(this.textData.Text.ToString());
+                            propriedadeKm.Data = DateTime.Parse(this.textData.Text);
                             // On insert the carrier is read from comboTrans. On edit it is read
                             // from textId, because comboTrans is hidden there.
                             propriedadeKm.IdTransporte = int.Parse(this.comboTrans.SelectedValue.ToString());
@@ -283,8 +274,8 @@ namespace SPERMCONTROL_4._0_PED
                             propriedadeKm.KmDevido = Convert.ToDecimal(this.textPercorridoKm.Text);
                             propriedadeKm.CustoDevido = Convert.ToDecimal(this.textTotalKm.Text);
                             propriedadeKm.DoseTrans = Convert.ToDecimal(this.textDoses.Text);
-                            propriedadeKm.TempInicial = Convert.ToDecimal(this.textTempI.Value);
-                            propriedadeKm.TempFinal = Convert.ToDecimal(this.textTempF.Value);
+                            propriedadeKm.TempInicial = this.textTempI.Value;
+                            propriedadeKm.TempFinal = this.textTempF.Value;
 
 
                             KmNegocios novoKm = new KmNegocios();
@@ -331,9 +322,9 @@ namespace SPERMCONTROL_4._0_PED
                     {
                         // IdKm comes from textOpe, which only the edit branch of the constructor
                         // fills in.
-                        propriedadeKm.IdKm = Convert.ToInt32(this.textOpe.Text.ToString());
+                        propriedadeKm.IdKm = Convert.ToInt32(this.textOpe.Text);
                         propriedadeKm.Data = Convert.ToDateTime(this.textData.Text);
-                        propriedadeKm.IdTransporte = int.Parse(this.textId.Text.ToString());
+                        propriedadeKm.IdTransporte = int.Parse(this.textId.Text);
                         propriedadeKm.CustoKm = Convert.ToDecimal(this.textCustokm.Text);
                         propriedadeKm.KmSaida = Convert.ToDecimal(this.textSaidaKm.Text);
                         propriedadeKm.KmChegada = Convert.ToDecimal(this.textChegadaKm.Text);
@@ -433,7 +424,6 @@ namespace SPERMCONTROL_4._0_PED
                     + "on vend.IdCliente = cli.IdCliente  where cli.IdTransporte = @IdTransporte"
                     + " and DataVenda = @DataVenda";
 
-                List<KmCustoDose> _dose = new List<KmCustoDose>();
                 SqlConnection con3 = AcessoDadosSqlServer.getConexao();
                 con3.Open();
                 SqlCommand command3 = new SqlCommand(sql3, con3);
@@ -450,11 +440,7 @@ namespace SPERMCONTROL_4._0_PED
                     {
                         KmCustoDose kmDose = new KmCustoDose();
                         kmDose.Total = Convert.ToInt32(reader3["Total"]);
-                        this.textDoses.Text = Convert.ToString(kmDose.Total).ToString();
-
-
-                        _dose.Add(kmDose);
-
+                        this.textDoses.Text = kmDose.Total.ToString();
                     }
                 }
                 catch (Exception erro)

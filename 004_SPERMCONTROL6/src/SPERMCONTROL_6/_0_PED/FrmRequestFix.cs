@@ -73,8 +73,7 @@ namespace SPERMCONTROL_6._0_PED
         private void AtualizarGridPedidos(int IdUsuario)
         {
             PedidoFixoNegocio pedidoFixoNegocio = new PedidoFixoNegocio();
-            PedidoFixoColecao pedidosFixo = new PedidoFixoColecao();
-            pedidosFixo = pedidoFixoNegocio.ConsultarPorNome(IdUsuario);
+            PedidoFixoColecao pedidosFixo = pedidoFixoNegocio.ConsultarPorNome(IdUsuario);
 
             // Clearing DataSource first forces a full rebind even when the new collection looks
             // the same.
@@ -172,8 +171,6 @@ namespace SPERMCONTROL_6._0_PED
 
             PedidoFixoNegocio pedidoFixoNegocio = new PedidoFixoNegocio();
 
-            int idpedidofixo = pedFixo.IdPedidoAuto;
-
             // This call sits outside the try, so its exceptions are not handled by this method.
             string Resultado = pedidoFixoNegocio.Excluir(pedFixo);
 
@@ -183,11 +180,10 @@ namespace SPERMCONTROL_6._0_PED
                 KanbanNegocio kanbanNegocio = new KanbanNegocio();
                 // The text returned by the order deletion is parsed as the linked Kanban id. If it
                 // isn't numeric, Convert throws and the catch shows that text as the details.
-                kanban.IdKanban = Convert.ToInt32(Resultado.ToString());
+                kanban.IdKanban = Convert.ToInt32(Resultado);
                 kanbanNegocio.Excluir(kanban);
 
                 pedidoFixoNegocio.RegistroExclusao(pedFixo);
-                int result = Convert.ToInt32(Resultado);
                 MessageBox.Show("Pedido excluído com sucesso", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 AtualizarGridPedidos(this.IdUsuario2);
             }

@@ -118,7 +118,6 @@ namespace SPERMCONTROL_6._0_PED
         private void AtualizarComunicacao()
         {
             string strCon = "SELECT * FROM TblComunicacao where IdComunicacao = 1";
-            List<Comunicacao> list = new List<Comunicacao>();
 
             SqlConnection con = AcessoDadosSqlServer.getConexao();
             con.Open();
@@ -130,41 +129,39 @@ namespace SPERMCONTROL_6._0_PED
                 {
                     Comunicacao cp = new Comunicacao();
                     cp.IdComunicacao = Convert.ToInt32(r["IdComunicacao"].ToString());
-                    cp.CPS = Convert.ToString(r["CPS"].ToString());
-                    cp.Account = Convert.ToString(r["Account"].ToString());
-                    cp.Code = Convert.ToString(r["Code"].ToString());
-                    cp.EmailPed = Convert.ToString(r["EmailPed"].ToString());
-                    cp.SenhaPed = Convert.ToString(r["SenhaPed"].ToString());
-                    cp.EmailVed = Convert.ToString(r["EmailVed"].ToString());
-                    cp.SenhaVed = Convert.ToString(r["SenhaVed"].ToString());
-                    cp.Smtp = Convert.ToString(r["Smtp"].ToString());
+                    cp.CPS = r["CPS"].ToString();
+                    cp.Account = r["Account"].ToString();
+                    cp.Code = r["Code"].ToString();
+                    cp.EmailPed = r["EmailPed"].ToString();
+                    cp.SenhaPed = r["SenhaPed"].ToString();
+                    cp.EmailVed = r["EmailVed"].ToString();
+                    cp.SenhaVed = r["SenhaVed"].ToString();
+                    cp.Smtp = r["Smtp"].ToString();
                     cp.AtivaSms = Convert.ToBoolean(r["AtivaSms"].ToString());
                     cp.AtivaEmail = Convert.ToBoolean(r["AtivaEmail"].ToString());
-                    cp.ComunicadoPed = Convert.ToString(r["ComunicadoPed"].ToString());
-                    cp.ComunicadoEx = Convert.ToString(r["ComunicadoEx"].ToString());
-                    cp.ComunicadoReg = Convert.ToString(r["ComunicadoReg"].ToString());
-                    cp.ComunicadoCr = Convert.ToString(r["ComunicadoCr"].ToString());
+                    cp.ComunicadoPed = r["ComunicadoPed"].ToString();
+                    cp.ComunicadoEx = r["ComunicadoEx"].ToString();
+                    cp.ComunicadoReg = r["ComunicadoReg"].ToString();
+                    cp.ComunicadoCr = r["ComunicadoCr"].ToString();
 
                     // Holds CPS followed by " - " and the load-time short date and short time in
                     // the current culture.
-                    textCPS2.Text = cp.CPS.ToString() + " - " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
+                    textCPS2.Text = cp.CPS + " - " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString();
 
 
-                    textCPS.Text = cp.CPS.ToString();
-                    textAccount.Text = cp.Account.ToString();
-                    textCod.Text = cp.Code.ToString();
-                    textEped.Text = cp.EmailPed.ToString();
-                    textSped.Text = cp.SenhaPed.ToString();
-                    textEved.Text = cp.EmailVed.ToString();
-                    textSved.Text = cp.SenhaVed.ToString();
-                    textSmtp.Text = cp.Smtp.ToString();
+                    textCPS.Text = cp.CPS;
+                    textAccount.Text = cp.Account;
+                    textCod.Text = cp.Code;
+                    textEped.Text = cp.EmailPed;
+                    textSped.Text = cp.SenhaPed;
+                    textEved.Text = cp.EmailVed;
+                    textSved.Text = cp.SenhaVed;
+                    textSmtp.Text = cp.Smtp;
 
-                    textComunicadoPed.Text = cp.ComunicadoPed.ToString();
-                    textComunicadoEx.Text = cp.ComunicadoEx.ToString();
-                    textComunicadoReg.Text = cp.ComunicadoReg.ToString();
-                    textComunicadoCr.Text = cp.ComunicadoCr.ToString();
-
-                    list.Add(cp);
+                    textComunicadoPed.Text = cp.ComunicadoPed;
+                    textComunicadoEx.Text = cp.ComunicadoEx;
+                    textComunicadoReg.Text = cp.ComunicadoReg;
+                    textComunicadoCr.Text = cp.ComunicadoCr;
                 }
             }
             catch (Exception ex)
@@ -184,9 +181,8 @@ namespace SPERMCONTROL_6._0_PED
         {
             try
             {
-                var m = new MailMessage();
                 var sc = new SmtpClient();
-                var nc = new NetworkCredential("usuario.smtp", Convert.ToString(textSped.Text).ToString());
+                var nc = new NetworkCredential("usuario.smtp", textSped.Text);
                 MailMessage mail = new MailMessage();
                 MailAddress fromAddress = new MailAddress("suporte@central.example");
                 // The sender defaults to the first address. The LordalinARG branch assigns that
@@ -199,7 +195,7 @@ namespace SPERMCONTROL_6._0_PED
                 {
                     fromAddress = new MailAddress("suporte@central.example");
                 }
-                sc.Host = Convert.ToString(textSmtp.Text).ToString();
+                sc.Host = textSmtp.Text;
                 // Setting UseDefaultCredentials resets Credentials, so the next line has to come
                 // after it; with the two swapped, nc would be lost. It is false because Mono's
                 // SmtpClient throws on true, and nc replaces the default credentials anyway.
@@ -216,9 +212,8 @@ namespace SPERMCONTROL_6._0_PED
                 mail.Body = textDescricao.Text + "<br /> <br /> <br /> TN Central Robô";
                 try
                 {
-                    UsuarioColecao UsuarioColecao = new UsuarioColecao();
                     UsuarioNegocios UsuarioController = new UsuarioNegocios();
-                    UsuarioColecao = UsuarioController.ConsultarEmailsSGR(IdUsuario2);
+                    UsuarioColecao UsuarioColecao = UsuarioController.ConsultarEmailsSGR(IdUsuario2);
                     foreach (Usuario row in UsuarioColecao)
                     {
                         // MailAddressCollection.Add throws on an empty or malformed address. The
@@ -255,7 +250,7 @@ namespace SPERMCONTROL_6._0_PED
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error Email");
+                MessageBox.Show(ex.Message, "Error Email");
             }
         }
         private void Fechar_Click(object sender, EventArgs e)
@@ -362,7 +357,7 @@ namespace SPERMCONTROL_6._0_PED
                     // and is keyed by IdVenda. Because ValueMember is "Key", SelectedValue returns
                     // IdVenda. Two orders with the same IdVenda make Add throw; the message is
                     // shown and the combo keeps its previous list.
-                    lotes.Add(venda.IdVenda, venda.Datavenda.ToShortDateString() + " - " + venda.Tattoo.ToString() + " - " + venda.Linhagem.ToString() + " - " + venda.Tipo.ToString() + " - " + venda.Doses.ToString());
+                    lotes.Add(venda.IdVenda, venda.Datavenda.ToShortDateString() + " - " + venda.Tattoo + " - " + venda.Linhagem + " - " + venda.Tipo + " - " + venda.Doses.ToString());
                 }
                 comboLote.DataSource = new BindingSource(lotes, null);
                 comboLote.DisplayMember = "Value";
@@ -370,7 +365,7 @@ namespace SPERMCONTROL_6._0_PED
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "Error");
+                MessageBox.Show(ex.Message, "Error");
             }
         }
         protected override void Dispose(bool disposing)
